@@ -1,0 +1,21 @@
+/*
+ * Defines BattleLogPage, a UIPage whose Start and Update do nothing.
+ */
+using UnityEngine;
+using Core;
+using Grow;
+using MILAREL.UI;
+
+public class BattleLogPage : UIPage {
+   
+    // Use this for initialization
+    void Start () {
+	}
+	
+    // Update is called once per frame
+    void Update () {
+	
+	}
+
+   
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+using UnityEngine.UI;
+using MILAREL.UI;
+
+public class ChapterHarryPage : UIPage
+{
+
+}

@@ -1,0 +1,13 @@
+using Com.Communication;
+namespace Grow
+{
+    public class GrowZoneConfig
+    {
+        public PBInstConfig instConfig;
+        public GrowZoneConfig(PBInstConfig data)
+        {
+            this.instConfig = data;
+        }
+
+    }
+}

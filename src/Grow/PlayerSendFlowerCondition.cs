@@ -1,0 +1,25 @@
+namespace Grow
+{
+    public class PlayerSendFlowerCondition : BaseCheckCondition
+    {
+        public PlayerSendFlowerCondition()
+        {
+
+        }
+
+        public override bool CheckCondition()
+        {
+            GrowPlayerProp growPlayerProp =  GrowFun.Ins.growFullPlayer.instPlayerProps["send_flower_count"];
+            if (modelData.task_type == "day")
+            {
+                progressNum = growPlayerProp.instPlayerProp.dayliCount;
+                return modelData.obj_num <= growPlayerProp.instPlayerProp.dayliCount;
+            }
+            else
+            {
+                progressNum = growPlayerProp.instPlayerProp.totalCount;
+                return modelData.obj_num <= growPlayerProp.instPlayerProp.totalCount;
+            }
+        }
+    }
+}

@@ -1,0 +1,25 @@
+namespace Grow
+{
+    public class PlayerShareCondition : BaseCheckCondition
+    {
+        public PlayerShareCondition()
+        {
+
+        }
+
+        public override bool CheckCondition()
+        {
+            GrowPlayerProp growPlayerProp = GrowFun.Ins.growFullPlayer.instPlayerProps["player_share_count"];
+            if (modelData.task_type == "day")
+            {
+                progressNum = growPlayerProp.instPlayerProp.dayliCount;
+                return modelData.obj_num <= growPlayerProp.instPlayerProp.dayliCount;
+            }
+            else
+            {
+                progressNum = growPlayerProp.instPlayerProp.totalCount;
+                return modelData.obj_num <= growPlayerProp.instPlayerProp.totalCount;
+            }
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using MILAREL.UI;
+
+public class GuideBlackAniAction : EngineExeAction
+{
+    protected override bool OnActionStart(BaseTrigger trigger)
+    {
+        float time = 0;
+        if (!string.IsNullOrEmpty(vals["time"]))
+        {
+            time = float.Parse(vals["time"]);
+        }
+        int type = 0;
+        if (!string.IsNullOrEmpty(vals["type"]))
+        {
+            type = int.Parse(vals["type"]);
+        }
+
+        UIBoxManager.Instance.CreatMaskPanel(type, time);
+
+        return true;
+    }
+}

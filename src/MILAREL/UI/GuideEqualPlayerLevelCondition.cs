@@ -1,0 +1,13 @@
+using Grow;
+
+namespace MILAREL.UI
+{
+    public class GuideEqualPlayerLevelCondition : GuideExeCondition
+    {
+        public override bool CheckCondition()
+        {
+            int pl = int.Parse(vals["playerLevel"]);
+            return GrowFun.Ins.growFullPlayer.playerLev == pl;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace MILAREL.UI
+{
+    public class GuideOnPageClose : MonoBehaviour
+    {
+        public GuideOnPageClose()
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace MILAREL.UI
+{
+    public class GuideOpenTopMenuAction : EngineExeAction
+    {
+        protected override bool OnActionStart(BaseTrigger trigger)
+        {
+            return true;
+        }
+    }
+}

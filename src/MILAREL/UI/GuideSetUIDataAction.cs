@@ -1,0 +1,11 @@
+namespace MILAREL.UI
+{
+    public class GuideSetUIDataAction : EngineExeAction
+    {
+        protected override bool OnActionStart(BaseTrigger trigger)
+        {
+            
+                return true;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using MILAREL.UI;
+
+namespace MILAREL.UI
+{
+    public class LoadingPage : UIPage
+    {
+    }
+}

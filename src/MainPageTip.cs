@@ -1,0 +1,6 @@
+using UnityEngine;
+using Grow;
+
+public class MainPageTip {
+
+}
