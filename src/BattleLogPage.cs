@@ -2,7 +2,6 @@
  * Defines BattleLogPage, a UIPage whose Start and Update do nothing.
  */
 using UnityEngine;
-using Core;
 using Grow;
 using MILAREL.UI;
 

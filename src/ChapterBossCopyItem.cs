@@ -8,7 +8,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Grow;
-using Core;
 using ProtoBuf;
 using Com.Communication;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@
  */
 using UnityEngine;
 using System.Collections;
-using Core;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using Com.Communication;

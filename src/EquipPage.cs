@@ -1,5 +1,4 @@
 using UnityEngine;
-using MILAREL.FHxy.EnumLabel;
 using Grow;
 using MILAREL.UI;
 using UnityEngine.UI;

@@ -5,7 +5,6 @@ using Grow;
 using UnityEngine;
 using UnityEngine.UI;
 using MILAREL.UI;
-using MILAREL.UI.ActionNode;
 
 public class AttributeAddItem : MonoBehaviour
 {

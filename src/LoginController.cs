@@ -1,7 +1,6 @@
 using FSM;
 using NetWork.Layer;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using MILAREL;
 using MILAREL.UI;
 

@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using UnityEngine;
 using MILAREL.UI;
-using MILAREL.UI.ActionNode;
 using UnityEngine.UI;
 using View;
 using DG.Tweening;
 using System.Text;
-using DG.Tweening.Plugins.Options;
 
 public class MainBattleSubPage : UISubPage, View.IBattleOpe
 {

@@ -2,7 +2,6 @@ using Com.Communication;
 using Grow;
 using UnityEngine;
 using MILAREL.UI;
-using MILAREL.UI.ActionNode;
 using ProtoBuf;
 
 public class MainHeroAdvanceSubPage : UISubPage

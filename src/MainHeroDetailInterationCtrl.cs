@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using MILAREL.UI;
-using BaseData;
 
 public class MainHeroDetailInterationCtrl : MonoBehaviour {
 

@@ -6,7 +6,6 @@ using Battle.Logic;
 using UnityEngine.UI;
 using Grow;
 using System;
-using DataCenter;
 
 public class MainMiJingSubPage : MainBattleSubPage {
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using MILAREL.UI.ActionNode;
 using View;
 using System.Collections.Generic;
 using System.Text;

@@ -4,7 +4,6 @@ using ProtoBuf;
 using Battle.Input;
 using Grow;
 using UnityEngine.UI;
-using Battle.Play;
 
 
 public class PlaySimpleGamePage : UIPage

@@ -1,18 +1,5 @@
-using DotEngine;
-using DotEngine.Encrypt;
-using DotEngine.Event;
-using DotEngine.IO.Xml;
-using DotEngine.Log;
-using DotEngine.Math;
-using DotEngine.Pool;
-using DotEngine.Threading.MainThread;
 using UnityEngine;
-using UnityEngine.Rendering;
 using UnityEngine.UI;
-using MILAREL.BaseSystem;
-using MILAREL.Common;
-using MILAREL.Data;
-using MILAREL.Mall;
 using MILAREL.UI;
 
 public class PlayerInfoPage : UIPage

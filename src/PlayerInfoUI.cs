@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using MILAREL.UI;
-using DramaticScene.PieceDealScript;
 using UnityEngine.UI;
-using DramaticScene.GameSystem;
-using DramaticScene.GameProcess;
 using Random = UnityEngine.Random;
 using Com.Communication;
-using DramaticScene.GameLogic.GameProcess;
 using Grow;
 
 public class PlayerInfoUI : MonoBehaviour

@@ -1,16 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Com.Communication;
-using DotEngine;
-using DotEngine.IO.Xml;
-using DotEngine.Log;
-using DotEngine.Math;
-using DotEngine.Pool;
-using DotEngine.Threading.MainThread;
 using UnityEngine;
 using UnityEngine.UI;
-using MILAREL.Common;
-using MILAREL.Data;
 using MILAREL.UI;
 
 public class PlayerRankPage : UIPage

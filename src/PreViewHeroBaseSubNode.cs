@@ -1,7 +1,6 @@
 using UnityEngine;
 using MILAREL;
 using Battle.Logic;
-using MILAREL.Common;
 using UnityEngine.UI;
 
 public class PreViewHeroBaseSubNode : MonoBehaviour

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using MILAREL;
 using Battle.Logic;
-using MILAREL.Common;
 using DG.Tweening;
 using System;
 using MILAREL.UI;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using MILAREL;
 using Battle.Logic;
-using MILAREL.Common;
 
 public class PreViewHeroProduceSubNode : MonoBehaviour
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using MILAREL;
 using Battle.Logic;
-using MILAREL.Common;
 using System;
 using UnityEngine.UI;
 

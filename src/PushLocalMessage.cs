@@ -9,8 +9,6 @@ using System;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using DG.Tweening;
-using DG.Tweening.Plugins;
-using DG.Tweening.Plugins.Options;
 
 public class PushLocalMessage
 {

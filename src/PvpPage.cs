@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using MILAREL;
 using Battle.Logic;
 using MILAREL.UI;
-using MILAREL.Common;
 using DG.Tweening;
 using Grow;
 using Com.Communication;

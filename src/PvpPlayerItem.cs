@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using MILAREL;
 using Battle.Logic;
-using MILAREL.Common;
 using DG.Tweening;
 using Grow;
 using Com.Communication;

@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using MILAREL;
 using Battle.Logic;
 using MILAREL.UI;
-using MILAREL.Common;
 using DG.Tweening;
 using Com.Communication;
 using NetWork.Layer;

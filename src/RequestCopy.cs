@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System;
-using Spine.Unity;
 using MILAREL.UI;
-using Spine;
 using UnityEngine;
 
 public class RequestCopy

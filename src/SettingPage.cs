@@ -4,11 +4,8 @@ using MILAREL;
 using MILAREL.UI;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using UnityEngine.UI.Extensions;
-using DramaticScene.PieceDealScript;
 using Random = UnityEngine.Random;
 using Com.Communication;
-using DramaticScene.GameLogic.GameProcess;
 
 public class SettingPage : UIPage
 {

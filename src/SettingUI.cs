@@ -1,14 +1,8 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
-using DramaticScene.GameProcess;
 using MILAREL.UI;
 using UnityEngine.UI;
-using UnityEngine.Rendering;
-using UnityEngine.Audio;
-using UnityEngine.Sprites;
-using UnityEngine.Tilemaps;
 using System.Collections.Generic;
-using DramaticScene.GameLogic.GameProcess;
 using Com.Communication;
 using Grow;
 

@@ -6,11 +6,8 @@ using UnityEngine.UI;
 using MILAREL.UI;
 using DG;
 using DG.Tweening;
-using Sproto;
-using com.yyy;
 using Grow;
 using Com.Communication;
-using com.dinner.GameLogic;
 
 public class ShopPage : UIPage
 {

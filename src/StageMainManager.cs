@@ -14,7 +14,6 @@ using UnityEngine;
 using Com.Communication;
 using View;
 using NetWork.Layer;
-using Sdk;
 using MILAREL.UI;
 using Grow;
 

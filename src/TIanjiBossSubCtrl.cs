@@ -2,9 +2,7 @@ using UnityEngine;
 using Grow;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using Battle.Play;
 using Battle.Input;
-using Command;
 
 public class TIanjiBossSubCtrl : MonoBehaviour
 {

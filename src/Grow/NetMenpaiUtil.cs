@@ -1,5 +1,4 @@
 using Com.Communication;
-using Max.Common;
 using NetWork.Layer;
 using System;
 

@@ -1,5 +1,4 @@
 using Com.Communication;
-using Max.Pritatro.Stardust;
 using NetWork.Layer;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@
  * keeps a static Instance for global access and a platform choice set in the inspector.
  */
 using UnityEngine;
-using TableTool;
 
 namespace MILAREL
 {

@@ -7,7 +7,6 @@
 using UnityEngine;
 using Battle.Logic;
 using MILAREL.UI;
-using ConfigProto;
 
 namespace View
 {

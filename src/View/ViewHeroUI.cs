@@ -9,8 +9,6 @@ using UnityEngine.UI;
 using System.Linq;
 using Battle.Logic;
 using MILAREL.UI;
-using TweenFx;
-using ConfigProto;
 
 namespace View
 {

@@ -14,11 +14,9 @@ using System.Linq;
 using DG.Tweening;
 using MILAREL.UI;
 using System.Text;
-using ChartboostSDK;
 using Battle.Logic;
 using Grow;
 using Com.Communication;
-using BlGame.Ctrl;
 
 namespace View
 {

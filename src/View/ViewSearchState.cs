@@ -8,7 +8,6 @@ using System.Linq;
 using DG.Tweening;
 using System.Text;
 using MILAREL.UI;
-using ConfigProto;
 
 namespace View
 {

@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using ProtoBuf;
-using com.communication.LobbyPb;
-using pbm.logincore;
 namespace Com.Communication
 {
     [Serializable, ProtoContract(Name=@"PBInstAccount")]
