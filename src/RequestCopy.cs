@@ -74,7 +74,7 @@ public class RequestCopy
     {
         get
         {
-            return this.dictChapterTypeEnum == DictChapterTypeEnum.CHAPTER && this.modelData.order != 100;
+            return this.dictChapterTypeEnum == DictChapterTypeEnum.normal && this.modelData.order != 100;
         }
     }
 
@@ -82,7 +82,7 @@ public class RequestCopy
     {
         get
         {
-            return this.dictChapterTypeEnum == DictChapterTypeEnum.CHAPTER && this.modelData.order == 100;
+            return this.dictChapterTypeEnum == DictChapterTypeEnum.normal && this.modelData.order == 100;
         }
     }
 

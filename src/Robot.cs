@@ -84,6 +84,7 @@ public class Robot : MonoBehaviour
                 PacketBundle.m_lPlayerID = kSCBeginGame.instPlayer.id;
                 PacketBundle.m_sPlayerKey = kSCBeginGame.playerKey.ToString();
                 this.growData.growSimplePlayer = new Grow.GrowSimplePlayer(growData, kSCBeginGame.instPlayer);
+                this.growData.AddOrUpdateInstPlayerProps(kSCBeginGame.instPlayerProps);
                 MILARELDebug.LogWarning("进入游戏:" + monoName);
                 enterGame = true;
             }
@@ -128,7 +129,7 @@ public class Robot : MonoBehaviour
         // Set before sending so the tick loop skips further sends until the callback clears it.
         sending = true;
         var syncMsg = new CSSyncInstData();
-        Grow.GrowNet.AddPlayerPropCount(syncMsg, "coin", 1);
+        Grow.GrowNet.AddPlayerPropCount(syncMsg, "coin", 1, this.growData);
         syncMsg.updateInstPlayer = this.growData.instPlayer;
         syncMsg.addEquips.Add("equipID" + equipID++);
         var add = new AddGoodData();
@@ -142,6 +143,7 @@ public class Robot : MonoBehaviour
              {
                  SCSyncInstData data = receiveData.kBody as SCSyncInstData;
                  growData.growSimplePlayer.Update(data.updateInstPlayer);
+                 growData.AddOrUpdateInstPlayerProps(data.updateInstPlayerProps);
                  MILARELDebug.LogWarning(monoName + "sync success");
              }
              else

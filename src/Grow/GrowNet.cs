@@ -103,9 +103,9 @@ namespace Grow
 
         static NetWork.Layer.HttpHandler ne;
 
-        public static void AddPlayerPropCount(Com.Communication.CSSyncInstData csmsg, string propEnum, long count)
+        public static void AddPlayerPropCount(Com.Communication.CSSyncInstData csmsg, string propEnum, long count, GrowFullPlayer player = null)
         {
-            GrowPlayerProp prop = GrowFun.Ins.growFullPlayer.instPlayerProps[propEnum];
+            GrowPlayerProp prop = (player ?? GrowFun.Ins.growFullPlayer).instPlayerProps[propEnum];
             Com.Communication.PBInstPlayerProp newProp = ProtoBuf.Serializer.DeepClone<Com.Communication.PBInstPlayerProp>(prop.instPlayerProp);
             if (count > 0)
             {

@@ -65,7 +65,7 @@ namespace View
             {
                 // On a loss in a chapter copy the auto-advance index for that chapter goes back to
                 // 0; on a win Enter overwrites it with the copy order instead.
-                if (_ctrl.currentCopyData.dictChapterTypeEnum == DictChapterTypeEnum.chapter){                        
+                if (_ctrl.currentCopyData.dictChapterTypeEnum == DictChapterTypeEnum.normal){                        
                     //推图.无论成功失败都只能一次
                     _ctrl.autoChapterCopyIndex[_ctrl.currentCopyData.chapterData.id] = 0;
                 }

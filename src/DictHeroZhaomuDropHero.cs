@@ -1,0 +1,106 @@
+/*
+ * The heroes recruiting (zhaomu) can give, keyed by string id: the chance of each (drop_radiu) and
+ * whether a ten-pull always holds one (ten_must).
+ */
+using System.Collections.Generic;
+
+public class DictHeroZhaomuDropHero
+{
+	Dictionary<string, Model> m_dict;
+	List<Model> m_list;
+	DictString_LoadFinishedCallBack m_loadFinishedCallBack;
+
+	public Dictionary<string, Model> Dict
+	{
+		get
+		{
+			return m_dict;
+		}
+	}
+
+	public List<Model> getList()
+	{
+		return m_list;
+	}
+
+	/// <summary>
+	/// Logs and returns null before loading and for an unknown id.
+	/// </summary>
+	public Model GetModel(string id)
+	{
+		if (m_dict == null)
+		{
+			UnityEngine.Debug.LogError("DictHeroZhaomuDropHero m_dict Is Null");
+			return null;
+		}
+		Model model;
+		if (m_dict.TryGetValue(id, out model))
+		{
+			return model;
+		}
+		UnityEngine.Debug.LogError("DictHeroZhaomuDropHero error id:" + id);
+		return null;
+	}
+
+	public void Load(string path, DictString_LoadFinishedCallBack callBack)
+	{
+		m_loadFinishedCallBack = callBack;
+		if (!path.EndsWith("/"))
+		{
+			path += "/";
+		}
+		path += GetFileName();
+		DictFileReader fileReader = new DictFileReader(path, DoParse);
+	}
+
+	public string GetFileName()
+	{
+		return "dict_hero_zhaomu_drop_hero.txt";
+	}
+
+	void DoParse(DictFileReader fileReader)
+	{
+		m_dict = new Dictionary<string, Model>();
+		m_list = new List<Model>();
+		while (true)
+		{
+			string[] fields = fileReader.ReadRow();
+			if (fields == null || fields.Length == 0)
+			{
+				break;
+			}
+			Model model = new Model();
+			model.id = DictTypeConvert.ParseString(fields[fileReader.typeName2Index["id"]]);
+			model.hero_id = DictTypeConvert.ParseString(fields[fileReader.typeName2Index["hero_id"]]);
+			model.drop_radiu = DictTypeConvert.ParseDouble(fields[fileReader.typeName2Index["drop_radiu"]]);
+			model.ten_must = DictTypeConvert.ParseInt(fields[fileReader.typeName2Index["ten_must"]]);
+			if (!m_dict.ContainsKey(model.id))
+			{
+				m_dict.Add(model.id, model);
+				m_list.Add(model);
+			}
+			else
+			{
+				UnityEngine.Debug.LogError("DictHeroZhaomuDropHero Parse:Same Key = " + model.id);
+			}
+		}
+		if (m_loadFinishedCallBack != null)
+		{
+			m_loadFinishedCallBack(GetFileName());
+		}
+	}
+
+	[System.Serializable]
+	public class Model
+	{
+		public string id;
+		public string hero_id;
+		public double drop_radiu;
+		public int ten_must;
+
+		public virtual Model Clone()
+		{
+			return MemberwiseClone() as Model;
+		}
+	}
+}

@@ -1,0 +1,102 @@
+/*
+ * Lists of sect talent (DictMenpaiMenpaiData) ids keyed by int check id, rolled through when a
+ * player's talents are worked out.
+ */
+using System.Collections.Generic;
+
+public class DictMenpaiMenpaiCheckData
+{
+	Dictionary<int, Model> m_dict;
+	List<Model> m_list;
+	DictString_LoadFinishedCallBack m_loadFinishedCallBack;
+
+	public Dictionary<int, Model> Dict
+	{
+		get
+		{
+			return m_dict;
+		}
+	}
+
+	public List<Model> getList()
+	{
+		return m_list;
+	}
+
+	/// <summary>
+	/// Logs and returns null before loading and for an unknown id.
+	/// </summary>
+	public Model GetModel(int id)
+	{
+		if (m_dict == null)
+		{
+			UnityEngine.Debug.LogError("DictMenpaiMenpaiCheckData m_dict Is Null");
+			return null;
+		}
+		Model model;
+		if (m_dict.TryGetValue(id, out model))
+		{
+			return model;
+		}
+		UnityEngine.Debug.LogError("DictMenpaiMenpaiCheckData error id:" + id);
+		return null;
+	}
+
+	public void Load(string path, DictString_LoadFinishedCallBack callBack)
+	{
+		m_loadFinishedCallBack = callBack;
+		if (!path.EndsWith("/"))
+		{
+			path += "/";
+		}
+		path += GetFileName();
+		DictFileReader fileReader = new DictFileReader(path, DoParse);
+	}
+
+	public string GetFileName()
+	{
+		return "dict_menpai_menpai_check_data.txt";
+	}
+
+	void DoParse(DictFileReader fileReader)
+	{
+		m_dict = new Dictionary<int, Model>();
+		m_list = new List<Model>();
+		while (true)
+		{
+			string[] fields = fileReader.ReadRow();
+			if (fields == null || fields.Length == 0)
+			{
+				break;
+			}
+			Model model = new Model();
+			model.id = DictTypeConvert.ParseInt(fields[fileReader.typeName2Index["id"]]);
+			model.idArray = DictTypeConvert.ParseArrayInt(fields[fileReader.typeName2Index["idArray"]]);
+			if (!m_dict.ContainsKey(model.id))
+			{
+				m_dict.Add(model.id, model);
+				m_list.Add(model);
+			}
+			else
+			{
+				UnityEngine.Debug.LogError("DictMenpaiMenpaiCheckData Parse:Same Key = " + model.id);
+			}
+		}
+		if (m_loadFinishedCallBack != null)
+		{
+			m_loadFinishedCallBack(GetFileName());
+		}
+	}
+
+	[System.Serializable]
+	public class Model
+	{
+		public int id;
+		public List<int> idArray;
+
+		public virtual Model Clone()
+		{
+			return MemberwiseClone() as Model;
+		}
+	}
+}

@@ -1,0 +1,332 @@
+// Stand-in for Unity's assets and Resources: no art ships, so prefabs load as blank placeholder GameObjects carrying the
+// game's script of the same name (its serialized references filled with blank children), other assets as blank objects,
+// and TextAssets from files under <app>/Resources/.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using UnityEngine.StandIn;
+
+namespace UnityEngine
+{
+	public class Texture : Object
+	{
+		public int width { get; set; } = 64;
+		public int height { get; set; } = 64;
+		public FilterMode filterMode { get; set; }
+		public TextureWrapMode wrapMode { get; set; }
+	}
+
+	public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
+	public enum TextureWrapMode { Repeat = 0, Clamp = 1 }
+	public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+
+	public class Texture2D : Texture
+	{
+		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+		public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
+		public void Apply() { }
+		public bool LoadImage(byte[] data) { return data != null && data.Length > 0; }
+		public byte[] EncodeToPNG() { return new byte[0]; }
+		public Color GetPixel(int x, int y) { return Color.white; }
+		public void SetPixel(int x, int y, Color color) { }
+	}
+
+	public sealed class RenderTexture : Texture
+	{
+		public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
+	}
+
+	public sealed class Sprite : Object
+	{
+		public Texture2D texture { get; internal set; }
+		public Rect rect { get; internal set; } = new Rect(0f, 0f, 64f, 64f);
+		public Rect textureRect { get { return rect; } }
+		public Vector2 pivot { get; internal set; } = new Vector2(32f, 32f);
+		public Bounds bounds { get { return new Bounds(Vector3.zero, new Vector3(rect.width / 100f, rect.height / 100f, 0f)); } }
+		public float pixelsPerUnit { get { return 100f; } }
+
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
+		{
+			return new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture != null ? texture.name : "" };
+		}
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) { return Create(texture, rect, pivot); }
+	}
+
+	public sealed class AudioClip : Object
+	{
+		public float length { get { return 0f; } }
+		public int samples { get { return 0; } }
+		public int channels { get { return 1; } }
+		public int frequency { get { return 44100; } }
+	}
+
+	public class Shader : Object
+	{
+		public static Shader Find(string name) { return new Shader { name = name }; }
+	}
+
+	public class Font : Object { }
+
+	public class ScriptableObject : Object
+	{
+		public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
+		public static ScriptableObject CreateInstance(Type type) { return (ScriptableObject)Activator.CreateInstance(type, true); }
+	}
+
+	public class TextAsset : Object
+	{
+		readonly byte[] m_Bytes;
+
+		public TextAsset() : this("") { }
+		public TextAsset(string text) { m_Bytes = Encoding.UTF8.GetBytes(text ?? ""); }
+		internal TextAsset(byte[] bytes) { m_Bytes = bytes; }
+
+		/// <summary>The file's text (UTF-8, a leading byte-order mark dropped).</summary>
+		public string text
+		{
+			get
+			{
+				int start = m_Bytes.Length >= 3 && m_Bytes[0] == 0xEF && m_Bytes[1] == 0xBB && m_Bytes[2] == 0xBF ? 3 : 0;
+				return Encoding.UTF8.GetString(m_Bytes, start, m_Bytes.Length - start);
+			}
+		}
+
+		public byte[] bytes { get { return m_Bytes; } }
+		public override string ToString() { return text; }
+	}
+
+	/// <summary>
+	/// Resources.Load over a project with no shipped art or prefabs. Results are cached per path and type
+	/// (the same asset object each time), as Unity does.
+	/// </summary>
+	public static class Resources
+	{
+		static readonly Dictionary<(string, Type), Object> s_Cache = new Dictionary<(string, Type), Object>();
+		static Dictionary<string, Type> s_ScriptsByName;
+		static int s_AssemblyCount;
+		/// <summary>How deep placeholder scripts' own serialized references are filled.</summary>
+		const int MaxDepth = 4;
+
+		public static Object Load(string path) { return Load(path, typeof(Object)); }
+		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+
+		/// <summary>
+		/// A GameObject (or Object) path gives a placeholder prefab; Component types give that component of it;
+		/// TextAsset reads &lt;app&gt;/Resources/path(.txt|.bytes|.json) (null when absent); other asset types give a blank one.
+		/// </summary>
+		public static Object Load(string path, Type systemTypeInstance)
+		{
+			if (path == null) return null;
+			Type type = systemTypeInstance ?? typeof(Object);
+			lock (s_Cache)
+			{
+				if (s_Cache.TryGetValue((path, type), out Object cached) && !Object.IsNull(cached)) return cached;
+			}
+			Object result = Create(path, type);
+			if (result != null) lock (s_Cache) s_Cache[(path, type)] = result;
+			return result;
+		}
+
+		static Object Create(string path, Type type)
+		{
+			string name = LastPart(path);
+			if (typeof(TextAsset).IsAssignableFrom(type)) return LoadText(path, name);
+			if (type == typeof(Object) || type == typeof(GameObject))
+			{
+				// A text file wins for untyped loads; otherwise it is a prefab.
+				if (type == typeof(Object))
+				{
+					TextAsset t = LoadText(path, name);
+					if (t != null) return t;
+				}
+				return LoadPrefab(path);
+			}
+			if (typeof(Component).IsAssignableFrom(type))
+			{
+				GameObject prefab = LoadPrefab(path);
+				Component c = prefab.GetComponent(type);
+				if (c == null && !type.IsAbstract && !type.IsInterface)
+					c = Placeholders.AddFilled(prefab, type, 0, new HashSet<Type>());
+				return c;
+			}
+			if (type == typeof(Sprite))
+			{
+				var tex = (Texture2D)Load(path, typeof(Texture2D));
+				return new Sprite { name = name, texture = tex };
+			}
+			if (type == typeof(Texture)) return Load(path, typeof(Texture2D));
+			if (type == typeof(Texture2D)) return new Texture2D(64, 64) { name = name };
+			if (type.IsAbstract) return null;
+			try
+			{
+				Object o = (Object)Activator.CreateInstance(type, true);
+				o.name = name;
+				return o;
+			}
+			catch (MissingMethodException)
+			{
+				return null;
+			}
+		}
+
+		static GameObject LoadPrefab(string path)
+		{
+			lock (s_Cache)
+			{
+				if (s_Cache.TryGetValue((path, typeof(GameObject)), out Object cached) && !Object.IsNull(cached)) return (GameObject)cached;
+			}
+			string name = LastPart(path);
+			GameObject go = GameObject.CreateAsset(name);
+			Type script = FindScript(name);
+			if (script != null) Placeholders.AddFilled(go, script, 0, new HashSet<Type>());
+			lock (s_Cache) s_Cache[(path, typeof(GameObject))] = go;
+			return go;
+		}
+
+		static TextAsset LoadText(string path, string name)
+		{
+			string baseDir = Path.Combine(AppContext.BaseDirectory, "Resources");
+			foreach (string ext in new[] { "", ".txt", ".bytes", ".json" })
+			{
+				string file = Path.Combine(baseDir, path + ext);
+				if (File.Exists(file)) return new TextAsset(File.ReadAllBytes(file)) { name = name };
+			}
+			return null;
+		}
+
+		static string LastPart(string path)
+		{
+			int slash = path.LastIndexOf('/');
+			return slash < 0 ? path : path.Substring(slash + 1);
+		}
+
+		/// <summary>The loaded assemblies' MonoBehaviour class with that simple name (game assemblies first).</summary>
+		internal static Type FindScript(string name)
+		{
+			Assembly[] assemblies = AppDomain.CurrentDomain.GetAssemblies();
+			lock (s_Cache)
+			{
+				if (s_ScriptsByName == null || s_AssemblyCount != assemblies.Length)
+				{
+					var map = new Dictionary<string, Type>();
+					foreach (Assembly a in assemblies)
+					{
+						bool engine = a == typeof(Object).Assembly;
+						Type[] types;
+						try { types = a.GetTypes(); }
+						catch (ReflectionTypeLoadException e) { types = Array.FindAll(e.Types, t => t != null); }
+						catch (Exception) { continue; }
+						foreach (Type t in types)
+						{
+							if (t.IsAbstract || t.IsGenericTypeDefinition || !typeof(MonoBehaviour).IsAssignableFrom(t)) continue;
+							if (map.TryGetValue(t.Name, out Type old) && !(old.Assembly == typeof(Object).Assembly && !engine)) continue;
+							map[t.Name] = t;
+						}
+					}
+					s_ScriptsByName = map;
+					s_AssemblyCount = assemblies.Length;
+				}
+				return s_ScriptsByName.TryGetValue(name, out Type found) ? found : null;
+			}
+		}
+
+		public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
+		public static Object[] LoadAll(string path) { return new Object[0]; }
+
+		public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
+		public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
+		public static ResourceRequest LoadAsync(string path, Type type) { return new ResourceRequest { m_Asset = Load(path, type) }; }
+
+		public static void UnloadAsset(Object assetToUnload) { }
+		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
+
+		/// <summary>Forgets loaded assets (tests).</summary>
+		internal static void ClearCache() { lock (s_Cache) s_Cache.Clear(); }
+	}
+}
+
+namespace UnityEngine.StandIn
+{
+	/// <summary>Builds blank prefab content: a script whose serialized object references get blank children.</summary>
+	internal static class Placeholders
+	{
+		const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+		const int MaxDepth = 4;
+
+		/// <summary>Adds the component to an asset object and fills its serialized GameObject/Component fields.</summary>
+		internal static Component AddFilled(GameObject go, Type type, int depth, HashSet<Type> building)
+		{
+			Component c = go.GetComponent(type);
+			if (c != null) return c;
+			c = GameObject.CreateComponent(type, go);
+			go.AttachRaw(c);
+			if (!(c is MonoBehaviour) || depth >= MaxDepth || !building.Add(type)) return c;
+			try
+			{
+				for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+				{
+					if (t.Assembly == typeof(Object).Assembly) break;   // engine/UI internals stay as constructed
+					foreach (FieldInfo f in t.GetFields(Flags))
+					{
+						if (!IsSerialized(f)) continue;
+						if (f.GetValue(c) is Object existing && existing) continue;
+						object value = Fill(go, f, depth, building);
+						if (value != null) f.SetValue(c, value);
+					}
+				}
+			}
+			finally
+			{
+				building.Remove(type);
+			}
+			return c;
+		}
+
+		static bool IsSerialized(FieldInfo f)
+		{
+			if (f.IsStatic || f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)) return false;
+			return f.IsPublic || f.IsDefined(typeof(SerializeField), false);
+		}
+
+		static bool IsObjectRef(Type t)
+		{
+			return t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsInterface);
+		}
+
+		static object Fill(GameObject owner, FieldInfo f, int depth, HashSet<Type> building)
+		{
+			Type ft = f.FieldType;
+			if (IsObjectRef(ft)) return MakeChild(owner, f.Name, ft, depth, building);
+			if (ft.IsArray && IsObjectRef(ft.GetElementType()))
+			{
+				Array a = Array.CreateInstance(ft.GetElementType(), 1);
+				a.SetValue(MakeChild(owner, f.Name + "_0", ft.GetElementType(), depth, building), 0);
+				return a;
+			}
+			if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && IsObjectRef(ft.GetGenericArguments()[0]))
+			{
+				IList list = (IList)Activator.CreateInstance(ft);
+				list.Add(MakeChild(owner, f.Name + "_0", ft.GetGenericArguments()[0], depth, building));
+				return list;
+			}
+			return null;
+		}
+
+		/// <summary>A blank child named after the field, carrying the field's component type.</summary>
+		static object MakeChild(GameObject owner, string name, Type type, int depth, HashSet<Type> building)
+		{
+			GameObject child = GameObject.CreateAsset(name);
+			child.m_IsAsset = false;
+			child.m_Live = false;
+			child.m_Transform.m_Parent = owner.m_Transform;
+			owner.m_Transform.m_Children.Add(child.m_Transform);
+			if (type == typeof(GameObject)) return child;
+			if (typeof(Transform).IsAssignableFrom(type)) return child.m_Transform;
+			if (type.IsAbstract) return null;
+			return AddFilled(child, type, depth + 1, building);
+		}
+	}
+}
