@@ -1,5 +1,5 @@
 /*
- * Cell parsers for the data tables. Numbers use the invariant culture and an empty cell reads as 0;
+ * Cell parsers for the data tables. Numbers use the invariant culture and an empty (or blank) cell reads as 0;
  * array cells separate their items with '|', so items may themselves hold ',' and '#'.
  */
 using System.Collections.Generic;
@@ -11,7 +11,7 @@ public static class DictTypeConvert
 
 	public static int ParseInt(string val)
 	{
-		if (string.IsNullOrEmpty(val))
+		if (string.IsNullOrWhiteSpace(val))
 		{
 			return 0;
 		}
@@ -20,7 +20,7 @@ public static class DictTypeConvert
 
 	public static long ParseLong(string val)
 	{
-		if (string.IsNullOrEmpty(val))
+		if (string.IsNullOrWhiteSpace(val))
 		{
 			return 0;
 		}
@@ -29,7 +29,7 @@ public static class DictTypeConvert
 
 	public static double ParseDouble(string val)
 	{
-		if (string.IsNullOrEmpty(val))
+		if (string.IsNullOrWhiteSpace(val))
 		{
 			return 0;
 		}
@@ -54,7 +54,7 @@ public static class DictTypeConvert
 	public static List<string> ParseArrayString(string val)
 	{
 		List<string> list = new List<string>();
-		if (string.IsNullOrEmpty(val))
+		if (string.IsNullOrWhiteSpace(val))
 		{
 			return list;
 		}

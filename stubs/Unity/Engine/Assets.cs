@@ -107,8 +107,6 @@ namespace UnityEngine
 		static readonly Dictionary<(string, Type), Object> s_Cache = new Dictionary<(string, Type), Object>();
 		static Dictionary<string, Type> s_ScriptsByName;
 		static int s_AssemblyCount;
-		/// <summary>How deep placeholder scripts' own serialized references are filled.</summary>
-		const int MaxDepth = 4;
 
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
 		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
@@ -254,6 +252,7 @@ namespace UnityEngine.StandIn
 	internal static class Placeholders
 	{
 		const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+		/// <summary>How deep scripts' own serialized references are filled.</summary>
 		const int MaxDepth = 4;
 
 		/// <summary>Adds the component to an asset object and fills its serialized GameObject/Component fields.</summary>
@@ -261,6 +260,9 @@ namespace UnityEngine.StandIn
 		{
 			Component c = go.GetComponent(type);
 			if (c != null) return c;
+			foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
+				if (rc.m_Type0 != null && !rc.m_Type0.IsAbstract && !typeof(Transform).IsAssignableFrom(rc.m_Type0) && go.GetComponent(rc.m_Type0) == null)
+					go.AttachRaw(GameObject.CreateComponent(rc.m_Type0, go));
 			c = GameObject.CreateComponent(type, go);
 			go.AttachRaw(c);
 			if (!(c is MonoBehaviour) || depth >= MaxDepth || !building.Add(type)) return c;
@@ -296,28 +298,54 @@ namespace UnityEngine.StandIn
 			return t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsInterface);
 		}
 
+		/// <summary>
+		/// Elements a placeholder gives a serialized array/list field ("Class.field"), where the game's code indexes
+		/// more than one (in Unity this count lives in the prefab); any other array/list gets one element.
+		/// </summary>
+		internal static readonly Dictionary<string, int> SlotCounts = new Dictionary<string, int>
+		{
+			{ "MainBattleSubPage.attackPoss", 6 },      // for i < 6
+			{ "MainBattleSubPage.defencePoss", 6 },
+			{ "TIanjiBossSubCtrl.enemys", 6 },          // indexed by formation position
+			{ "TIanjiBossSubCtrl.players", 6 },
+			{ "MainHeroEquipCtrl.equipPoss", 7 },       // paired with GrowHero.equipsTips[7]
+			{ "MainHeroEquipCtrl.magicPoss", 3 },       // paired with GrowHero.magicTips[3]
+			{ "GirlDetailCtrl.starAdvances", 5 },       // one per star ability row of a girl
+			{ "EquipCBAPage.poss", 4 },                 // one per cba cost row of an equip
+			{ "CoverSprites.highLigthParticleSize", 3 },
+			{ "ChapterHeroCollectionSelectPart.items", 3 },
+		};
+
 		static object Fill(GameObject owner, FieldInfo f, int depth, HashSet<Type> building)
 		{
 			Type ft = f.FieldType;
 			if (IsObjectRef(ft)) return MakeChild(owner, f.Name, ft, depth, building);
-			if (ft.IsArray && IsObjectRef(ft.GetElementType()))
+			Type element = ft.IsArray ? ft.GetElementType()
+				: ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) ? ft.GetGenericArguments()[0] : null;
+			if (element == null || !IsObjectRef(element)) return null;
+			int count;
+			if (!SlotCounts.TryGetValue(f.DeclaringType.Name + "." + f.Name, out count)) count = 1;
+			var items = new List<object>();
+			for (int i = 0; i < count; i++)
 			{
-				Array a = Array.CreateInstance(ft.GetElementType(), 1);
-				a.SetValue(MakeChild(owner, f.Name + "_0", ft.GetElementType(), depth, building), 0);
+				object item = MakeChild(owner, f.Name + "_" + i, element, depth, building);
+				if (item != null) items.Add(item);
+			}
+			if (ft.IsArray)
+			{
+				Array a = Array.CreateInstance(element, items.Count);
+				for (int i = 0; i < items.Count; i++) a.SetValue(items[i], i);
 				return a;
 			}
-			if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && IsObjectRef(ft.GetGenericArguments()[0]))
-			{
-				IList list = (IList)Activator.CreateInstance(ft);
-				list.Add(MakeChild(owner, f.Name + "_0", ft.GetGenericArguments()[0], depth, building));
-				return list;
-			}
-			return null;
+			IList list = (IList)Activator.CreateInstance(ft);
+			foreach (object item in items) list.Add(item);
+			return list;
 		}
 
 		/// <summary>A blank child named after the field, carrying the field's component type.</summary>
 		static object MakeChild(GameObject owner, string name, Type type, int depth, HashSet<Type> building)
 		{
+			if (type.IsAbstract) return null;
 			GameObject child = GameObject.CreateAsset(name);
 			child.m_IsAsset = false;
 			child.m_Live = false;
@@ -325,7 +353,6 @@ namespace UnityEngine.StandIn
 			owner.m_Transform.m_Children.Add(child.m_Transform);
 			if (type == typeof(GameObject)) return child;
 			if (typeof(Transform).IsAssignableFrom(type)) return child.m_Transform;
-			if (type.IsAbstract) return null;
 			return AddFilled(child, type, depth + 1, building);
 		}
 	}

@@ -22,7 +22,7 @@ namespace UnityEngine.StandIn
 		static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
 		static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
 		static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
-		static readonly List<(Object obj, float time, int frame)> s_PendingDestroy = new List<(Object, float, int)>();
+		static readonly List<(Object obj, float time)> s_PendingDestroy = new List<(Object, float)>();
 		static Thread s_LoopThread;
 		static double s_LastFrameReal = -1;
 		static bool s_QuitRequested;
@@ -259,7 +259,7 @@ namespace UnityEngine.StandIn
 
 		internal static void ScheduleDestroy(Object obj, float delay)
 		{
-			s_PendingDestroy.Add((obj, Time.time + Math.Max(0f, delay), delay > 0f ? -1 : Time.frameCount));
+			s_PendingDestroy.Add((obj, Time.time + Math.Max(0f, delay)));
 		}
 
 		static void RunDestroys()
@@ -387,6 +387,16 @@ namespace UnityEngine.StandIn
 			}
 			output.Flush();
 			Quit();
+		}
+
+		/// <summary>Sends OnApplicationPause(pause) and then OnApplicationFocus(!pause) to every script, as going to or back from the background does.</summary>
+		public static void SendApplicationPause(bool pause)
+		{
+			foreach (MonoBehaviour b in s_Behaviours.ToArray())
+				if (!b.m_Destroyed) Messages.Send(b, "OnApplicationPause", pause);
+			foreach (MonoBehaviour b in s_Behaviours.ToArray())
+				if (!b.m_Destroyed) Messages.Send(b, "OnApplicationFocus", !pause);
+			Application.RaiseFocus(!pause);
 		}
 
 		/// <summary>Sends OnApplicationQuit to the live scripts, raises Application.quitting and saves PlayerPrefs.</summary>

@@ -71,13 +71,13 @@ namespace UnityEngine
 	{
 		public static bool isDebugBuild { get { return true; } }
 
-		public static void Log(object message) { Application.CallLog(ToText(message), Environment.StackTrace, LogType.Log); }
+		public static void Log(object message) { Application.CallLog(ToText(message), null, LogType.Log); }
 		public static void Log(object message, Object context) { Log(message); }
 		public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
-		public static void LogWarning(object message) { Application.CallLog(ToText(message), Environment.StackTrace, LogType.Warning); }
+		public static void LogWarning(object message) { Application.CallLog(ToText(message), null, LogType.Warning); }
 		public static void LogWarning(object message, Object context) { LogWarning(message); }
 		public static void LogWarningFormat(string format, params object[] args) { LogWarning(string.Format(format, args)); }
-		public static void LogError(object message) { Application.CallLog(ToText(message), Environment.StackTrace, LogType.Error); }
+		public static void LogError(object message) { Application.CallLog(ToText(message), null, LogType.Error); }
 		public static void LogError(object message, Object context) { LogError(message); }
 		public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
 		public static void LogException(Exception exception)
@@ -86,8 +86,8 @@ namespace UnityEngine
 			Application.CallLog(exception.GetType().Name + ": " + exception.Message, exception.StackTrace ?? "", LogType.Exception);
 		}
 		public static void LogException(Exception exception, Object context) { LogException(exception); }
-		public static void Assert(bool condition) { if (!condition) Application.CallLog("Assertion failed", Environment.StackTrace, LogType.Assert); }
-		public static void Assert(bool condition, object message) { if (!condition) Application.CallLog(ToText(message), Environment.StackTrace, LogType.Assert); }
+		public static void Assert(bool condition) { if (!condition) Application.CallLog("Assertion failed", null, LogType.Assert); }
+		public static void Assert(bool condition, object message) { if (!condition) Application.CallLog(ToText(message), null, LogType.Assert); }
 		public static void DrawLine(Vector3 start, Vector3 end) { }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 		public static void Break() { }
@@ -124,6 +124,9 @@ namespace UnityEngine
 						Console.Error.WriteLine(tag + condition);
 				}
 			}
+			// The caller's stack, only when someone listens (it is costly).
+			if (stackTrace == null)
+				stackTrace = logMessageReceived != null || logMessageReceivedThreaded != null ? Environment.StackTrace : "";
 			LogCallback threaded = logMessageReceivedThreaded;
 			if (threaded != null) threaded(condition, stackTrace, type);
 			if (StandIn.PlayerLoop.IsLoopThread)
@@ -163,7 +166,13 @@ namespace UnityEngine
 			if (string.IsNullOrEmpty(trace)) return "";
 			string[] lines = trace.Split('\n');
 			var sb = new StringBuilder();
-			for (int i = 0; i < lines.Length && i < 6; i++) sb.Append(lines[i].TrimEnd()).Append('\n');
+			int shown = 0;
+			foreach (string line in lines)
+			{
+				if (line.Contains(" System.Reflection.") || line.Contains(" System.RuntimeMethodHandle.")) continue;
+				if (shown++ == 6) break;
+				sb.Append(line.TrimEnd()).Append('\n');
+			}
 			return sb.ToString().TrimEnd();
 		}
 

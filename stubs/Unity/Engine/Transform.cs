@@ -15,12 +15,10 @@ namespace UnityEngine
 
 		protected Transform() { }
 
-		public Vector3 localPosition { get { return m_LocalPosition; } set { m_LocalPosition = value; OnLocalChanged(); } }
+		public Vector3 localPosition { get { return m_LocalPosition; } set { m_LocalPosition = value; } }
 		public Quaternion localRotation { get { return m_LocalRotation; } set { m_LocalRotation = value; } }
 		public Vector3 localScale { get { return m_LocalScale; } set { m_LocalScale = value; } }
 		public Vector3 localEulerAngles { get { return m_LocalRotation.eulerAngles; } set { m_LocalRotation = Quaternion.Euler(value); } }
-
-		internal virtual void OnLocalChanged() { }
 
 		public Vector3 position
 		{

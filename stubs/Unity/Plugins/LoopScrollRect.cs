@@ -86,18 +86,44 @@ namespace UnityEngine.UI
 			itemTypeStart = itemTypeEnd = 0;
 		}
 
-		/// <summary>Adds or deletes items until UpdateItems has nothing left to do.</summary>
+		/// <summary>Adds or deletes items until UpdateItems has nothing left to do, keeping the content from
+		/// scrolling past its first or last item (clamped movement).</summary>
 		void Refresh()
 		{
 			if (content == null || prefabSource == null)
 				return;
-			for (int guard = 0; guard < 1000; guard++)
+			for (int pass = 0; pass < 10; pass++)
 			{
-				Bounds viewBounds, contentBounds;
-				GetBounds(out viewBounds, out contentBounds);
-				if (!UpdateItems(viewBounds, contentBounds))
+				for (int guard = 0; guard < 1000; guard++)
+				{
+					Bounds viewBounds, contentBounds;
+					GetBounds(out viewBounds, out contentBounds);
+					if (!UpdateItems(viewBounds, contentBounds))
+						break;
+				}
+				if (!Clamp())
 					break;
 			}
+		}
+
+		/// <summary>Moves the content back when its last item ends before the view's end or its first item starts
+		/// after the view's start; true when it moved.</summary>
+		bool Clamp()
+		{
+			Vector2 axis = Axis();
+			Rect view = viewRect != null ? viewRect.rect : new Rect(0, 0, 0, 0);
+			float viewSize = Mathf.Abs(GetDimension(new Vector2(view.width, view.height)));
+			float start = content.anchoredPosition.x * axis.x + content.anchoredPosition.y * axis.y;
+			float target = start;
+			if (totalCount >= 0 && itemTypeEnd >= totalCount && start + ContentLength() < viewSize)
+				target = viewSize - ContentLength();
+			if (itemTypeStart <= (totalCount >= 0 ? 0 : int.MinValue) && target > 0)
+				target = 0;
+			if (Mathf.Approximately(target, start))
+				return false;
+			float move = target - start;
+			content.anchoredPosition = new Vector2(content.anchoredPosition.x + axis.x * move, content.anchoredPosition.y + axis.y * move);
+			return true;
 		}
 
 		Vector2 Axis()

@@ -23,7 +23,7 @@ namespace UnityEngine.StandIn
 				return false;
 			string trimmed = line.Trim();
 			int space = trimmed.IndexOf(' ');
-			string verb = space < 0 ? trimmed : trimmed.Substring(0, space);
+			string verb = (space < 0 ? trimmed : trimmed.Substring(0, space)).ToLowerInvariant();
 			string rest = space < 0 ? string.Empty : trimmed.Substring(space + 1).Trim();
 			switch (verb)
 			{

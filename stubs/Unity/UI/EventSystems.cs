@@ -49,15 +49,10 @@ namespace UnityEngine.EventSystems
 	{
 		public BaseEventData(EventSystem eventSystem)
 		{
-			currentInputModule = null;
 			this.eventSystem = eventSystem;
 		}
 
-		public object currentInputModule { get; private set; }
-
 		public EventSystem eventSystem { get; private set; }
-
-		public GameObject selectedObject { get; set; }
 	}
 
 	/// <summary>One pointer (mouse button or touch): where it is, how it moved and which objects it is on.</summary>
@@ -79,7 +74,6 @@ namespace UnityEngine.EventSystems
 		public GameObject pointerEnter { get; set; }
 		public GameObject pointerPress { get; set; }
 		public GameObject rawPointerPress { get; set; }
-		public GameObject lastPress { get; private set; }
 		public GameObject pointerDrag { get; set; }
 		public bool eligibleForClick { get; set; }
 		public int pointerId { get; set; }
