@@ -3,6 +3,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.StandIn;
+using GameServerStub;
 
 public static class Program
 {
@@ -12,8 +13,10 @@ public static class Program
 		GameServer server = null;
 		if (Array.IndexOf(args, "--no-server") < 0)
 		{
-			server = new GameServer();
+			server = new GameServer(ServerSettings.FromEnvironment());
 			server.Start();
+			// The client's server address is the Editor platform's setting; point it at the port the stand-in took.
+			MILAREL.PlatformData.platformDatas[(int)PlatformId.Editor].serverUrl = server.Url;
 		}
 		if (robots)
 		{

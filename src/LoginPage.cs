@@ -167,7 +167,8 @@ public class LoginPage : UIPage
                 PacketBundle.m_sPlayerKey = scBeginGame.playerKey.ToString();
                 GrowFun.Ins.InitInstData(scBeginGame);
 
-                PlatformData platformData = Main.Instance.platformData;
+                // Chat talks to the same server as the game.
+                PlatformData platformData = Main.Instance != null ? Main.Instance.platformData : PlatformData.platformDatas[(int)PlatformId.Editor];
                 ChatOrderTick.SetHttp(platformData.serverUrl, platformData.relativeUrl);
 
                 logining = false;

@@ -7,7 +7,7 @@ using UnityEngine;
 /// <summary>
 /// 重构NGUI原有方法
 /// </summary>
-public static class UGUITools{
+public static partial class UGUITools{
 	public static string GetFuncName (object obj, string method)
 	{
 		// A null target yields "<null>".

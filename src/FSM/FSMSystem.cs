@@ -12,10 +12,5 @@ namespace FSM
 			fsm.SetDefaultState(initialState);
 			return fsm;
 		}
-
-		public void Goto(T nextState)
-		{
-			Goto(nextState, null, false);
-		}
 	}
 }

@@ -26,9 +26,9 @@ namespace MILAREL.UI
             {
                 if (instance == null)
                 {
-                    GameObject go = UITools.LoadUIObject("ui/component/GuideManager", null);
+                    GameObject go = UGUITools.LoadUIObject("ui/component/GuideManager", null);
                     instance = go.GetComponent<GuideManager>();
-                    Canvas cs = UITools.AddMissingComponent<Canvas>(go);
+                    Canvas cs = UGUITools.AddMissingComponent<Canvas>(go);
 
                     UnityTools.SetFullScreenParent(go.transform, UIManager.Instance.GetLayerRoot(UILayerEnum.GUIDER));
                     UIManager.Instance.SetCanvasLayer(cs, UILayerEnum.GUIDER, 0);

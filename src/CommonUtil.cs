@@ -1,0 +1,64 @@
+/*
+ * String helpers for the list-like values the server keeps in text: joining lists, arrays and
+ * dictionaries ("key:value" pairs) with a separator and splitting them back, and reading a
+ * message field by name.
+ */
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Text;
+
+public static class CommonUtil
+{
+	public static string CombineList<T>(List<T> list, char separator)
+	{
+		return string.Join(separator.ToString(), list);
+	}
+
+	public static string CombineArray(string[] array, char separator)
+	{
+		return string.Join(separator.ToString(), array);
+	}
+
+	/// <summary>"key:value" pairs joined by separator, as GrowSimplePlayer reads them back.</summary>
+	public static string CombineDict<V>(Dictionary<string, V> dict, char separator)
+	{
+		StringBuilder sb = new StringBuilder();
+		foreach (KeyValuePair<string, V> kv in dict)
+		{
+			if (sb.Length > 0)
+				sb.Append(separator);
+			sb.Append(kv.Key).Append(':').Append(kv.Value);
+		}
+		return sb.ToString();
+	}
+
+	/// <summary>The parts of s (none for a null or empty s).</summary>
+	public static string[] GetSplitString(string s, char separator, StringSplitOptions options = StringSplitOptions.None)
+	{
+		return GetSplitString(s, new char[] { separator }, options);
+	}
+
+	public static string[] GetSplitString(string s, char[] separators, StringSplitOptions options)
+	{
+		return string.IsNullOrEmpty(s) ? new string[0] : s.Split(separators, options);
+	}
+
+	public static List<int> GetIntSplitString(string s, char separator, StringSplitOptions options)
+	{
+		List<int> list = new List<int>();
+		foreach (string part in GetSplitString(s, separator, options))
+			list.Add(int.Parse(part));
+		return list;
+	}
+
+	/// <summary>The value of obj's property or field called name (null when it has none).</summary>
+	public static object GetRefVal(object obj, string name)
+	{
+		PropertyInfo p = obj.GetType().GetProperty(name);
+		if (p != null)
+			return p.GetValue(obj, null);
+		FieldInfo f = obj.GetType().GetField(name);
+		return f != null ? f.GetValue(obj) : null;
+	}
+}
