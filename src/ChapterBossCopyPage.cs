@@ -97,7 +97,7 @@ public class ChapterBossCopyPage : UIPage
         }
 
         // Sizes the grid for the rows actually shown, after the locked chapters are skipped.
-        grid.SetGridAdaption(count);
+        grid.SetGridAdaption(count, false);
     }
 
     protected override void DoOnCoverPageRemove(UIPage coverPage)

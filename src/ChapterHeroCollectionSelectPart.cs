@@ -70,7 +70,7 @@ public class ChapterHeroCollectionSelectPart : MonoBehaviour
         prop.instPlayerProp.dayliVal = value;
         var netData = new Com.Communication.CSSyncInstData();
         netData.updateInstPlayerProps.Add(prop.instPlayerProp);
-        Grow.GrowNet.PushSyncInstData(netData, Grow.GrowNet.CSMessageType.hero_copy_random_six, (obj) => { });
+        Grow.GrowNet.PushSyncInstData(netData, Grow.GrowNet.CSMessageType.hero_copy_random_six, (Com.Communication.SCSyncInstData obj) => { });
         return ids;
     }
 

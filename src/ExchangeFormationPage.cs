@@ -1,5 +1,6 @@
 using UnityEngine;
 using MILAREL.UI;
+using Grow;
 
 public class ExchangeFormationPage : UIPage {
     public HeroPosCtrl posCtrl;

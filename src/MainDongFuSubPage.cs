@@ -152,7 +152,7 @@ public class MainDongFuSubPage : UISubPage
                     Com.Communication.CSSyncInstData data = new Com.Communication.CSSyncInstData();
                     GrowNet.AddPlayerPropCount(data, "ruby", -50);
                     GrowNet.AddPlayerPropCount(data, "dongfu_player_rumeng_year", 2);
-                    GrowNet.PushSyncInstData(data, GrowNet.CSMessageType.Dongfu_Rumeng, (obj) =>
+                    GrowNet.PushSyncInstData(data, GrowNet.CSMessageType.Dongfu_Rumeng, (Com.Communication.SCSyncInstData obj) =>
                     {
                         CommonDataUtil.PushDongFuLog("时光匆匆，从睡梦中溜走2年");
                         CommonDataUtil.PushDongFuLog("    ");

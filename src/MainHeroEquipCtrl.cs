@@ -92,7 +92,7 @@ public class MainHeroEquipCtrl : MonoBehaviour
         var push = new CSSyncInstData();
         push.updateInstEquips.AddRange(modifys);
 
-        GrowNet.PushSyncInstData(push, GrowNet.CSMessageType.one_key_drop_equips, (bSuccess) =>
+        GrowNet.PushSyncInstData(push, GrowNet.CSMessageType.one_key_drop_equips, (bool bSuccess) =>
         {
             callBack();
         },true);

@@ -156,7 +156,7 @@ public class MainHeroSkillSubPage : UISubPage
         var push = new CSSyncInstData() {
             updateInstSkills = { skillItems[index].gs.instSkill,skillItems[last].gs.instSkill ,} };
 
-        GrowNet.PushSyncInstData(push, GrowNet.CSMessageType.skill_pos_change, (bo) =>
+        GrowNet.PushSyncInstData(push, GrowNet.CSMessageType.skill_pos_change, (bool bo) =>
         {
 
         },false);

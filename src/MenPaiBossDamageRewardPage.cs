@@ -42,7 +42,7 @@ public class MenPaiBossDamageRewardPage : UIPage {
             item.Init(m, ok, y);
         }
         rankNum.text ="当前排名:"+ GrowFun.Ins.menpaiBoss.currentRank;
-        grid.SetGridAdaption(pool.index);
+        grid.SetGridAdaption(pool.index, false);
     }
 
     protected override void DoClose() {

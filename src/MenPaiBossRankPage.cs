@@ -47,7 +47,7 @@ public class MenPaiBossRankPage : UIPage {
             MenPaiBossRankItem taskItem = pool.GetTaskItem(grid, itemPrefab);
             taskItem.Init(GrowFun.Ins.menpaiBoss.rankData[i],i+1);
         }
-        grid.SetGridAdaption(pool.index);
+        grid.SetGridAdaption(pool.index, false);
         this.playerRank.text = "当前排名：" + GrowFun.Ins.menpaiBoss.currentRank;
     }
 

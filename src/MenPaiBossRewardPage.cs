@@ -22,7 +22,7 @@ public class MenPaiBossRewardPage : UIPage {
             item.Init(m.rewards,m.minRank,m.maxRank);
         }
         rankNum.text ="当前排名:"+ GrowFun.Ins.menpaiBoss.currentRank;
-        grid.SetGridAdaption(pool.index);
+        grid.SetGridAdaption(pool.index, false);
     }
 
     protected override void DoClose() {

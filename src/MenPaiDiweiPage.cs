@@ -66,7 +66,7 @@ public class MenPaiDiweiPage : UIPage  {
             MenPaiDiweiTaskItem item = pool.GetTaskItem(grid, diweiTaskItemPrefab);
             item.Init(i, OnClick);
         }
-        grid.SetGridAdaption(model.taskIDs.Count);
+        grid.SetGridAdaption(model.taskIDs.Count, false);
     }
     void OnClick(string taskId) {
         UILogicTool.DoTaskAction(taskId);

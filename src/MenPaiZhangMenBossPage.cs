@@ -119,7 +119,7 @@ public class MenPaiZhangMenBossPage : UIPage
             data.enemyHpPercents[0] = Grow.GrowFun.Ins.menpaiBoss.bossHpPercent;
 
             Battle.Logic.BattleLogicExport battleData = StageMainManager.Instance.mijingManager.CreateBattleData(data);
-            long damage = battleData.logic.defences[0].initHp - battleData.logic.defences[0].hp;
+            long damage = (long)(battleData.logic.defences[0].initHp - battleData.logic.defences[0].hp);
             Grow.NetMenpaiUtil.StartMenpaiBossBattle(damage, OnBattleResult);
         }
     }

@@ -33,7 +33,7 @@ public class PlayerChenghaoPage : UIPage
     {
         CSSyncInstData reqCSSync = new CSSyncInstData();
         Grow.GrowNet.SetPlayerLongPropVal(reqCSSync, "current_equip_chenghao_id", currentId);
-        Grow.GrowNet.PushSyncInstData(reqCSSync, Grow.GrowNet.CSMessageType.equip_chenghao_id, (obj) =>
+        Grow.GrowNet.PushSyncInstData(reqCSSync, Grow.GrowNet.CSMessageType.equip_chenghao_id, (Com.Communication.SCSyncInstData obj) =>
         {
             Grow.GrowFun.Ins.growFullPlayer.growSimplePlayer.FreshPlayerAttribute();
             DictPlayerChenghao.Model dictM = DictDataManager.Instance.dictPlayerChenghao.GetModel(currentId);
@@ -55,7 +55,7 @@ public class PlayerChenghaoPage : UIPage
         str = str + '#' + currentId.ToString();
         CSSyncInstData reqCSSync = new CSSyncInstData();
         Grow.GrowNet.SetPlayerStringPropVal(reqCSSync, "active_chenghao_list", str);
-        Grow.GrowNet.PushSyncInstData(reqCSSync, Grow.GrowNet.CSMessageType.active_chenghao_id, (obj) =>
+        Grow.GrowNet.PushSyncInstData(reqCSSync, Grow.GrowNet.CSMessageType.active_chenghao_id, (Com.Communication.SCSyncInstData obj) =>
         {
             Grow.GrowFun.Ins.growFullPlayer.growSimplePlayer.FreshPlayerAttribute();
             FreshDestail(currentId);
@@ -77,7 +77,7 @@ public class PlayerChenghaoPage : UIPage
             PlayerChenghaoItem poolItem = pool.GetTaskItem(grid, itemPrefab);
             poolItem.Init(item.id, OnClick);
         }
-        grid.SetGridAdaption(list.Count);
+        grid.SetGridAdaption(list.Count, false);
         long currentEquipVal = Grow.GrowFun.Ins.growFullPlayer.GetLongPropValByPropEnum("current_equip_chenghao_id");
         DictPlayerChenghao.Model m = DictDataManager.Instance.dictPlayerChenghao.GetModel((int)currentEquipVal);
         if (m == null)

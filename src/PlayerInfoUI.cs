@@ -72,7 +72,7 @@ public class PlayerInfoUI : MonoBehaviour
         List<string> coinPropList = new List<string> { "coin", "ruby", "skill_point", "equip_val", "hero_val", "girl_val", "xiuwei_val", "yueli_val", "wencai_val", "mingsheng_val", "menpai_weiwang", "menpai_gongxian", "menpai_boss_coin", "menpai_jiyuan_val" };
         foreach (string propstr in coinPropList)
         {
-            long num = GrowFun.Ins.growFullPlayer.GetGrowNum("player", propstr);
+            long num = GrowFun.Ins.growFullPlayer.GetGrowNum("player", propstr, string.Empty);
             DictPlayerProp.Model dictPlayerProp = DictDataManager.Instance.dictPlayerProp.GetModel(propstr);
             string value = RichTextUtil.AddColor(dictPlayerProp.propName, dictPlayerProp.qulity);
             DongFuProduceItem controller = pool.GetTaskItem(grid, itemPrefab);

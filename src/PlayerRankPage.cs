@@ -119,7 +119,7 @@ public class PlayerRankPage : UIPage
                 (int)CommonUtil.GetRefVal(item, rankType));
         }
 
-        grid.SetGridAdaption(sc.customInstplayers.Count);
+        grid.SetGridAdaption(sc.customInstplayers.Count, false);
 
 
         if (rankType == "main_hero_level")

@@ -88,7 +88,7 @@ public class PlayerYueliLevelPage : UIPage
             item.Init(iter.id, OnClick);
         }
 
-        grid.SetGridAdaption(list.Count);
+        grid.SetGridAdaption(list.Count, false);
        var current= Grow.GrowFun.Ins.growFullPlayer.growSimplePlayer.yueliLevModel;
         lv.text = current.id + "阶";
         lvName.text = RichTextUtil.AddColor(current.name, current.qulity);

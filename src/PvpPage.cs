@@ -92,7 +92,7 @@ public class PvpPage : UIPage {
             PvpPlayerItem taskItem = pool.GetTaskItem(grid, itemPrefab);
             taskItem.Init(scmsg.customInstplayers[i], scmsg.rankNums[i]);
         }
-        grid.SetGridAdaption(pool.index);
+        grid.SetGridAdaption(pool.index, false);
         GrowFun.Ins.currentPvpRank = scmsg.playerRank;
         playerRank.text = "当前排名：" + scmsg.playerRank;
     }

@@ -5,6 +5,7 @@ using Battle.Logic;
 using DG.Tweening;
 using Grow;
 using Com.Communication;
+using MILAREL.UI;
 
 public class PvpPlayerItem : UIItemPool
 {

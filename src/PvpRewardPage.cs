@@ -34,7 +34,7 @@ public class PvpRewardPage : UIPage
             taskItem.Init(item.rewards, item.minRank, item.maxRank);
         }
         rankNum.text = "当前排名:" + GrowFun.Ins.currentPvpRank;
-        grid.SetGridAdaption( pool.index);
+        grid.SetGridAdaption( pool.index, false);
     }
 
     protected override void DoClose()

@@ -58,7 +58,7 @@ public class QuestionGameSubCtrl : MonoBehaviour
                 UIBoxManager.Instance.CreatePopMessage("答题正确");
             }
 
-            GrowNet.PushSyncInstData(csData, GrowNet.CSMessageType.keji_kaoshi_dati, (obj) =>
+            GrowNet.PushSyncInstData(csData, GrowNet.CSMessageType.keji_kaoshi_dati, (Com.Communication.SCSyncInstData obj) =>
             {
                 FreshUI();
 

@@ -55,7 +55,7 @@ public class RechargeRubyPage : UIPage {
             RechargeItemDetailComponent taskItem = pool.GetTaskItem(grid, rechargeItemPrefab);
             taskItem.FreshUI(item.id, OnBuy);
         }
-        grid.SetGridAdaption( pool.index);
+        grid.SetGridAdaption( pool.index, false);
     }
 
     private void ClearUI()

@@ -30,7 +30,7 @@ public class RewardSelectPage : UIPage
             updateData.Add("good", string.Empty, boxSelectGoodId, -1);
             var csSyncInstData = updateData.ToNetData();
 
-            GrowNet.PushSyncInstData(csSyncInstData, GrowNet.CSMessageType.baoxiang_box_select_one, (obj) =>
+            GrowNet.PushSyncInstData(csSyncInstData, GrowNet.CSMessageType.baoxiang_box_select_one, (Com.Communication.SCSyncInstData obj) =>
             {
                 var dropString = CommonDataUtil.GetDropToString(drop);
                 UIBoxManager.Instance.CreatePopMessage(dropString);

@@ -38,7 +38,7 @@ public class ShopPage : UIPage
         heroId = shopTypeModel.heroId;
         //fresh huobi 
         huobiIcon.sprite = SpritePackerManager.Instance.GetSprite("PlayerIcon", shopTypeModel.icon);
-        huobiNum.text = GrowFun.Ins.GetGrowNum("player", shopTypeModel.huobi).ToString();
+        huobiNum.text = GrowFun.Ins.GetGrowNum("player", shopTypeModel.huobi, string.Empty).ToString();
         shopTitle.text = shopTypeModel.name;
 
         DictHeroHero.Model heroModel = DictDataManager.Instance.dictHeroHero.GetModel(heroId);
@@ -82,7 +82,7 @@ public class ShopPage : UIPage
     {
         UGUIEventListener.Get(freshBtn).onClick = (go) =>
         {
-            long huobiNum = GrowFun.Ins.growFullPlayer.GetGrowNum("player", shopTypeData.currentFreshCostModel.huobi);
+            long huobiNum = GrowFun.Ins.growFullPlayer.GetGrowNum("player", shopTypeData.currentFreshCostModel.huobi, string.Empty);
             if (shopTypeData.currentFreshCostModel.cost > huobiNum)
             {
                 UIBoxManager.Instance.CreatePopMessage("货币不足,无法刷新");
@@ -216,7 +216,7 @@ public class ShopPage : UIPage
     void OnBuyBtn(ShopItem item)
     {
 
-        long huobiNum = GrowFun.Ins.growFullPlayer.GetGrowNum("player", item.shopModel.huobi);
+        long huobiNum = GrowFun.Ins.growFullPlayer.GetGrowNum("player", item.shopModel.huobi, string.Empty);
         if (huobiNum < item.shopModel.cost)
         {
             UIBoxManager.Instance.CreatePopMessage("货币不足！");

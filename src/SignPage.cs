@@ -38,7 +38,7 @@ public class SignPage : UIPage
 
             var item = pool.GetTaskItem(grid, itemPrefab);
             item.Init(i, dict.class_id, dict.prop_id, dict.obj_id, dict.obj_num);
-            item.SetCallBack(OnClickItem);
+            item.SetCallBack(OnClickItem, null, null);
         }
         var playerProp = GrowFun.Ins.growFullPlayer.instPlayerProps["sign_count"].instPlayerProp;
         signCount.text = "本月已签到次数:" + playerProp.monthCount;

@@ -3,6 +3,7 @@ using Grow;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using Battle.Input;
+using MILAREL.UI;
 
 public class TIanjiBossSubCtrl : MonoBehaviour
 {

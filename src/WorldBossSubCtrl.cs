@@ -184,7 +184,7 @@ public class WorldBossSubCtrl : MonoBehaviour
             WorldBossItem taskItem = pool.GetTaskItem(grid, itemPrefab);
             taskItem.Init(index++, item.id, OnClick);
         }
-        grid.SetGridAdaption(pool.index);
+        grid.SetGridAdaption(pool.index, false);
         GrowChapter growChapter = GrowFun.Ins.growFullPlayer.GetGrowChapter(
                 sortedChapterList[0].id);
         battleCount.text = "挑战次数：" + growChapter.instChapter.battleNum + "/" + (growChapter.modelData.max_cout + GrowFun.Ins.growFullPlayer.growSimplePlayer.world_boss_buy_count);

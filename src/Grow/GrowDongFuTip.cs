@@ -162,7 +162,7 @@ namespace Grow
 
             msg.updateInstPlayerProps.Add(newB);
 
-            GrowNet.PushSyncInstData(msg, GrowNet.CSMessageType.dongfu_jieshu_biguan, (obj) =>
+            GrowNet.PushSyncInstData(msg, GrowNet.CSMessageType.dongfu_jieshu_biguan, (Com.Communication.SCSyncInstData obj) =>
             {
                 FreshDongfuTip();
                 CommonDataUtil.PushDongFuLog(log);
@@ -196,7 +196,7 @@ namespace Grow
                     var msg = data.ToNetData();
 
                     msg.updateInstPlayerProps.Add(newB);
-                    GrowNet.PushSyncInstData(msg, GrowNet.CSMessageType.dongfu_kaishi_canwu, (obj) =>
+                    GrowNet.PushSyncInstData(msg, GrowNet.CSMessageType.dongfu_kaishi_canwu, (Com.Communication.SCSyncInstData obj) =>
                     {
                         FreshDongfuTip();
                         CommonDataUtil.PushDongFuLog(RichTextUtil.AddColor("参悟 闭关开始", ColorUtil.Color_Gold));
@@ -227,7 +227,7 @@ namespace Grow
                     msg.updateInstPlayerProps.Add(newB);
                     GrowNet.AddPlayerPropCount(msg, "xiuwei_val", -model.cost_xiuwei_val);
 
-                    GrowNet.PushSyncInstData(msg, GrowNet.CSMessageType.dongfu_kaishi_do, (obj) =>
+                    GrowNet.PushSyncInstData(msg, GrowNet.CSMessageType.dongfu_kaishi_do, (Com.Communication.SCSyncInstData obj) =>
                     {
                         FreshDongfuTip();
 

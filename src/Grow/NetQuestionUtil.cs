@@ -15,7 +15,7 @@ namespace Grow
             DictSystemQuestion.Model model = DictDataManager.Instance.dictSystemQuestion.getList()[index];
 
             GrowNet.SetPlayerLongPropVal(msgGuide, GrowConst.question_id, model.id);
-            GrowNet.PushSyncInstData(msgGuide, GrowNet.CSMessageType.keji_kaoshi_shuaxin_wenti, (obj) =>
+            GrowNet.PushSyncInstData(msgGuide, GrowNet.CSMessageType.keji_kaoshi_shuaxin_wenti, (Com.Communication.SCSyncInstData obj) =>
             {
                 if (freshUI!=null)
                     freshUI();
