@@ -176,7 +176,7 @@ namespace GameServerStub
 			player.instPlayer = new PBInstPlayer
 			{
 				id = pid, name = string.Empty, accountUid = account.instAccount.id, zoneId = settings.zoneId,
-				unlockedchapterId = firstChapter, chapterId = firstChapter, level = 1, createTime = now,
+				unlockedchapterId = firstChapter, chapterId = firstChapter, level = 1, jingjieLev = 1, yueliLev = 1, createTime = now,
 				lastInterationTime = now, loginTime = now, createTimeStr = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
 			};
 			foreach (string propId in tables.PropIds())

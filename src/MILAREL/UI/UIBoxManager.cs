@@ -44,7 +44,7 @@ namespace MILAREL.UI
 			instance = null;
 		}
 
-		GameObject Create(string prefabPath, Transform parent)
+		internal GameObject Create(string prefabPath, Transform parent)
 		{
 			GameObject prefab = Resources.Load<GameObject>(prefabPath);
 			if (prefab == null)

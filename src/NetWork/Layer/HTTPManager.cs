@@ -2,7 +2,7 @@
  * Posts game messages to one server address. Send queues a request and a worker posts the queued requests one
  * after another, in the order they were sent, so the server applies the client's syncs in order. Tick, called on
  * the game thread, hands each finished request's reply or failure to its callback. While a request sent with
- * showMask is out, the NetMask page is open (for a manager built with useMask).
+ * showMask is out, the NetMask part is shown over the pages (for a manager built with useMask).
  */
 using System;
 using System.Collections.Generic;
@@ -23,11 +23,11 @@ namespace NetWork.Layer
 		Task tail = Task.CompletedTask;
 		int outCount;
 		int maskCount;
-		UIPage maskPage;
+		UnityEngine.GameObject maskPage;
 		bool closed;
 
 		/// <summary>
-		/// useMask: masked requests of this manager open the NetMask page (false for chat, which runs in the background).
+		/// useMask: masked requests of this manager show the NetMask part (false for chat, which runs in the background).
 		/// </summary>
 		public HTTPManager(bool useMask)
 		{
@@ -76,7 +76,7 @@ namespace NetWork.Layer
 			}
 			if (handler.showMask && maskCount++ == 0)
 			{
-				maskPage = UIPageManager.Instance.OpenPage("NetMask", string.Empty);
+				maskPage = UIBoxManager.Instance.Create("ui/component/NetMask", UIBoxManager.Instance.transform);
 			}
 			return true;
 		}
@@ -129,7 +129,7 @@ namespace NetWork.Layer
 			maskCount = 0;
 			if (maskPage != null)
 			{
-				UIPageManager.Instance.ClosePage(maskPage);
+				UnityEngine.Object.Destroy(maskPage);
 				maskPage = null;
 			}
 		}

@@ -178,6 +178,7 @@ namespace UnityEngine
 			}
 			string name = LastPart(path);
 			GameObject go = GameObject.CreateAsset(name);
+			go.m_Placeholder = true;
 			Type script = FindScript(name);
 			if (script != null) Placeholders.AddFilled(go, script, 0, new HashSet<Type>());
 			lock (s_Cache) s_Cache[(path, typeof(GameObject))] = go;
@@ -348,6 +349,7 @@ namespace UnityEngine.StandIn
 			if (type.IsAbstract) return null;
 			GameObject child = GameObject.CreateAsset(name);
 			child.m_IsAsset = false;
+			child.m_Placeholder = true;
 			child.m_Live = false;
 			child.m_Transform.m_Parent = owner.m_Transform;
 			owner.m_Transform.m_Children.Add(child.m_Transform);

@@ -57,6 +57,7 @@ namespace UnityEngine.StandIn
 			g.tag = src.tag;
 			g.layer = src.layer;
 			g.m_IsAsset = parentCopy == null;
+			g.m_Placeholder = src.m_Placeholder;
 			map[src] = g;
 			g.m_Transform.CopyLocalFrom(src.m_Transform);
 			map[src.m_Transform] = g.m_Transform;

@@ -15,6 +15,8 @@ namespace UnityEngine
 		internal bool m_ActiveSelf = true;
 		/// <summary>Set on the root of a template that is not in the scene (Resources placeholder, clone being built): never live.</summary>
 		internal bool m_IsAsset;
+		/// <summary>Part of a blank prefab placeholder: engine and UI components it is asked for are there (added on first ask).</summary>
+		internal bool m_Placeholder;
 		/// <summary>Cached: active in hierarchy and in the scene, so its scripts receive messages.</summary>
 		internal bool m_Live;
 		string m_Tag = "Untagged";
@@ -156,14 +158,22 @@ namespace UnityEngine
 		{
 			foreach (Component c in m_Components)
 				if (!c.m_Destroyed && c is T t) return t;
-			return default(T);
+			return (T)(object)OnDemand(typeof(T));
+		}
+
+		/// <summary>A placeholder stands for a prefab whose asset is missing: it carries what an engine component asks for.</summary>
+		Component OnDemand(Type type)
+		{
+			if (!m_Placeholder || type.IsAbstract || type.Assembly != typeof(GameObject).Assembly
+				|| !typeof(Component).IsAssignableFrom(type) || typeof(Transform).IsAssignableFrom(type)) return null;
+			return AddComponent(type);
 		}
 
 		public Component GetComponent(Type type)
 		{
 			foreach (Component c in m_Components)
 				if (!c.m_Destroyed && type.IsInstanceOfType(c)) return c;
-			return null;
+			return OnDemand(type);
 		}
 
 		/// <summary>By class name (simple or full).</summary>
