@@ -145,7 +145,7 @@ namespace UnityEngine
 			if (typeof(Component).IsAssignableFrom(type))
 			{
 				GameObject prefab = LoadPrefab(path);
-				Component c = prefab.GetComponent(type);
+				Component c = prefab.GetComponentRaw(type);
 				if (c == null && !type.IsAbstract && !type.IsInterface)
 					c = Placeholders.AddFilled(prefab, type, 0, new HashSet<Type>());
 				return c;
@@ -259,10 +259,10 @@ namespace UnityEngine.StandIn
 		/// <summary>Adds the component to an asset object and fills its serialized GameObject/Component fields.</summary>
 		internal static Component AddFilled(GameObject go, Type type, int depth, HashSet<Type> building)
 		{
-			Component c = go.GetComponent(type);
+			Component c = go.GetComponentRaw(type);
 			if (c != null) return c;
 			foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-				if (rc.m_Type0 != null && !rc.m_Type0.IsAbstract && !typeof(Transform).IsAssignableFrom(rc.m_Type0) && go.GetComponent(rc.m_Type0) == null)
+				if (rc.m_Type0 != null && !rc.m_Type0.IsAbstract && !typeof(Transform).IsAssignableFrom(rc.m_Type0) && go.GetComponentRaw(rc.m_Type0) == null)
 					go.AttachRaw(GameObject.CreateComponent(rc.m_Type0, go));
 			c = GameObject.CreateComponent(type, go);
 			go.AttachRaw(c);

@@ -15,7 +15,7 @@ namespace UnityEngine
 		internal bool m_ActiveSelf = true;
 		/// <summary>Set on the root of a template that is not in the scene (Resources placeholder, clone being built): never live.</summary>
 		internal bool m_IsAsset;
-		/// <summary>Part of a blank prefab placeholder: engine and UI components it is asked for are there (added on first ask).</summary>
+		/// <summary>Part of a blank prefab placeholder: the components it is asked for are there (added on first ask).</summary>
 		internal bool m_Placeholder;
 		/// <summary>Cached: active in hierarchy and in the scene, so its scripts receive messages.</summary>
 		internal bool m_Live;
@@ -164,16 +164,28 @@ namespace UnityEngine
 		/// <summary>A placeholder stands for a prefab whose asset is missing: it carries what an engine component asks for.</summary>
 		Component OnDemand(Type type)
 		{
-			if (!m_Placeholder || type.IsAbstract || type.Assembly != typeof(GameObject).Assembly
+			if (!m_Placeholder || type.IsAbstract || type.IsInterface
 				|| !typeof(Component).IsAssignableFrom(type) || typeof(Transform).IsAssignableFrom(type)) return null;
-			return AddComponent(type);
+			if (type.Assembly == typeof(GameObject).Assembly) return AddComponent(type);
+			// A game script: as the prefab would carry it, with its serialized references filled like a loaded placeholder's.
+			int had = m_Transform.m_Children.Count;
+			Component c = Placeholders.AddFilled(this, type, 1, new HashSet<Type>());
+			for (int i = had; i < m_Transform.m_Children.Count; i++) m_Transform.m_Children[i].m_GameObject.UpdateLive();
+			if (m_Live) c.OnLive();
+			return c;
 		}
 
 		public Component GetComponent(Type type)
 		{
+			return GetComponentRaw(type) ?? OnDemand(type);
+		}
+
+		/// <summary>The component of that type it really carries (no placeholder on-demand).</summary>
+		internal Component GetComponentRaw(Type type)
+		{
 			foreach (Component c in m_Components)
 				if (!c.m_Destroyed && type.IsInstanceOfType(c)) return c;
-			return OnDemand(type);
+			return null;
 		}
 
 		/// <summary>By class name (simple or full).</summary>
