@@ -20,6 +20,7 @@ public class MainPage : UIPage {
     public GameObject subPageTrans;
 
     public ChatCtrl chatCtrl;
+    public MainPageTopCtrl topCtrl;
 
     private float rollSpace = 60f;
     private float rollTimer = 60f;

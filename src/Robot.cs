@@ -32,7 +32,7 @@ public class Robot : MonoBehaviour
     void Start()
     {
         monoName = this.name;
-        httpManager = new HTTPManager(true);
+        httpManager = new HTTPManager(false);
         growData = new Grow.GrowFullPlayer();
         growFun = new Grow.GrowFun();
 
@@ -51,9 +51,9 @@ public class Robot : MonoBehaviour
             if (bSuccess)
             {
                 SCLogin scLogin = receiveData.kBody as SCLogin;
-                // These PacketBundle fields are static, so every robot shares the values from
-                // whichever login succeeded last.
-                PacketBundle.m_sAccountLoginKey = scLogin.accountKey.ToString();
+                // The session keys go to this robot's own manager: PacketBundle's are static,
+                // shared by every robot.
+                httpManager.accountKey = scLogin.accountKey.ToString();
                 PacketBundle.m_nServerID = scLogin.zoneID;
                 this.instAccount = scLogin.instAccount;
                 MILARELDebug.LogWarning("登录成功" + monoName);
@@ -82,7 +82,7 @@ public class Robot : MonoBehaviour
             {
                 SCBeginGame kSCBeginGame = receiveData.kBody as SCBeginGame;
                 PacketBundle.m_lPlayerID = kSCBeginGame.instPlayer.id;
-                PacketBundle.m_sPlayerKey = kSCBeginGame.playerKey.ToString();
+                httpManager.playerKey = kSCBeginGame.playerKey.ToString();
                 this.growData.growSimplePlayer = new Grow.GrowSimplePlayer(growData, kSCBeginGame.instPlayer);
                 this.growData.AddOrUpdateInstPlayerProps(kSCBeginGame.instPlayerProps);
                 MILARELDebug.LogWarning("进入游戏:" + monoName);

@@ -25,6 +25,8 @@ namespace NetWork.Layer
 		int maskCount;
 		UnityEngine.GameObject maskPage;
 		bool closed;
+		/// <summary>Session keys of this manager's requests (a robot's own); null: PacketBundle's.</summary>
+		public string accountKey, playerKey;
 
 		/// <summary>
 		/// useMask: masked requests of this manager show the NetMask part (false for chat, which runs in the background).
@@ -60,7 +62,7 @@ namespace NetWork.Layer
 			{
 				return false;
 			}
-			HttpHandler handler = new HttpHandler(msgId, body, showMask && useMask, callback);
+			HttpHandler handler = new HttpHandler(msgId, body, showMask && useMask, callback, accountKey, playerKey);
 			string url = serverUrl;
 			lock (sync)
 			{

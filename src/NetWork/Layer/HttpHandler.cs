@@ -22,15 +22,15 @@ namespace NetWork.Layer
 		public Packet reply;
 		public bool success;
 
-		/// <summary>Takes the session keys of PacketBundle as they are now.</summary>
-		public HttpHandler(int msgId, ProtoBuf.IExtensible body, bool showMask, Action<Packet, bool> callback)
+		/// <summary>Takes the session keys given, else those of PacketBundle as they are now.</summary>
+		public HttpHandler(int msgId, ProtoBuf.IExtensible body, bool showMask, Action<Packet, bool> callback, string accountKey = null, string playerKey = null)
 		{
 			this.msgId = msgId;
 			this.body = body;
 			this.showMask = showMask;
 			this.callback = callback;
-			accountKey = PacketBundle.m_sAccountLoginKey ?? string.Empty;
-			playerKey = PacketBundle.m_sPlayerKey ?? string.Empty;
+			this.accountKey = accountKey ?? PacketBundle.m_sAccountLoginKey ?? string.Empty;
+			this.playerKey = playerKey ?? PacketBundle.m_sPlayerKey ?? string.Empty;
 		}
 
 		public void Run(HttpClient client, string url)

@@ -275,6 +275,7 @@ namespace UnityEngine.StandIn
 					foreach (FieldInfo f in t.GetFields(Flags))
 					{
 						if (!IsSerialized(f)) continue;
+						if (Values.TryGetValue(t.Name + "." + f.Name, out object set)) { f.SetValue(c, set); continue; }
 						if (f.GetValue(c) is Object existing && existing) continue;
 						object value = Fill(go, f, depth, building);
 						if (value != null) f.SetValue(c, value);
@@ -315,12 +316,44 @@ namespace UnityEngine.StandIn
 			{ "EquipCBAPage.poss", 4 },                 // one per cba cost row of an equip
 			{ "CoverSprites.highLigthParticleSize", 3 },
 			{ "ChapterHeroCollectionSelectPart.items", 3 },
+			{ "GirlCollectionCtrl.gridItems", 0 },      // filled at run time with the girls shown
+		};
+
+		/// <summary>
+		/// Like children a placeholder field's object holds in the prefab ("Class.field"), found by the game's code with
+		/// GetComponentsInChildren (tabs of a toggle group, indexed by position).
+		/// </summary>
+		internal static readonly Dictionary<string, int> ChildCounts = new Dictionary<string, int>
+		{
+			{ "MainHeroSubPage.tg", 6 },                // tabs 0..5 (detail, advance, skill, attribute, 2 not open)
+			{ "MainBagSubPage.tg", 5 },                 // goods, daoju, shards, equips, magic
+			{ "PreViewHeroPage.toggleGroup", 3 },       // attribute, skill, produce
+			{ "TaskPage.tg", 3 },                       // daily, main, sect tasks
+			{ "SettingPage.toggleGroup", 2 },           // player info, settings
+			{ "ChatCtrl.toggleGroupComponent", 4 },     // world, union, private, sect channels
+		};
+
+		/// <summary>
+		/// Plain serialized values ("Class.field") the prefab sets and the game's code cannot run without; any other
+		/// keeps its C# default.
+		/// </summary>
+		internal static readonly Dictionary<string, object> Values = new Dictionary<string, object>
+		{
+			{ "MainPageBattleInfoComponent.gridMaxHeight", 800 },   // rows of the idle-battle log: height / cellSize.y (100)
+			{ "MainPageBattleInfoComponent.girdMinHeight", 400 },
 		};
 
 		static object Fill(GameObject owner, FieldInfo f, int depth, HashSet<Type> building)
 		{
 			Type ft = f.FieldType;
-			if (IsObjectRef(ft)) return MakeChild(owner, f.Name, ft, depth, building);
+			if (IsObjectRef(ft))
+			{
+				object made = MakeChild(owner, f.Name, ft, depth, building);
+				int slots;
+				if (made != null && ChildCounts.TryGetValue(f.DeclaringType.Name + "." + f.Name, out slots))
+					(made is GameObject g ? g : ((Component)made).gameObject).m_ChildSlots = slots;
+				return made;
+			}
 			Type element = ft.IsArray ? ft.GetElementType()
 				: ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) ? ft.GetGenericArguments()[0] : null;
 			if (element == null || !IsObjectRef(element)) return null;

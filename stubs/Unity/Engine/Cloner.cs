@@ -58,6 +58,7 @@ namespace UnityEngine.StandIn
 			g.layer = src.layer;
 			g.m_IsAsset = parentCopy == null;
 			g.m_Placeholder = src.m_Placeholder;
+			g.m_ChildSlots = src.m_ChildSlots;
 			map[src] = g;
 			g.m_Transform.CopyLocalFrom(src.m_Transform);
 			map[src.m_Transform] = g.m_Transform;
@@ -104,7 +105,13 @@ namespace UnityEngine.StandIn
 		static void CopyFields(Component src, Component dst, Dictionary<Object, Object> map)
 		{
 			foreach (FieldInfo f in FieldsOf(src.GetType()))
-				f.SetValue(dst, Remap(f.GetValue(src), map));
+			{
+				object v = f.GetValue(src);
+				// Unity serializes no object of a class without [Serializable] (e.g. a generic pool): the copy keeps its own new one.
+				if (v != null && !(v is Object) && !(v is string) && !(v is Array) && !(v is IList) && !v.GetType().IsValueType && !v.GetType().IsSerializable && !IsUnityEvent(v.GetType()))
+					continue;
+				f.SetValue(dst, Remap(v, map));
+			}
 		}
 
 		/// <summary>References into the original hierarchy become the copies; arrays and lists are new; events start empty.</summary>

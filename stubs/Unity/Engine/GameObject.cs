@@ -17,6 +17,8 @@ namespace UnityEngine
 		internal bool m_IsAsset;
 		/// <summary>Part of a blank prefab placeholder: the components it is asked for are there (added on first ask).</summary>
 		internal bool m_Placeholder;
+		/// <summary>Placeholder standing for a prefab part holding this many like children (tabs): see Placeholders.ChildCounts.</summary>
+		internal int m_ChildSlots;
 		/// <summary>Cached: active in hierarchy and in the scene, so its scripts receive messages.</summary>
 		internal bool m_Live;
 		string m_Tag = "Untagged";
@@ -275,6 +277,18 @@ namespace UnityEngine
 			results.Clear();
 			if (!includeInactive && !activeInHierarchy) return;
 			CollectInChildren(includeInactive, results);
+			if (results.Count == 0 && m_ChildSlots > 0 && typeof(Component).IsAssignableFrom(typeof(T)) && !typeof(T).IsAbstract)
+			{
+				// The prefab's like children (tabs of a toggle group), each carrying what is asked for.
+				for (int i = 0; i < m_ChildSlots; i++)
+				{
+					GameObject child = new GameObject(typeof(T).Name + "_" + i);
+					child.m_Placeholder = true;
+					child.transform.SetParent(m_Transform, false);
+					child.GetComponent(typeof(T));
+				}
+				CollectInChildren(includeInactive, results);
+			}
 		}
 
 		void CollectInChildren<T>(bool includeInactive, List<T> results)

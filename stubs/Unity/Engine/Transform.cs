@@ -153,6 +153,14 @@ namespace UnityEngine
 				Transform next = null;
 				foreach (Transform c in t.m_Children)
 					if (!c.m_Destroyed && c.name == part) { next = c; break; }
+				if (next == null && t.m_GameObject.m_Placeholder)
+				{
+					// A placeholder holds the named parts its prefab has (a "select" frame): a blank one.
+					GameObject blank = new GameObject(part);
+					blank.m_Placeholder = true;
+					blank.transform.SetParent(t, false);
+					next = blank.transform;
+				}
 				if (next == null) return null;
 				t = next;
 			}

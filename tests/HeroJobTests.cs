@@ -1,0 +1,136 @@
+/*
+ * Jobs of the hub, heroes, formation, equipment, bag, recruit and girls (J03, J18-J25), played as the program joins
+ * them: pages opened by their buttons through the stand-in's commands, results checked in the player's state after
+ * the server stand-in's echo. What a new player lacks (ruby, shards, items) is given by a sync the test sends.
+ */
+using System;
+using System.Collections.Generic;
+using Grow;
+using MILAREL.UI;
+using UnityEngine;
+using Xunit;
+
+[Collection("Game")]
+public class HeroJobTests
+{
+	readonly GameFixture game;
+
+	public HeroJobTests(GameFixture game)
+	{
+		this.game = game;
+	}
+
+	static GrowFullPlayer Player
+	{
+		get { return GrowFun.Ins.growFullPlayer; }
+	}
+
+	static long Prop(string name)
+	{
+		return Player.instPlayerProps[name].instPlayerProp.totalCount;
+	}
+
+	static int GoodNum(string goodId)
+	{
+		GrowGood good = Player.GetGrowGood(goodId);
+		return good == null ? 0 : good.instGood.goodNum;
+	}
+
+	/// <summary>Sends the given drops as a sync (as a battle's reward would) and waits for the echo.</summary>
+	void Give(Action<UpdateData> fill)
+	{
+		UpdateData ud = new UpdateData();
+		fill(ud);
+		bool done = false;
+		GrowNet.PushSyncInstData(ud.ToNetData(), GrowNet.CSMessageType.Normal, (bool ok) => { Assert.True(ok); done = true; });
+		Assert.True(game.WaitFor(() => done, 10), "no echo of the given drops");
+	}
+
+	/// <summary>The stand-in's path of an object: names from the root joined by '/', the n-th like-named sibling as Name#n.</summary>
+	static string PathOf(GameObject go)
+	{
+		List<string> parts = new List<string>();
+		for (Transform t = go.transform; t != null; t = t.parent)
+		{
+			int same = 0;
+			if (t.parent != null)
+				for (int i = 0; i < t.GetSiblingIndex(); i++)
+					if (t.parent.GetChild(i).name == t.name)
+						same++;
+			parts.Insert(0, same > 0 ? t.name + "#" + same : t.name);
+		}
+		return string.Join("/", parts);
+	}
+
+	void Click(GameObject go)
+	{
+		Assert.Equal("", game.Run("click " + PathOf(go)));
+		game.Frames(0.2f);
+	}
+
+	/// <summary>Answers the newest message box (yes = its first button).</summary>
+	void Answer(bool yes)
+	{
+		UIMessageBox[] boxes = UIBoxManager.Instance.GetComponentsInChildren<UIMessageBox>();
+		Assert.NotEmpty(boxes);
+		Transform box = boxes[boxes.Length - 1].transform;
+		Click(box.Find(yes ? "yesBtn" : "noBtn").gameObject);
+	}
+
+	bool Wait(Func<bool> cond)
+	{
+		return game.WaitFor(cond, 10);
+	}
+
+	/// <summary>Whether that sub page of the hub is on screen (looked up by name: asking a placeholder for a component adds one).</summary>
+	static bool Shown<T>() where T : UISubPage
+	{
+		Transform trans = Hub.subPageTrans.transform;
+		for (int i = 0; i < trans.childCount; i++)
+			if (trans.GetChild(i).name == typeof(T).Name && trans.GetChild(i).gameObject.activeSelf)
+				return true;
+		return false;
+	}
+
+	static MainPage Hub
+	{
+		get { return UIPageManager.Instance.GetPage<MainPage>(); }
+	}
+
+	[Fact]
+	public void J03_BottomButtonsSwitchSubPagesAndBuyCoinSpendsRubyUpToVipLimit()
+	{
+		game.EnterHub("hero-j03");
+		Click(Hub.heroBtn.gameObject);
+		Assert.True(Shown<MainHeroSubPage>());
+		Click(Hub.bagBtn.gameObject);
+		Assert.True(Shown<MainBagSubPage>());
+		Assert.False(Shown<MainHeroSubPage>());
+		Click(Hub.hougongBtn.gameObject);
+		Assert.True(Shown<MainGirlSubPage>());
+		Click(Hub.funBtn.gameObject);
+		Assert.True(Shown<MainFunSubPage>());
+
+		MainPageTopCtrl top = Hub.topCtrl;
+		Assert.Equal(Player.instPlayer.name, top.playerName.text);
+		// no ruby: refused
+		Click(top.clickCoinBtn);
+		Answer(true);
+		Assert.Contains("灵石不足", game.Show());
+		Assert.Equal(0, Prop("coin"));
+
+		Give(ud => ud.AddPlayerPropVal("ruby", 30));
+		Assert.Equal("30", top.runby.text);
+		Click(top.clickCoinBtn);
+		Answer(true);   // 10 ruby -> 1000 coin
+		Assert.True(Wait(() => Prop("coin") == 1000));
+		Assert.Equal(20, Prop("ruby"));
+		Assert.Equal("1000", top.coin.text);
+		Answer(true);   // it offers the next: 20 ruby -> 1000 coin
+		Assert.True(Wait(() => Prop("coin") == 2000));
+		Assert.Equal(0, Prop("ruby"));
+		Answer(true);   // the third needs vip 1: offers recharge instead
+		Assert.Contains("氪金等级不够", game.Show());
+		Assert.Equal(2, Player.instPlayerProps["buy_coin_count"].instPlayerProp.dayliCount);
+	}
+}
