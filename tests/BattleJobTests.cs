@@ -36,6 +36,17 @@ public class BattleJobTests
 	void Click(string path)
 	{
 		Assert.Equal("", game.Run("click " + path));
+		game.Frames(0.2f);
+	}
+
+	/// <summary>Leaves pages an earlier test left open, then enters the hub as account.</summary>
+	void Enter(string account)
+	{
+		if (game.CurPage != null && !(game.CurPage is MainPage) && !(game.CurPage is LoginPage))
+		{
+			UIPageManager.Instance.ClosePagesRetainBottom();
+		}
+		game.EnterHub(account);
 	}
 
 	/// <summary>Shows the battle view, asks for the chapter boss and reads its story through; true once the boss is beaten.</summary>
@@ -69,7 +80,7 @@ public class BattleJobTests
 	[Fact]
 	public void IdleBattleWinsSyncAndBossUnlocksNextChapter()
 	{
-		game.EnterHub("battle-j04");
+		Enter("battle-j04");
 		long coin = Player.coin;
 		Click("UIPageManager/MainPage/battleBtn");
 		Assert.True(game.WaitFor(() => Player.coin > coin, 40), "no idle win synced");
@@ -88,7 +99,7 @@ public class BattleJobTests
 	[Fact]
 	public void BossIsQueuedOnce()
 	{
-		game.EnterHub("battle-j04b");
+		Enter("battle-j04b");
 		Click("UIPageManager/MainPage/battleBtn");
 		ViewManager normal = StageMainManager.Instance.normalManager;
 		Assert.True(game.WaitFor(() => normal.controller.CurrStateType == ViewState.Searching, 30));
@@ -108,7 +119,7 @@ public class BattleJobTests
 	[Fact]
 	public void SweepBossAndChangeChapter()
 	{
-		game.EnterHub("battle-j05");
+		Enter("battle-j05");
 		Assert.True(BeatChapterBoss(), "boss not beaten");
 		long ruby = Player.ruby;
 		Click(Battle + "saodangBossBtn");
@@ -139,7 +150,7 @@ public class BattleJobTests
 	[Fact]
 	public void BossSweepAttemptsAndReset()
 	{
-		game.EnterHub("battle-j05b");
+		Enter("battle-j05b");
 		Assert.True(BeatChapterBoss(), "boss not beaten");
 		Click(Battle + "saodangBossBtn");
 		Click("UIPageManager/ExchangeNormalScenePage/grid/chapterItem(Clone)/btnQuickBattle");
@@ -164,18 +175,18 @@ public class BattleJobTests
 	[Fact]
 	public void OfflineRewardAfterTimeAway()
 	{
-		game.EnterHub("battle-j06");
+		Enter("battle-j06");
 		long coin = Player.coin;
 		int seconds = game.server.settings.offlineBattleSeconds;
 		game.server.settings.offlineBattleSeconds = 1;
 		try
 		{
-			Click("UIPageManager/MainPage/MainPageTopCtrl/clickMenuBtn");
+			Click("UIPageManager/MainPage/topCtrl/clickMenuBtn");
 			Assert.True(game.WaitFor(() => game.CurPage is SettingPage, 5));
 			Click("UIPageManager/SettingPage/returnLoginBtn");
 			Assert.True(game.WaitFor(() => game.CurPage is LoginPage, 15));
 			game.Frames(3);
-			game.EnterHub("battle-j06");
+			Enter("battle-j06");
 			Assert.True(game.WaitFor(() => game.CurPage is TimeRewardPage, 15), "no TimeRewardPage");
 		}
 		finally
@@ -194,7 +205,7 @@ public class BattleJobTests
 	[Fact]
 	public void TianyuanFightsInSecretRealm()
 	{
-		game.EnterHub("battle-j08");
+		Enter("battle-j08");
 		Click("UIPageManager/MainPage/funBtn");
 		Click("UIPageManager/MainPage/subPageTrans/MainFunSubPage/tianyuanCopyBtn");
 		Assert.True(game.WaitFor(() => game.CurPage is ChapterTianYuanPage, 5));

@@ -22,12 +22,15 @@ public class GameFixture : IDisposable
 {
 	public readonly GameServer server;
 	public readonly string dataDir;
+	/// <summary>Every exception logged while the fixture lives (the game turns each into an error box and a return to login).</summary>
+	public readonly System.Collections.Generic.List<string> exceptions = new System.Collections.Generic.List<string>();
 
 	public GameFixture()
 	{
 		dataDir = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
 		Environment.SetEnvironmentVariable("UNITY_STANDIN_DATA", dataDir);
 		Environment.SetEnvironmentVariable("UNITY_STANDIN_QUIET", "1");
+		Application.logMessageReceived += (text, stack, type) => { if (type == LogType.Exception) exceptions.Add(text + "\n" + stack); };
 		UIPageManager.Release();
 		UIBoxManager.Release();
 		PlayerLoop.Reset();
@@ -101,25 +104,25 @@ public class GameFixture : IDisposable
 			if (CurPage is MainPage)
 			{
 				Assert.Equal("", Run("click UIPageManager/MainPage/topCtrl/clickMenuBtn"));
-				Assert.True(WaitFor(() => CurPage is SettingPage, 5), "no settings page");
+				Assert.True(WaitFor(() => CurPage is SettingPage, 5), "no settings page\n" + Show());
 				Assert.Equal("", Run("click UIPageManager/SettingPage/returnLoginBtn"));
 			}
-			Assert.True(WaitFor(() => CurPage is LoginPage, 15), "no login page");
+			Assert.True(WaitFor(() => CurPage is LoginPage, 15), "no login page\n" + Show());
 		}
 		LoginPage login = (LoginPage)CurPage;
-		Assert.True(WaitFor(() => login.loginPanel.activeSelf && Run("show").Contains("loginBtn"), 15), "login page not ready");
+		Assert.True(WaitFor(() => login.loginPanel.activeSelf && Run("show").Contains("loginBtn"), 15), "login page not ready\n" + Show());
 		Assert.Equal("", Run("type UIPageManager/LoginPage/idInput " + account));
 		Assert.Equal("", Run("click UIPageManager/LoginPage/loginBtn"));
-		Assert.True(WaitFor(() => CurPage is MainPage || CurPage is SettingNewPlayer, 15), "no hub or create-player page after login");
+		Assert.True(WaitFor(() => CurPage is MainPage || CurPage is SettingNewPlayer, 15), "no hub or create-player page after login\n" + Show());
 		bool created = CurPage is SettingNewPlayer;
 		if (created)
 		{
 			Frames(0.5f);
 			Assert.Equal("", Run("click UIPageManager/SettingNewPlayer/randomBtn"));
 			Assert.Equal("", Run("click UIPageManager/SettingNewPlayer/beginBtn"));
-			Assert.True(WaitFor(() => Run("show").Contains("yesBtn"), 5), "no confirm box");
+			Assert.True(WaitFor(() => Run("show").Contains("yesBtn"), 5), "no confirm box\n" + Show());
 			Assert.Equal("", Run("click UIBoxManager/UIMessageBox/yesBtn"));
-			Assert.True(WaitFor(() => CurPage is MainPage, 15), "no hub after creating the player");
+			Assert.True(WaitFor(() => CurPage is MainPage, 15), "no hub after creating the player\n" + Show() + string.Join("\n", exceptions));
 		}
 		Frames(1f);
 		return created;

@@ -92,6 +92,30 @@ public class HeroJobTests
 		return false;
 	}
 
+	/// <summary>The items shown in a reward grid (bag, potions, ...).</summary>
+	static List<BagItemComponent> Items(GrowRewardSubComponent rc)
+	{
+		List<BagItemComponent> items = new List<BagItemComponent>();
+		Transform grid = rc.grid.transform;
+		for (int i = 0; i < grid.childCount; i++)
+			if (grid.GetChild(i).gameObject.activeSelf)
+				items.Add(grid.GetChild(i).GetComponent<BagItemComponent>());
+		return items;
+	}
+
+	/// <summary>Opens the bag, shows tab, picks the good and clicks "use".</summary>
+	MainBagSubPage UseFromBag(int tab, string goodId)
+	{
+		Click(Hub.bagBtn.gameObject);
+		MainBagSubPage bag = Hub.subPageTrans.GetComponentInChildren<MainBagSubPage>();
+		Assert.Equal("", game.Run("toggle " + PathOf(bag.tg.transform.GetChild(tab).gameObject)));
+		BagItemComponent item = Items(bag.rewardComponent).Find(b => b.goodId == goodId);
+		Assert.NotNull(item);
+		Click(item.gameObject);
+		Click(bag.growitemDetalComponentParentTrans.GetChild(0).GetComponent<GrowItemDetailComponent>().useBtn);
+		return bag;
+	}
+
 	static MainPage Hub
 	{
 		get { return UIPageManager.Instance.GetPage<MainPage>(); }
@@ -123,7 +147,7 @@ public class HeroJobTests
 		Assert.Equal("30", top.runby.text);
 		Click(top.clickCoinBtn);
 		Answer(true);   // 10 ruby -> 1000 coin
-		Assert.True(Wait(() => Prop("coin") == 1000));
+		Assert.True(Wait(() => Prop("coin") == 1000), game.Show());
 		Assert.Equal(20, Prop("ruby"));
 		Assert.Equal("1000", top.coin.text);
 		Answer(true);   // it offers the next: 20 ruby -> 1000 coin
@@ -132,5 +156,32 @@ public class HeroJobTests
 		Answer(true);   // the third needs vip 1: offers recharge instead
 		Assert.Contains("氪金等级不够", game.Show());
 		Assert.Equal(2, Player.instPlayerProps["buy_coin_count"].instPlayerProp.dayliCount);
+	}
+
+	[Fact]
+	public void J18_SummonFromShardsThenStarUpSpendsShardsAndCoin()
+	{
+		game.EnterHub("hero-j18");
+		Give(ud => { ud.AddGood("104", 40); ud.AddPlayerPropVal("coin", 1500); });
+		UseFromBag(2, "104");   // shards tab: summon 赵灵儿 (30 shards)
+		Answer(true);
+		Assert.True(Wait(() => Player.GetGrowHero("hero-2") != null));
+		Assert.Equal(10, GoodNum("104"));
+		MainHeroSubPage heroPage = Hub.subPageTrans.GetComponentInChildren<MainHeroSubPage>();
+		Assert.True(Shown<MainHeroSubPage>());
+		Assert.Equal("hero-2", heroPage.currentHeroId);
+
+		Assert.Equal("", game.Run("toggle " + PathOf(heroPage.tg.transform.GetChild(1).gameObject)));
+		MainHeroAdvanceSubPage advance = heroPage.childTrans.GetComponentInChildren<MainHeroAdvanceSubPage>();
+		Click(advance.starUpCtrl.startupBtn);   // star 1 -> 2: 10 shards, 1000 coin
+		Assert.True(Wait(() => Player.GetGrowHero("hero-2").instHero.starLev == 2));
+		Assert.Equal(0, GoodNum("104"));
+		Assert.Equal(500, Prop("coin"));
+		Click(advance.starUpCtrl.startupBtn);   // star 2 -> 3 needs 20 shards
+		Assert.Contains("碎片不足", game.Show());
+		Assert.Equal(2, Player.GetGrowHero("hero-2").instHero.starLev);
+		// a hero may not pass the player's level
+		Click(advance.levelUpCtrl.levelupBtn);
+		Assert.Contains("英雄等级不能大于角色等级", game.Show());
 	}
 }

@@ -84,7 +84,8 @@ public class SectJobTests
 
 	void Click(GameObject go)
 	{
-		Assert.Equal("", game.Run("click " + PathOf(go)));
+		string said = game.Run("click " + PathOf(go));
+		Assert.True(said == "", said);
 		game.Frames(0.2f);
 	}
 
@@ -117,17 +118,23 @@ public class SectJobTests
 		return page.GetComponentsInChildren<T>().First(which);
 	}
 
+	/// <summary>The hub's shown sub page of that type (under subPageTrans).</summary>
+	static T Sub<T>() where T : Component
+	{
+		return Hub.transform.Find("subPageTrans/" + typeof(T).Name).GetComponent<T>();
+	}
+
 	MainDongFuSubPage Cave()
 	{
 		Click(Hub.dongfuBtn);
-		return Hub.GetComponentInChildren<MainDongFuSubPage>();
+		return Sub<MainDongFuSubPage>();
 	}
 
 	/// <summary>Finds 青云门 through the hub's sect button and joins it.</summary>
 	MenPaiPage JoinQingyun()
 	{
 		Click(Hub.funBtn);
-		Click(Hub.GetComponentInChildren<MainFunSubPage>().menpaiBtn);
+		Click(Sub<MainFunSubPage>().menpaiBtn);
 		MenPaiJiYuanPage list = Open<MenPaiJiYuanPage>();
 		Click(Item<MenPaiItem>(list, i => i.modelData.id == 1));
 		Click(Open<MenPaiPage>().exitBtn);
@@ -224,7 +231,7 @@ public class SectJobTests
 		Assert.True(page.notActive.activeSelf);   // title 1 asks level 5
 		page.Close();
 		SetLevel(5);
-		Click(Hub.GetComponentInChildren<MainDongFuSubPage>().chenghaoBtn);
+		Click(Sub<MainDongFuSubPage>().chenghaoBtn);
 		page = Open<PlayerChenghaoPage>();
 		Click(page.activeBtn);
 		Assert.True(Wait(() => PropText("active_chenghao_list").Split('#').Contains("1")));
@@ -240,7 +247,7 @@ public class SectJobTests
 	public void J30_RefusedByALevelGatedSectThenJoinAndLeaveThroughFourBoxes()
 	{
 		game.EnterHub("sect-j30");
-		Click(Hub.GetComponentInChildren<MainFunSubPage>().menpaiBtn);
+		Click(Sub<MainFunSubPage>().menpaiBtn);
 		MenPaiJiYuanPage list = Open<MenPaiJiYuanPage>();
 		Click(Item<MenPaiItem>(list, i => i.modelData.id == 2));
 		Click(Open<MenPaiPage>().exitBtn);
@@ -306,7 +313,7 @@ public class SectJobTests
 		Assert.Contains("掌门争霸", game.Show());   // the replay in MiJing
 
 		Click(Hub.funBtn);
-		Click(Hub.GetComponentInChildren<MainFunSubPage>().menpaiBtn);
+		Click(Sub<MainFunSubPage>().menpaiBtn);
 		Click(Open<MenPaiPage>().menpaizhengbaBtn);
 		boss = Open<MenPaiZhangMenBossPage>();
 		Assert.True(Wait(() => boss.resetCoolDownBtn.gameObject.activeSelf));

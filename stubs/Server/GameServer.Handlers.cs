@@ -535,11 +535,11 @@ namespace GameServerStub
 			string code = (cs.code ?? string.Empty).Trim();
 			if (code.Length == 0 || code != settings.giftCode)
 			{
-				throw new ServerError("bad_code", "unknown gift code");
+				return new SCGetCodeMail { ret = "兑换码无效" };
 			}
 			if (!p.usedCodes.Add(code))
 			{
-				throw new ServerError("code_used", "gift code already used");
+				return new SCGetCodeMail { ret = "兑换码已使用" };
 			}
 			SendMail(p, "兑换码奖励", "兑换码 " + code + " 的奖励", settings.giftReward);
 			return new SCGetCodeMail { ret = "兑换成功，奖励已发往邮箱" };
