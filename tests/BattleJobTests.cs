@@ -121,6 +121,13 @@ public class BattleJobTests
 	{
 		Enter("battle-j05");
 		Assert.True(BeatChapterBoss(), "boss not beaten");
+		Click(Battle + "exchangeBtn");
+		Click("UIPageManager/ExchangeNormalScenePage/grid/chapterItem(Clone)/btnExchange");
+		Assert.True(game.WaitFor(() => game.Show().Contains("chpaterName \"黑风寨\""), 5));
+		Click("UIPageManager/ExchangeNormalChapterPage/grid/chapterItem(Clone)/btn");
+		Assert.True(game.WaitFor(() => Player.instPlayer.chapterId == 1001, 10), "chapter not changed");
+		Assert.True(game.CurPage is MainPage);
+
 		long ruby = Player.ruby;
 		Click(Battle + "saodangBossBtn");
 		Click("UIPageManager/ExchangeNormalScenePage/grid/chapterItem(Clone)/btnQuickBattle");
@@ -132,18 +139,10 @@ public class BattleJobTests
 		Assert.Equal(1, Player.instPlayerProps["boss_copy_count"].instPlayerProp.totalCount);
 		Assert.Contains("剩余次数:4", game.Show());
 
-		// chapter 1002 is the current one, not beaten yet
+		// chapter 1002 is not beaten yet
 		Click("UIPageManager/ChapterBossCopyPage/grid/copyItem(Clone)#1/btn");
 		game.Frames(1);
 		Assert.Equal(0, Chapter("1002").battleNum);
-
-		Click("UIPageManager/ChapterBossCopyPage/btnClose");
-		Click(Battle + "exchangeBtn");
-		Click("UIPageManager/ExchangeNormalScenePage/grid/chapterItem(Clone)/btnExchange");
-		Assert.True(game.WaitFor(() => game.Show().Contains("chpaterName \"黑风寨\""), 5));
-		Click("UIPageManager/ExchangeNormalChapterPage/grid/chapterItem(Clone)/btn");
-		Assert.True(game.WaitFor(() => Player.instPlayer.chapterId == 1001, 10), "chapter not changed");
-		Assert.True(game.CurPage is MainPage);
 	}
 
 	// J05 rules: attempts run out, one reset (VIP 0) for 20 ruby, then a second reset is refused.
@@ -166,7 +165,7 @@ public class BattleJobTests
 		Click(item);
 		Assert.True(game.WaitFor(() => game.Show().Contains("重置"), 5));
 		Click("UIBoxManager/UIMessageBox/yesBtn");
-		Assert.True(game.WaitFor(() => Chapter("1001").battleResetCount == 1, 10), "no reset");
+		Assert.True(game.WaitFor(() => Chapter("1001").battleResetCount == 1, 10), "no reset\n" + game.Show());
 		Assert.Equal(0, Chapter("1001").battleNum);
 		Assert.Equal(ruby - 20, Player.ruby);
 	}
@@ -187,7 +186,7 @@ public class BattleJobTests
 			Assert.True(game.WaitFor(() => game.CurPage is LoginPage, 15));
 			game.Frames(3);
 			Enter("battle-j06");
-			Assert.True(game.WaitFor(() => game.CurPage is TimeRewardPage, 15), "no TimeRewardPage");
+			Assert.True(game.WaitFor(() => game.CurPage is TimeRewardPage, 15), "no TimeRewardPage\n" + game.Show());
 		}
 		finally
 		{

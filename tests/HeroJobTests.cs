@@ -107,13 +107,23 @@ public class HeroJobTests
 	MainBagSubPage UseFromBag(int tab, string goodId)
 	{
 		Click(Hub.bagBtn.gameObject);
-		MainBagSubPage bag = Hub.subPageTrans.GetComponentInChildren<MainBagSubPage>();
+		MainBagSubPage bag = Child<MainBagSubPage>(Hub.subPageTrans);
 		Assert.Equal("", game.Run("toggle " + PathOf(bag.tg.transform.GetChild(tab).gameObject)));
 		BagItemComponent item = Items(bag.rewardComponent).Find(b => b.goodId == goodId);
 		Assert.NotNull(item);
 		Click(item.gameObject);
 		Click(bag.growitemDetalComponentParentTrans.GetChild(0).GetComponent<GrowItemDetailComponent>().useBtn);
 		return bag;
+	}
+
+	/// <summary>The child of parent named after T, as its component (the placeholder's own; asking a parent adds one).</summary>
+	static T Child<T>(GameObject parent) where T : Component
+	{
+		Transform trans = parent.transform;
+		for (int i = 0; i < trans.childCount; i++)
+			if (trans.GetChild(i).name == typeof(T).Name)
+				return trans.GetChild(i).GetComponent<T>();
+		return null;
 	}
 
 	static MainPage Hub
@@ -167,12 +177,12 @@ public class HeroJobTests
 		Answer(true);
 		Assert.True(Wait(() => Player.GetGrowHero("hero-2") != null));
 		Assert.Equal(10, GoodNum("104"));
-		MainHeroSubPage heroPage = Hub.subPageTrans.GetComponentInChildren<MainHeroSubPage>();
+		MainHeroSubPage heroPage = Child<MainHeroSubPage>(Hub.subPageTrans);
 		Assert.True(Shown<MainHeroSubPage>());
 		Assert.Equal("hero-2", heroPage.currentHeroId);
 
 		Assert.Equal("", game.Run("toggle " + PathOf(heroPage.tg.transform.GetChild(1).gameObject)));
-		MainHeroAdvanceSubPage advance = heroPage.childTrans.GetComponentInChildren<MainHeroAdvanceSubPage>();
+		MainHeroAdvanceSubPage advance = Child<MainHeroAdvanceSubPage>(heroPage.childTrans);
 		Click(advance.starUpCtrl.startupBtn);   // star 1 -> 2: 10 shards, 1000 coin
 		Assert.True(Wait(() => Player.GetGrowHero("hero-2").instHero.starLev == 2));
 		Assert.Equal(0, GoodNum("104"));

@@ -11,12 +11,14 @@ using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
 
-[Collection("Game")]
+// Its own scene: not beside the game's Main, whose log handler would take the robots' teardown for a fatal error.
+[Collection("Robots")]
 public class RobotTests
 {
 	[Fact]
 	public void RobotsLogInAndTheirSyncsReachTheirOwnPlayers()
 	{
+		PlayerLoop.Reset();
 		GameServer server = new GameServer(new ServerSettings());
 		server.Start();
 		RobotManager manager = new GameObject("RobotManager").AddComponent<RobotManager>();
@@ -46,7 +48,7 @@ public class RobotTests
 			foreach (Robot robot in manager.robots)
 				UnityEngine.Object.Destroy(robot.gameObject);
 			UnityEngine.Object.Destroy(manager.gameObject);
-			PlayerLoop.Step();
+			PlayerLoop.Reset();
 			server.Stop();
 		}
 	}

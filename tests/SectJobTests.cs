@@ -21,6 +21,12 @@ public class SectJobTests
 	public SectJobTests(GameFixture game)
 	{
 		this.game = game;
+		// back to the hub from the pages a former test left open, so EnterHub can log out
+		if (UIPageManager.Instance != null && !(UIPageManager.Instance.CurPage is LoginPage) && !(UIPageManager.Instance.CurPage is MainPage))
+		{
+			UIPageManager.Instance.ClosePagesRetainBottom();
+			game.WaitFor(() => UIPageManager.Instance.CurPage is MainPage, 5);
+		}
 	}
 
 	static GrowFullPlayer Player
