@@ -163,7 +163,7 @@ public class BattleJobTests
 		}
 		long ruby = Player.ruby;
 		Click(item);
-		Assert.True(game.WaitFor(() => game.Show().Contains("重置"), 5));
+		Assert.True(game.WaitFor(() => game.Show().Contains("是否花费灵石20重置"), 5));
 		Click("UIBoxManager/UIMessageBox/yesBtn");
 		Assert.True(game.WaitFor(() => Chapter("1001").battleResetCount == 1, 10), "no reset\n" + game.Show());
 		Assert.Equal(0, Chapter("1001").battleNum);

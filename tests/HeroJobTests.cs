@@ -183,7 +183,10 @@ public class HeroJobTests
 
 		Assert.Equal("", game.Run("toggle " + PathOf(heroPage.tg.transform.GetChild(1).gameObject)));
 		MainHeroAdvanceSubPage advance = Child<MainHeroAdvanceSubPage>(heroPage.childTrans);
-		Click(advance.starUpCtrl.startupBtn);   // star 1 -> 2: 10 shards, 1000 coin
+		Click(advance.starUpCtrl.startupBtn);   // star 1 -> 2 of a 12-quality hero: 10 shards, 3000 coin
+		Assert.Contains("金币不足:3000", game.Show());
+		Give(ud => ud.AddPlayerPropVal("coin", 2000));
+		Click(advance.starUpCtrl.startupBtn);
 		Assert.True(Wait(() => Player.GetGrowHero("hero-2").instHero.starLev == 2));
 		Assert.Equal(0, GoodNum("104"));
 		Assert.Equal(500, Prop("coin"));
@@ -193,5 +196,98 @@ public class HeroJobTests
 		// a hero may not pass the player's level
 		Click(advance.levelUpCtrl.levelupBtn);
 		Assert.Contains("英雄等级不能大于角色等级", game.Show());
+	}
+
+	/// <summary>Drags the hero from the roster onto the first free slot of the open formation page.</summary>
+	static void DropOnFreeSlot(SetFormationPage page, string heroId)
+	{
+		page.heroCollectCtrl.onPointerDown(DictDataManager.Instance.dictHeroHero.GetModel(heroId), Vector2.zero);
+		page.setHeroPosCtrl.onDrop(page.setHeroPosCtrl.pool.items.Find(d => string.IsNullOrEmpty(d.heroId)));
+	}
+
+	[Fact]
+	public void J19_FormationPutsHeroOnAndOffNormalAndTianji()
+	{
+		game.EnterHub("hero-j19");
+		Give(ud => ud.AddHero("hero-3", 1));
+		Click(Hub.heroBtn.gameObject);
+		Child<MainHeroSubPage>(Hub.subPageTrans).ExchangeFormationBtn();
+		SetFormationPage page = UIPageManager.Instance.GetPage<SetFormationPage>();
+		DropOnFreeSlot(page, "hero-3");
+		page.BeforeClose();
+		Assert.True(Wait(() => Player.instPlayer.heroArray.Contains("hero-3")));
+		Assert.Contains("hero-3", GrowFun.Ins.GetPlayerHeroArrays());
+
+		UIPageManager.Instance.OpenPage("SetFormationPage", "formationType=0");
+		page = UIPageManager.Instance.GetPage<SetFormationPage>();
+		page.setHeroEmptyCtrl.onCancle(Player.mainHeroId);   // the main hero stays
+		Assert.Contains("主角不能下阵", game.Show());
+		page.setHeroEmptyCtrl.onCancle("hero-3");
+		page.BeforeClose();
+		Assert.True(Wait(() => !Player.instPlayer.heroArray.Contains("hero-3")));
+		Assert.Contains(Player.mainHeroId, GrowFun.Ins.GetPlayerHeroArrays());
+
+		UIPageManager.Instance.OpenPage("SetFormationPage", "formationType=1");
+		page = UIPageManager.Instance.GetPage<SetFormationPage>();
+		DropOnFreeSlot(page, "hero-3");
+		page.BeforeClose();
+		Assert.True(Wait(() => Player.instPlayerProps["tianji_hero_array"].instPlayerProp.propVal.Contains("hero-3")));
+		Assert.Contains("hero-3", Player.growSimplePlayer.tianji_hero_arrays);
+	}
+
+	[Fact]
+	public void J24_RecruitSpendsRubyGivesHeroesOrShardsAndRefusesWithoutRuby()
+	{
+		game.EnterHub("hero-j24");
+		Click(Child<MainFunSubPage>(Hub.subPageTrans).zhaomuBtn.gameObject);
+		ZhaoMuPage page = UIPageManager.Instance.GetPage<ZhaoMuPage>();
+		Assert.NotNull(page);
+		Click(page.oneBtn);
+		Assert.Contains("灵石不足", game.Show());
+		Answer(false);
+
+		Give(ud => ud.AddPlayerPropVal("ruby", ZhaoMuPage.CostOneRunby + ZhaoMuPage.CostTenRunby));
+		int before = Player.heros.Count + Player.goods.Count;
+		Click(page.oneBtn);
+		Assert.True(Wait(() => Prop("ruby") == ZhaoMuPage.CostTenRunby));
+		Assert.Equal(1, Prop("player_zhaomu_count"));
+		Click(page.tenBtn);
+		Assert.True(Wait(() => Prop("ruby") == 0));
+		Assert.Equal(11, Prop("player_zhaomu_count"));
+		Assert.True(Player.heros.Count + Player.goods.Count > before);
+		Click(page.tenBtn);
+		Assert.Contains("灵石不足", game.Show());
+	}
+
+	[Fact]
+	public void J25_GirlSummonFromShardsThenDualCultivationWithinDailyCount()
+	{
+		game.EnterHub("hero-j25");
+		Click(Hub.hougongBtn.gameObject);
+		MainGirlSubPage girls = Child<MainGirlSubPage>(Hub.subPageTrans);
+		DictHeroHero.Model girl = girls.currentGirl.girlModel;
+		Click(girls.girlDetailCtrl.xiulianBtn.gameObject);   // none owned yet
+		Assert.Contains("后宫暂无", game.Show());
+		Give(ud => ud.AddGood(girl.star_up_good_id, girl.summon_cost_good_num - 1));
+		Click(girls.summonHeroBtn);
+		Assert.Contains("碎片不足，无法采访红颜", game.Show());
+		Give(ud => ud.AddGood(girl.star_up_good_id, 1));
+		Click(girls.summonHeroBtn);
+		Answer(true);
+		Assert.True(Wait(() => Player.GetGrowHero(girl.id) != null));
+		Assert.Equal(0, GoodNum(girl.star_up_good_id));
+
+		int count = DictDataManager.Instance.dictPlayerShuangxiu.GetModel(Player.playerLev).count;
+		GrowPlayerProp shuangxiu = Player.instPlayerProps["shuangxiu_count"];
+		for (int i = 1; i <= count; i++)
+		{
+			long coin = Prop("coin");
+			Click(girls.girlDetailCtrl.xiulianBtn.gameObject);
+			Assert.True(Wait(() => shuangxiu.instPlayerProp.dayliCount == i));
+			Assert.True(Prop("coin") > coin);
+		}
+		Click(girls.girlDetailCtrl.xiulianBtn.gameObject);
+		Assert.Contains("双休次数已经用完", game.Show());
+		Assert.Equal(count, shuangxiu.instPlayerProp.dayliCount);
 	}
 }

@@ -212,6 +212,7 @@ public class MiscJobTests : IDisposable
 		Click("UIPageManager/SettingPage/setttingUI/btnLibaoBtn");
 		Assert.True(game.WaitFor(() => game.Show().Contains("兑换码已使用"), 10));
 
+		Click("UIPageManager/SettingPage/returnLoginBtn");
 		game.EnterHub("misc-mail");                   // the mail comes with the next login
 		GrowMail mail = Assert.Single(Player.mails.Values);
 		Click(Fun + "mailBtn");
@@ -256,7 +257,7 @@ public class MiscJobTests : IDisposable
 		game.EnterHub("misc-task");
 		Grant("coin", 5000);
 		BuyFirstShopItem();
-		Assert.True(game.WaitFor(() => Player.instPlayerProps.ContainsKey("shop_buy_count"), 10));
+		Assert.True(game.WaitFor(() => Player.instPlayerProps["shop_buy_count"].instPlayerProp.dayliCount == 1, 10), "not bought");
 		UIPageManager.Instance.ClosePagesRetainBottom();
 		long coin = Num("coin");
 
@@ -288,6 +289,8 @@ public class MiscJobTests : IDisposable
 		Assert.Contains(Player.instPlayer.id.ToString(), game.Show());
 		Click("UIPageManager/SettingPage/toggleGroup/Toggle_1");
 		page.setttingUI.music.value = 0.25f;
+		for (int i = 0; i < 3; i++)                 // the prefab's texture levels
+			page.setttingUI.dropDown.options.Add(new UnityEngine.UI.Dropdown.OptionData("level " + i));
 		page.setttingUI.dropDown.value = 2;
 		Assert.Equal("", game.Run("toggle UIPageManager/SettingPage/setttingUI/autoWhiteTog"));
 		Assert.Equal(0.25f, PlayerPrefs.GetFloat("music", 1));

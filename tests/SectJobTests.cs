@@ -158,12 +158,11 @@ public class SectJobTests
 		Answer(true);
 		Assert.Contains("灵石不足", game.Show());
 
-		SetLevel(5);
 		Give(ud => { ud.AddPlayerPropVal("ruby", 100); ud.AddPlayerPropVal("xiuwei_val", 100); ud.Add("good", string.Empty, "117", 1); });
 		Click(cave.canwuBtn);
 		DongFuCanWuPage page = Open<DongFuCanWuPage>();
 		Click(Item<DongFuCanWuItem>(page, i => i.produceDetail.text.Contains("聚灵阵")).canwuBtn);
-		Assert.True(Wait(() => PropText("dongfu_canwu_info").StartsWith("df-juling#")));
+		Assert.True(Wait(() => PropText("dongfu_canwu_info").StartsWith("df-juling#")), "lev " + Player.playerLev + " " + game.Show());
 		Assert.EndsWith("#canwu", PropText("dongfu_canwu_info"));
 		GrowGood book = Player.GetGrowGood("117");
 		Assert.True(book == null || book.instGood.goodNum == 0);
@@ -299,7 +298,7 @@ public class SectJobTests
 		Assert.Equal(2, Player.growMenPai.menpai_diwei);
 		diwei.Close();
 
-		Click(Open<MenPaiPage>().menpaijingdiBtn);
+		Click(page.menpaijingdiBtn);
 		Assert.Contains("5级才能挑战宗门禁地", game.Show());
 		Click(page.menpaigongfaShop);
 		Assert.Equal("6", Open<ShopPage>().GetOptionValue("shopType"));
@@ -314,7 +313,9 @@ public class SectJobTests
 		MenPaiZhangMenBossPage boss = Open<MenPaiZhangMenBossPage>();
 		Assert.True(Wait(() => boss.battleBtn.gameObject.activeSelf));
 		Click(boss.battleBtn);
-		Assert.True(Wait(() => GrowFun.Ins.menpaiBoss.battleNum == 1));
+		if (UIBoxManager.Instance.GetComponentsInChildren<UIMessageBox>().Length > 0)
+			Answer(true);   // "another secret realm is running: stop it?"
+		Assert.True(Wait(() => GrowFun.Ins.menpaiBoss.battleNum == 1), game.Show());
 		Assert.True(GrowFun.Ins.menpaiBoss.selfData.damage > 0);
 		Assert.Contains("掌门争霸", game.Show());   // the replay in MiJing
 
