@@ -39,6 +39,15 @@ public class BattleJobTests
 		game.Frames(0.2f);
 	}
 
+	/// <summary>Answers yes on the message box that shows text (a level-up box may stand before it).</summary>
+	void Yes(string text)
+	{
+		Assert.True(game.WaitFor(() => game.Show().Contains(text), 5), "no box " + text);
+		UIMessageBox[] boxes = UIBoxManager.Instance.GetComponentsInChildren<UIMessageBox>();
+		int i = Array.FindIndex(boxes, b => b.content.text.Contains(text));
+		Click("UIBoxManager/UIMessageBox" + (i > 0 ? "#" + i : "") + "/yesBtn");
+	}
+
 	/// <summary>Leaves pages an earlier test left open, then enters the hub as account.</summary>
 	void Enter(string account)
 	{
@@ -163,8 +172,7 @@ public class BattleJobTests
 		}
 		long ruby = Player.ruby;
 		Click(item);
-		Assert.True(game.WaitFor(() => game.Show().Contains("是否花费灵石20重置"), 5));
-		Click("UIBoxManager/UIMessageBox/yesBtn");
+		Yes("是否花费灵石20重置");
 		Assert.True(game.WaitFor(() => Chapter("1001").battleResetCount == 1, 10), "no reset\n" + game.Show());
 		Assert.Equal(0, Chapter("1001").battleNum);
 		Assert.Equal(ruby - 20, Player.ruby);

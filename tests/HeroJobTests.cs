@@ -20,6 +20,14 @@ public class HeroJobTests
 		this.game = game;
 	}
 
+	/// <summary>Back to the hub (pages a test left open closed), then logs account in.</summary>
+	void EnterHub(string account)
+	{
+		if (GrowFun.Ins != null && UIPageManager.Instance.GetPage<MainPage>() != null)
+			UIPageManager.Instance.ClosePagesRetainBottom();
+		game.EnterHub(account);
+	}
+
 	static GrowFullPlayer Player
 	{
 		get { return GrowFun.Ins.growFullPlayer; }
@@ -134,7 +142,7 @@ public class HeroJobTests
 	[Fact]
 	public void J03_BottomButtonsSwitchSubPagesAndBuyCoinSpendsRubyUpToVipLimit()
 	{
-		game.EnterHub("hero-j03");
+		EnterHub("hero-j03");
 		Click(Hub.heroBtn.gameObject);
 		Assert.True(Shown<MainHeroSubPage>());
 		Click(Hub.bagBtn.gameObject);
@@ -171,7 +179,7 @@ public class HeroJobTests
 	[Fact]
 	public void J18_SummonFromShardsThenStarUpSpendsShardsAndCoin()
 	{
-		game.EnterHub("hero-j18");
+		EnterHub("hero-j18");
 		Give(ud => { ud.AddGood("104", 40); ud.AddPlayerPropVal("coin", 1500); });
 		UseFromBag(2, "104");   // shards tab: summon 赵灵儿 (30 shards)
 		Answer(true);
@@ -208,7 +216,7 @@ public class HeroJobTests
 	[Fact]
 	public void J19_FormationPutsHeroOnAndOffNormalAndTianji()
 	{
-		game.EnterHub("hero-j19");
+		EnterHub("hero-j19");
 		Give(ud => ud.AddHero("hero-3", 1));
 		Click(Hub.heroBtn.gameObject);
 		Child<MainHeroSubPage>(Hub.subPageTrans).ExchangeFormationBtn();
@@ -231,14 +239,14 @@ public class HeroJobTests
 		page = UIPageManager.Instance.GetPage<SetFormationPage>();
 		DropOnFreeSlot(page, "hero-3");
 		page.BeforeClose();
-		Assert.True(Wait(() => Player.instPlayerProps["tianji_hero_array"].instPlayerProp.propVal.Contains("hero-3")));
+		Assert.True(Wait(() => Player.instPlayerProps["tianji_hero_array"].instPlayerProp.propVal.Contains("hero-3")), "[" + Player.instPlayerProps["tianji_hero_array"].instPlayerProp.propVal + "] " + string.Join(",", page.setHeroPosCtrl.pool.items.ConvertAll(d => d.heroId)));
 		Assert.Contains("hero-3", Player.growSimplePlayer.tianji_hero_arrays);
 	}
 
 	[Fact]
 	public void J24_RecruitSpendsRubyGivesHeroesOrShardsAndRefusesWithoutRuby()
 	{
-		game.EnterHub("hero-j24");
+		EnterHub("hero-j24");
 		Click(Child<MainFunSubPage>(Hub.subPageTrans).zhaomuBtn.gameObject);
 		ZhaoMuPage page = UIPageManager.Instance.GetPage<ZhaoMuPage>();
 		Assert.NotNull(page);
@@ -262,7 +270,7 @@ public class HeroJobTests
 	[Fact]
 	public void J25_GirlSummonFromShardsThenDualCultivationWithinDailyCount()
 	{
-		game.EnterHub("hero-j25");
+		EnterHub("hero-j25");
 		Click(Hub.hougongBtn.gameObject);
 		MainGirlSubPage girls = Child<MainGirlSubPage>(Hub.subPageTrans);
 		DictHeroHero.Model girl = girls.currentGirl.girlModel;

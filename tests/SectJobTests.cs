@@ -315,15 +315,18 @@ public class SectJobTests
 		Click(boss.battleBtn);
 		if (UIBoxManager.Instance.GetComponentsInChildren<UIMessageBox>().Length > 0)
 			Answer(true);   // "another secret realm is running: stop it?"
-		Assert.True(Wait(() => GrowFun.Ins.menpaiBoss.battleNum == 1), game.Show());
-		Assert.True(GrowFun.Ins.menpaiBoss.selfData.damage > 0);
-		Assert.Contains("掌门争霸", game.Show());   // the replay in MiJing
+		// 20045 answers the rank list; own data comes with the next 20044
+		Func<PBInstMenpaiBossDateRank> mine = () => GrowFun.Ins.menpaiBoss.rankData?.Select(r => r.pbInstMenpaiBossDateRank).FirstOrDefault(r => r.pid == Player.instPlayer.id);
+		Assert.True(Wait(() => mine() != null && mine().battleNum == 1), game.Show());
+		Assert.True(mine().damage > 0);
+		Assert.True(Wait(() => game.Show().Contains("掌门争霸")));   // the replay in MiJing
 
 		Click(Hub.funBtn);
 		Click(Sub<MainFunSubPage>().menpaiBtn);
 		Click(Open<MenPaiPage>().menpaizhengbaBtn);
 		boss = Open<MenPaiZhangMenBossPage>();
 		Assert.True(Wait(() => boss.resetCoolDownBtn.gameObject.activeSelf));
+		Assert.Equal("剩余挑战次数：1/5", boss.remaindNum.text);
 		Give(ud => ud.AddPlayerPropVal("ruby", 20));
 		Click(boss.resetCoolDownBtn);
 		Answer(true);

@@ -169,7 +169,8 @@ namespace GameServerStub
 			{
 				throw new ServerError("no_session", "not logged in");
 			}
-			if (opCode != OpDefine.CSLastInteration)
+			// The chat and tick polls are no interaction: they come on entering the hub, before 20014 asks for the time away.
+			if (opCode != OpDefine.CSLastInteration && opCode != OpDefine.CSChatGet && opCode != OpDefine.CSUpdateTickData)
 			{
 				player.instPlayer.lastInterationTime = Now;
 			}

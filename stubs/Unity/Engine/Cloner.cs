@@ -107,8 +107,8 @@ namespace UnityEngine.StandIn
 			foreach (FieldInfo f in FieldsOf(src.GetType()))
 			{
 				object v = f.GetValue(src);
-				// Unity serializes no object of a class without [Serializable] (e.g. a generic pool): the copy keeps its own new one.
-				if (v != null && !(v is Object) && !(v is string) && !(v is Array) && !(v is IList) && !v.GetType().IsValueType && !v.GetType().IsSerializable && !IsUnityEvent(v.GetType()))
+				// Unity serializes no object of a generic class without [Serializable] (an item pool): the copy keeps its own new one.
+				if (v != null && v.GetType().IsGenericType && !(v is IList) && !v.GetType().IsSerializable)
 					continue;
 				f.SetValue(dst, Remap(v, map));
 			}
