@@ -15,9 +15,14 @@ public static class CommonUtil
 		return string.Join(separator.ToString(), list);
 	}
 
+	/// <summary>"index:item" for each non-empty item, joined by separator (as GrowSimplePlayer.tianji_hero_arrays reads them back).</summary>
 	public static string CombineArray(string[] array, char separator)
 	{
-		return string.Join(separator.ToString(), array);
+		List<string> parts = new List<string>();
+		for (int i = 0; i < array.Length; i++)
+			if (!string.IsNullOrEmpty(array[i]))
+				parts.Add(i + ":" + array[i]);
+		return string.Join(separator.ToString(), parts);
 	}
 
 	/// <summary>"key:value" pairs joined by separator, as GrowSimplePlayer reads them back.</summary>

@@ -222,7 +222,8 @@ public class HeroJobTests
 		Child<MainHeroSubPage>(Hub.subPageTrans).ExchangeFormationBtn();
 		SetFormationPage page = UIPageManager.Instance.GetPage<SetFormationPage>();
 		DropOnFreeSlot(page, "hero-3");
-		page.BeforeClose();
+		page.BeforeClose();   // closes on the server's echo
+		Assert.True(Wait(() => UIPageManager.Instance.GetPage<SetFormationPage>() == null));
 		Assert.True(Wait(() => Player.instPlayer.heroArray.Contains("hero-3")));
 		Assert.Contains("hero-3", GrowFun.Ins.GetPlayerHeroArrays());
 
@@ -231,15 +232,17 @@ public class HeroJobTests
 		page.setHeroEmptyCtrl.onCancle(Player.mainHeroId);   // the main hero stays
 		Assert.Contains("主角不能下阵", game.Show());
 		page.setHeroEmptyCtrl.onCancle("hero-3");
-		page.BeforeClose();
+		page.BeforeClose();   // closes on the server's echo
+		Assert.True(Wait(() => UIPageManager.Instance.GetPage<SetFormationPage>() == null));
 		Assert.True(Wait(() => !Player.instPlayer.heroArray.Contains("hero-3")));
 		Assert.Contains(Player.mainHeroId, GrowFun.Ins.GetPlayerHeroArrays());
 
 		UIPageManager.Instance.OpenPage("SetFormationPage", "formationType=1");
 		page = UIPageManager.Instance.GetPage<SetFormationPage>();
 		DropOnFreeSlot(page, "hero-3");
-		page.BeforeClose();
-		Assert.True(Wait(() => Player.instPlayerProps["tianji_hero_array"].instPlayerProp.propVal.Contains("hero-3")), "[" + Player.instPlayerProps["tianji_hero_array"].instPlayerProp.propVal + "] " + string.Join(",", page.setHeroPosCtrl.pool.items.ConvertAll(d => d.heroId)));
+		page.BeforeClose();   // closes on the server's echo
+		Assert.True(Wait(() => UIPageManager.Instance.GetPage<SetFormationPage>() == null));
+		Assert.True(Wait(() => Player.instPlayerProps["tianji_hero_array"].instPlayerProp.propVal.Contains("hero-3")));
 		Assert.Contains("hero-3", Player.growSimplePlayer.tianji_hero_arrays);
 	}
 

@@ -25,9 +25,10 @@ public class MiscJobTests : IDisposable
 	public MiscJobTests(GameFixture game)
 	{
 		this.game = game;
+		Dispose();
 	}
 
-	/// <summary>Leaves the hub as the next test expects it: only the main page open.</summary>
+	/// <summary>Leaves the hub as the next test expects it (before and after): only the main page open.</summary>
 	public void Dispose()
 	{
 		if (UIPageManager.Instance != null && UIPageManager.Instance.GetPage<MainPage>() != null)
