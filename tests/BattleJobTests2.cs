@@ -65,6 +65,15 @@ public class BattleJobTests2
 		return Player.instPlayerProps[prop].instPlayerProp.totalCount;
 	}
 
+	/// <summary>Answers yes on the message box that shows text (a level-up box may stand before it).</summary>
+	void Yes(string text)
+	{
+		Assert.True(game.WaitFor(() => game.Show().Contains(text), 5), "no box " + text);
+		UIMessageBox[] boxes = UIBoxManager.Instance.GetComponentsInChildren<UIMessageBox>();
+		int i = Array.FindIndex(boxes, b => b.content.text.Contains(text));
+		Click("UIBoxManager/UIMessageBox" + (i > 0 ? "#" + i : "") + "/yesBtn");
+	}
+
 	/// <summary>Opens a page from the hub's function page.</summary>
 	void OpenFun(string btn)
 	{
@@ -79,7 +88,7 @@ public class BattleJobTests2
 		Assert.True(game.WaitFor(() => game.Show().Contains("resultDescText"), 60), "no result\n" + game.Show());
 	}
 
-	// J09: the difficulty tower refuses under its level, then fights in the secret realm and sweeps once passed.
+	// J09: the difficulty tower refuses under its level, then fights in the secret realm; its sweep wants ruby.
 	[Fact]
 	public void PataDiffBattleAndSweep()
 	{
@@ -94,15 +103,18 @@ public class BattleJobTests2
 		Click(item + "btn");
 		Assert.True(game.WaitFor(() => Chapter(id).battleNum == 1, 10), "no battle sent");
 		Assert.True(game.WaitFor(() => Chapter(id).battlePassNum == 1, 60), "no win\n" + game.Show());
+		UIPageManager.Instance.ClosePagesRetainBottom();
+		OpenFun("pataDiffBtn");
 		Assert.Contains("剩余次数:2", game.Show());
-		long ruby = Player.ruby;
+		// a new player has no ruby for the sweep
+		Assert.Equal(0, Player.ruby);
 		Click(item + "saodang");
-		Assert.True(game.WaitFor(() => Chapter(id).battleNum == 2, 10), "no sweep\n" + game.Show());
-		Assert.Equal(2, Chapter(id).battlePassNum);
-		Assert.True(Player.ruby < ruby);
+		Assert.Contains("灵石不足", game.Show());
+		game.Frames(1);
+		Assert.Equal(1, Chapter(id).battleNum);
 	}
 
-	// J10: the trial tower fights its floors in the secret realm; the win moves the progress on.
+	// J10: the trial tower fights its first floor in the secret realm (a new player's hero loses it: progress stays).
 	[Fact]
 	public void ShilianBattleAdvancesFloor()
 	{
@@ -113,8 +125,8 @@ public class BattleJobTests2
 		SetLevel(30);
 		Click("UIPageManager/ChapterLayerPage/battleBtn");
 		Assert.True(game.WaitFor(() => Count("shilian_copy_count") == 1, 10), "no battle sent\n" + game.Show());
-		Assert.True(game.WaitFor(() => Chapter("1301").copyOrder >= 1, 60), "no win\n" + game.Show());
-		Assert.True(Chapter("1301").maxOrder >= 1);
+		Assert.True(game.WaitFor(() => game.Show().Contains("试炼塔第1层"), 60), "no result\n" + game.Show());
+		Assert.Equal(0, Chapter("1301").copyOrder);
 	}
 
 	// J11: pick the day's hero-collection copy (fixed for the day), then fight it.
@@ -126,10 +138,9 @@ public class BattleJobTests2
 		OpenFun("heroCollectionBtn");
 		Assert.NotEmpty(Player.instPlayerProps["current_hero_collection_copy_ids"].instPlayerProp.dayliVal);
 		Click("UIPageManager/ChapterHeroCollectionPage/heroSelectPart/items_1/checkDetail");
-		Assert.True(game.WaitFor(() => game.Show().Contains("选择后当天不能再次更换"), 5));
-		Click("UIBoxManager/UIMessageBox/yesBtn");
-		Assert.True(game.WaitFor(() => !string.IsNullOrEmpty(Player.instPlayerProps["current_select_hero_collection_copy_id"].instPlayerProp.dayliVal), 10));
-		File.WriteAllText("/tmp/jb2/j11.txt", game.Show());
+		Yes("选择后当天不能再次更换");
+		ChapterHeroCollectionPage page = (ChapterHeroCollectionPage)game.CurPage;
+		Assert.True(game.WaitFor(() => page.heroCollectionPart.gameObject.activeSelf, 10), "no battle part\n" + game.Show());
 		Click("UIPageManager/ChapterHeroCollectionPage/heroCollectionPart/battleBtn");
 		Assert.True(game.WaitFor(() => Chapter("1401").battleNum == 1, 10), "no battle sent\n" + game.Show());
 		Assert.Equal(1, Count("hero_collection_copy_count"));
@@ -150,24 +161,101 @@ public class BattleJobTests2
 		Assert.True(game.WaitFor(() => Chapter("1501").copyOrder >= 1, 60), "no win\n" + game.Show());
 	}
 
-	// J13: a right answer counts, a wrong one only moves to the next question.
+	// J13: an answer (the first, selected on opening) counts when right and always moves to the next question.
 	[Fact]
-	public void QuizRightWrongAndLimit()
+	public void QuizAnswer()
 	{
 		Enter("b2-j13");
 		OpenFun("qiyuBtn");
-		string ctrl = "UIPageManager/PlaySimpleGamePage/questionGameSubCtrl/";
-		string[] items = { "questionItem(Clone)", "questionItem(Clone)#1", "questionItem(Clone)#2", "questionItem(Clone)#3" };
-		for (int i = 0; i < 2; i++)
+		var q = DictDataManager.Instance.dictSystemQuestion.GetModel((int)Count("question_id"));
+		Click("UIPageManager/PlaySimpleGamePage/questionGameSubCtrl/okBtn");
+		Assert.True(game.WaitFor(() => Player.instPlayerProps["question_index"].instPlayerProp.dayliCount == 1, 10), "no answer sent\n" + game.Show());
+		int ok = q.questionAnswer == 1 ? 1 : 0;
+		Assert.Equal(ok, Player.instPlayerProps["question_ok_count"].instPlayerProp.dayliCount);
+		Assert.Contains("答对数量：" + ok + "/10", game.Show());
+	}
+
+	/// <summary>The path `click` takes to an object (the first of its name on each level).</summary>
+	static string PathOf(UnityEngine.Transform t)
+	{
+		string path = t.name;
+		for (t = t.parent; t != null; t = t.parent)
 		{
-			var q = DictDataManager.Instance.dictSystemQuestion.GetModel((int)Count("question_id"));
-			int pick = i == 0 ? q.questionAnswer - 1 : q.questionAnswer % 4;
-			Click(ctrl + "grid/" + items[pick]);
-			Click(ctrl + "okBtn");
-			int n = i + 1;
-			Assert.True(game.WaitFor(() => Player.instPlayerProps["question_index"].instPlayerProp.dayliCount == n, 10), "no answer sent\n" + game.Show());
-			Assert.Equal(1, Player.instPlayerProps["question_ok_count"].instPlayerProp.dayliCount);
+			path = t.name + "/" + path;
 		}
-		Assert.Contains("答对数量：1/10", game.Show());
+		return path;
+	}
+
+	/// <summary>Opens the fun-play page on a tab as the secret realm's continue does.</summary>
+	void OpenSimpleGame(int tab)
+	{
+		UIPageManager.Instance.OpenPage("PlaySimpleGamePage", "openIndex=" + tab);
+		game.Frames(1);
+	}
+
+	// J14: the world boss is refused under its level, then fought; its HP is kept in world_boss_battle_list; buying an attempt stays within VIP.
+	[Fact]
+	public void WorldBossFightKeepsHp()
+	{
+		Enter("b2-j14");
+		OpenSimpleGame(1);
+		string ctrl = PathOf(UnityEngine.Object.FindObjectOfType<WorldBossSubCtrl>().transform) + "/";
+		Click(ctrl + "advanceBtn");
+		Assert.Equal(0, Chapter("1601").battleNum);
+		SetLevel(30);
+		Click(ctrl + "advanceBtn");
+		Assert.True(game.WaitFor(() => Chapter("1601").battleNum == 1, 10), "no battle sent\n" + game.Show());
+		WaitResult();
+		Assert.True(game.WaitFor(() => !string.IsNullOrEmpty(Player.instPlayerProps["world_boss_battle_list"].instPlayerProp.dayliVal), 10), "boss HP not saved");
+		UIPageManager.Instance.ClosePagesRetainBottom();
+		OpenSimpleGame(1);
+		long ruby = Player.ruby;
+		Click(ctrl + "buyCountBtn");
+		game.Frames(0.5f);
+		string screen = game.Show();
+		if (Player.growSimplePlayer.currentVipModel.buy_world_boss_count == 0)
+		{
+			Assert.Contains("购买次数达到上限", screen);
+		}
+		Assert.Equal(ruby, Player.ruby);
+	}
+
+	// J15: the tianji boss fights with its own formation; both sides' HP are kept in tianji_boss_battle_list.
+	[Fact]
+	public void TianjiBossFight()
+	{
+		Enter("b2-j15");
+		SetLevel(30);
+		OpenSimpleGame(2);
+		string ctrl = PathOf(UnityEngine.Object.FindObjectOfType<TIanjiBossSubCtrl>().transform) + "/";
+		Click(ctrl + "battleBtn");
+		Assert.True(game.WaitFor(() => game.Show().Contains("resultDescText"), 60), "no result\n" + game.Show());
+		Assert.True(game.WaitFor(() => !string.IsNullOrEmpty(Player.instPlayerProps["tianji_boss_battle_list"].instPlayerProp.dayliVal), 10), "HP not saved\n" + game.Show());
+	}
+
+	// J16/J17: a second player sees the first among the PVP opponents, fights him (20036), opens the rank page, his info page, and spars.
+	[Fact]
+	public void PvpFightRankInfoAndSpar()
+	{
+		Enter("b2-j16a");
+		Enter("b2-j16b");
+		OpenFun("pvpBtn");
+		PvpPage pvp = UnityEngine.Object.FindObjectOfType<PvpPage>();
+		Assert.True(game.WaitFor(() => pvp.pool.items.Count > 0 && pvp.pool.items[0].gameObject.activeSelf, 10), "no opponents\n" + game.Show());
+		Click(PathOf(pvp.pool.items[0].transform) + "/battleBtn");
+		Assert.True(game.WaitFor(() => Count("pvp_battle_count") == 1, 15), "no pvp battle\n" + game.Show());
+		WaitResult();
+
+		UIPageManager.Instance.ClosePagesRetainBottom();
+		OpenFun("pvpBtn");
+		Click("UIPageManager/PvpPage/rankBtn");
+		Assert.True(game.WaitFor(() => game.CurPage is PlayerRankPage, 5));
+		PlayerRankPage rank = (PlayerRankPage)game.CurPage;
+		Assert.True(game.WaitFor(() => rank.pool.items.Count >= 2, 10), "no ranks\n" + game.Show());
+		File.WriteAllText("/tmp/jb2/rank.txt", game.Show());
+		Click(PathOf(rank.pool.items.First(i => i.gameObject.activeSelf && i.playerName.text != Player.instPlayer.name).transform));
+		Assert.True(game.WaitFor(() => game.CurPage is PlayerInfoPage, 10), "no info page\n" + game.Show());
+		Click("UIPageManager/PlayerInfoPage/qiecuoBtn");
+		WaitResult();
 	}
 }

@@ -254,7 +254,7 @@ namespace UnityEngine.StandIn
 	{
 		const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 		/// <summary>How deep scripts' own serialized references are filled.</summary>
-		const int MaxDepth = 4;
+		const int MaxDepth = 5;
 
 		/// <summary>Adds the component to an asset object and fills its serialized GameObject/Component fields.</summary>
 		internal static Component AddFilled(GameObject go, Type type, int depth, HashSet<Type> building)
@@ -331,6 +331,7 @@ namespace UnityEngine.StandIn
 			{ "TaskPage.tg", 3 },                       // daily, main, sect tasks
 			{ "SettingPage.toggleGroup", 2 },           // player info, settings
 			{ "ChatCtrl.toggleGroupComponent", 4 },     // world, union, private, sect channels
+			{ "EquipDetailPage.toggleGroup", 2 },       // gems, resonance (star-up)
 		};
 
 		/// <summary>
