@@ -202,7 +202,9 @@ public class BattleJobTests2
 		string ctrl = PathOf(UnityEngine.Object.FindObjectOfType<WorldBossSubCtrl>().transform) + "/";
 		Click(ctrl + "advanceBtn");
 		Assert.Equal(0, Chapter("1601").battleNum);
+		UIPageManager.Instance.ClosePagesRetainBottom();
 		SetLevel(30);
+		OpenSimpleGame(1);
 		Click(ctrl + "advanceBtn");
 		Assert.True(game.WaitFor(() => Chapter("1601").battleNum == 1, 10), "no battle sent\n" + game.Show());
 		WaitResult();
@@ -241,7 +243,7 @@ public class BattleJobTests2
 		Enter("b2-j16b");
 		OpenFun("pvpBtn");
 		PvpPage pvp = UnityEngine.Object.FindObjectOfType<PvpPage>();
-		Assert.True(game.WaitFor(() => pvp.pool.items.Count > 0 && pvp.pool.items[0].gameObject.activeSelf, 10), "no opponents\n" + game.Show());
+		Assert.True(game.WaitFor(() => pvp.pool.items.Count > 0 && pvp.pool.items[0].gameObject.activeSelf, 10), "no opponents\n" + game.Show() + string.Join("\n", game.exceptions));
 		Click(PathOf(pvp.pool.items[0].transform) + "/battleBtn");
 		Assert.True(game.WaitFor(() => Count("pvp_battle_count") == 1, 15), "no pvp battle\n" + game.Show());
 		WaitResult();

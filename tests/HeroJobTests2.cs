@@ -215,11 +215,10 @@ public class HeroJobTests2
 		Give(ud => { ud.AddEquip("3015", 1); ud.AddEquip("3016", 1); });
 		UIPageManager.Instance.OpenPage("CostItemPage", "openType=equip");
 		CostItemPage page = Page<CostItemPage>();
-		Click(page.equipCostCtrl.equipCostSolts[0].addBtn);
+		// the free equips fill the slots; an empty slot opens the choice with them already picked
+		Click(page.equipCostCtrl.equipCostSolts[2].addBtn);
 		SelectCostItemPage select = Page<SelectCostItemPage>();
 		Assert.NotNull(select);
-		foreach (BagItemComponent item in Shown<BagItemComponent>(select.subSelectItemsComponent.grid))
-			Click(item.gameObject);
 		Click(select.sureClickBtn);
 		Assert.Null(Page<SelectCostItemPage>());
 		Click(page.equipCostCtrl.costEquipBtn);

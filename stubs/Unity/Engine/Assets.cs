@@ -349,6 +349,10 @@ namespace UnityEngine.StandIn
 			Type ft = f.FieldType;
 			if (IsObjectRef(ft))
 			{
+				// a part's reference back to the game script it sits under (its page) is that script
+				if (typeof(MonoBehaviour).IsAssignableFrom(ft) && ft.Assembly != typeof(MonoBehaviour).Assembly)
+					for (Transform t = owner.m_Transform.m_Parent; t != null; t = t.m_Parent)
+						if (t.gameObject.GetComponentRaw(ft) is Component up) return up;
 				object made = MakeChild(owner, f.Name, ft, depth, building);
 				int slots;
 				if (made != null && ChildCounts.TryGetValue(f.DeclaringType.Name + "." + f.Name, out slots))
