@@ -57,13 +57,13 @@ public static class CommonUtil
 		return list;
 	}
 
-	/// <summary>The value of obj's property or field called name (null when it has none).</summary>
-	public static object GetRefVal(object obj, string name)
+	/// <summary>The number in obj's property or field called name (int or long, e.g. a rank column), 0 when it has none.</summary>
+	public static long GetRefVal(object obj, string name)
 	{
 		PropertyInfo p = obj.GetType().GetProperty(name);
 		if (p != null)
-			return p.GetValue(obj, null);
+			return Convert.ToInt64(p.GetValue(obj, null));
 		FieldInfo f = obj.GetType().GetField(name);
-		return f != null ? f.GetValue(obj) : null;
+		return f != null ? Convert.ToInt64(f.GetValue(obj)) : 0;
 	}
 }

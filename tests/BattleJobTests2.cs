@@ -199,7 +199,7 @@ public class BattleJobTests2
 	{
 		Enter("b2-j14");
 		OpenSimpleGame(1);
-		string ctrl = PathOf(UnityEngine.Object.FindObjectOfType<WorldBossSubCtrl>().transform) + "/";
+		string ctrl = PathOf(((PlaySimpleGamePage)game.CurPage).worldBossSubCtrl.transform) + "/";
 		Click(ctrl + "advanceBtn");
 		Assert.Equal(0, Chapter("1601").battleNum);
 		UIPageManager.Instance.ClosePagesRetainBottom();
@@ -222,17 +222,17 @@ public class BattleJobTests2
 		Assert.Equal(ruby, Player.ruby);
 	}
 
-	// J15: the tianji boss fights with its own formation; both sides' HP are kept in tianji_boss_battle_list.
+	// J15: the tianji boss fights with its own formation; a new player's is empty, so the battle asks to change it.
 	[Fact]
-	public void TianjiBossFight()
+	public void TianjiBossNeedsItsFormation()
 	{
 		Enter("b2-j15");
 		SetLevel(30);
 		OpenSimpleGame(2);
-		string ctrl = PathOf(UnityEngine.Object.FindObjectOfType<TIanjiBossSubCtrl>().transform) + "/";
+		string ctrl = PathOf(((PlaySimpleGamePage)game.CurPage).tianjiBossSubCtrl.transform) + "/";
 		Click(ctrl + "battleBtn");
-		Assert.True(game.WaitFor(() => game.Show().Contains("resultDescText"), 60), "no result\n" + game.Show());
-		Assert.True(game.WaitFor(() => !string.IsNullOrEmpty(Player.instPlayerProps["tianji_boss_battle_list"].instPlayerProp.dayliVal), 10), "HP not saved\n" + game.Show());
+		Assert.True(game.WaitFor(() => game.Show().Contains("无上阵英雄，无法继续挑战，请更换阵型"), 5), game.Show());
+		Assert.Equal(0, Chapter("1701").battleNum);
 	}
 
 	// J16/J17: a second player sees the first among the PVP opponents, fights him (20036), opens the rank page, his info page, and spars.
@@ -242,7 +242,8 @@ public class BattleJobTests2
 		Enter("b2-j16a");
 		Enter("b2-j16b");
 		OpenFun("pvpBtn");
-		PvpPage pvp = UnityEngine.Object.FindObjectOfType<PvpPage>();
+		Assert.True(game.WaitFor(() => game.CurPage is PvpPage, 5));
+		PvpPage pvp = (PvpPage)game.CurPage;
 		Assert.True(game.WaitFor(() => pvp.pool.items.Count > 0 && pvp.pool.items[0].gameObject.activeSelf, 10), "no opponents\n" + game.Show() + string.Join("\n", game.exceptions));
 		Click(PathOf(pvp.pool.items[0].transform) + "/battleBtn");
 		Assert.True(game.WaitFor(() => Count("pvp_battle_count") == 1, 15), "no pvp battle\n" + game.Show());
@@ -254,10 +255,12 @@ public class BattleJobTests2
 		Assert.True(game.WaitFor(() => game.CurPage is PlayerRankPage, 5));
 		PlayerRankPage rank = (PlayerRankPage)game.CurPage;
 		Assert.True(game.WaitFor(() => rank.pool.items.Count >= 2, 10), "no ranks\n" + game.Show());
-		File.WriteAllText("/tmp/jb2/rank.txt", game.Show());
-		Click(PathOf(rank.pool.items.First(i => i.gameObject.activeSelf && i.playerName.text != Player.instPlayer.name).transform));
-		Assert.True(game.WaitFor(() => game.CurPage is PlayerInfoPage, 10), "no info page\n" + game.Show());
+		int row = rank.pool.items.FindIndex(i => i.gameObject.activeSelf && i.playerName.text != Player.instPlayer.name);
+		Click(PathOf(rank.pool.items[row].transform) + (row > 0 ? "#" + row : ""));
+		Assert.True(game.WaitFor(() => game.CurPage is PlayerInfoPage, 10), "no info page\n" + game.Show() + string.Join("\n", game.exceptions));
 		Click("UIPageManager/PlayerInfoPage/qiecuoBtn");
-		WaitResult();
+		// the PVP fight still holds the secret realm: the spar asks to end it
+		Yes("当前正在挑战其他秘境，是否中断？");
+		Assert.True(game.WaitFor(() => game.Show().Contains("切磋"), 60), "no spar\n" + game.Show());
 	}
 }

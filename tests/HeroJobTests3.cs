@@ -1,0 +1,278 @@
+/*
+ * The rest of the hero and bag jobs (J18 growth, J23 item use), played as the program joins them: pages opened by
+ * their buttons or through UIPageManager, results checked in the player's state after the server stand-in's echo.
+ */
+using System;
+using System.Collections.Generic;
+using AssemblyCSharp;
+using Grow;
+using MILAREL.UI;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[Collection("Game")]
+public class HeroJobTests3
+{
+	readonly GameFixture game;
+
+	public HeroJobTests3(GameFixture game)
+	{
+		this.game = game;
+	}
+
+	void EnterHub(string account)
+	{
+		if (GrowFun.Ins != null && UIPageManager.Instance.GetPage<MainPage>() != null)
+			UIPageManager.Instance.ClosePagesRetainBottom();
+		game.EnterHub(account);
+	}
+
+	static GrowFullPlayer Player
+	{
+		get { return GrowFun.Ins.growFullPlayer; }
+	}
+
+	static long Prop(string name)
+	{
+		return Player.instPlayerProps[name].instPlayerProp.totalCount;
+	}
+
+	static int GoodNum(string goodId)
+	{
+		GrowGood good = Player.GetGrowGood(goodId);
+		return good == null ? 0 : good.instGood.goodNum;
+	}
+
+	void Give(Action<UpdateData> fill)
+	{
+		UpdateData ud = new UpdateData();
+		fill(ud);
+		bool done = false;
+		GrowNet.PushSyncInstData(ud.ToNetData(), GrowNet.CSMessageType.Normal, (bool ok) => { Assert.True(ok); done = true; });
+		Assert.True(game.WaitFor(() => done, 10), "no echo of the given drops");
+	}
+
+	static string PathOf(GameObject go)
+	{
+		List<string> parts = new List<string>();
+		for (Transform t = go.transform; t != null; t = t.parent)
+		{
+			int same = 0;
+			if (t.parent != null)
+				for (int i = 0; i < t.GetSiblingIndex(); i++)
+					if (t.parent.GetChild(i).name == t.name)
+						same++;
+			parts.Insert(0, same > 0 ? t.name + "#" + same : t.name);
+		}
+		return string.Join("/", parts);
+	}
+
+	void Click(GameObject go)
+	{
+		Assert.Equal("", game.Run("click " + PathOf(go)));
+		game.Frames(0.2f);
+	}
+
+	void Answer(bool yes)
+	{
+		UIMessageBox[] boxes = UIBoxManager.Instance.GetComponentsInChildren<UIMessageBox>();
+		Assert.NotEmpty(boxes);
+		Transform box = boxes[boxes.Length - 1].transform;
+		Click(box.Find(yes ? "yesBtn" : "noBtn").gameObject);
+	}
+
+	bool Wait(Func<bool> cond)
+	{
+		return game.WaitFor(cond, 10);
+	}
+
+	static T Page<T>() where T : UIPage
+	{
+		return UIPageManager.Instance.GetPage<T>();
+	}
+
+	/// <summary>The active children of a grid (pool items shown) as T.</summary>
+	static List<T> Shown<T>(Component grid) where T : Component
+	{
+		List<T> items = new List<T>();
+		for (int i = 0; i < grid.transform.childCount; i++)
+			if (grid.transform.GetChild(i).gameObject.activeSelf && grid.transform.GetChild(i).GetComponent<T>() != null)
+				items.Add(grid.transform.GetChild(i).GetComponent<T>());
+		return items;
+	}
+
+	static GrowEquip Equip(string equipId)
+	{
+		List<GrowEquip> list = Player.GetGrowEquips(equipId);
+		return list == null || list.Count == 0 ? null : list[0];
+	}
+
+	static T Child<T>(GameObject parent) where T : Component
+	{
+		for (int i = 0; i < parent.transform.childCount; i++)
+			if (parent.transform.GetChild(i).name == typeof(T).Name)
+				return parent.transform.GetChild(i).GetComponent<T>();
+		return null;
+	}
+
+	static MainPage Hub
+	{
+		get { return UIPageManager.Instance.GetPage<MainPage>(); }
+	}
+
+	/// <summary>Switches the tab on (the stand-in's toggles of a tab row are not grouped: one still on is flipped off first).</summary>
+	void Toggle(ToggleGroup tg, int index)
+	{
+		if (tg.transform.GetChild(index).GetComponent<Toggle>().isOn)
+			Assert.Equal("", game.Run("toggle " + PathOf(tg.transform.GetChild(index).gameObject)));
+		Assert.Equal("", game.Run("toggle " + PathOf(tg.transform.GetChild(index).gameObject)));
+		game.Frames(0.2f);
+	}
+
+	[Fact]
+	public void J18_PotionsLevelUpSkillsAttributesOneKeyEquipAndPreview()
+	{
+		EnterHub("hero3-j18");
+		Give(ud => { ud.AddGood("101", 5); ud.AddGood("102", 3); ud.AddEquip("3004", 1); ud.AddEquip("3001", 1);
+			ud.AddPlayerPropVal("coin", 100); ud.AddPlayerPropVal("skill_point", 1); ud.AddPlayerPropVal("ruby", 100); });
+		// player potions: the whole stack, 600 exp -> level 3
+		UIPageManager.Instance.OpenPage("EatExpPage", "player=True");
+		EatExpPage eat = Page<EatExpPage>();
+		Click(Shown<BagItemComponent>(eat.rewardComponent.grid).Find(b => b.goodId == "102").gameObject);
+		Assert.True(Wait(() => GoodNum("102") == 0), game.Show());
+		Assert.Equal(3, Player.playerLev);
+		eat.Close();
+
+		Click(Hub.heroBtn.gameObject);
+		MainHeroSubPage heroPage = Child<MainHeroSubPage>(Hub.subPageTrans);
+		GrowHero hero = Player.GetGrowHero(heroPage.currentHeroId);
+		int level = hero.instHero.level, points = hero.instHero.savePoint;
+		Toggle(heroPage.tg, 1);
+		Click(Child<MainHeroAdvanceSubPage>(heroPage.childTrans).levelUpCtrl.levelupBtn);
+		eat = Page<EatExpPage>();
+		Assert.NotNull(eat);
+		BagItemComponent potion = Shown<BagItemComponent>(eat.rewardComponent.grid).Find(b => b.goodId == "101");
+		Click(potion.gameObject);
+		Assert.True(Wait(() => hero.instHero.level == level + 1), game.Show());
+		Assert.Equal(points + 8, hero.instHero.savePoint);
+		Assert.True(GoodNum("101") < 5);
+		eat.Close();
+
+		// skills: one level for 100 coin and a point, then refused (not past the hero's level)
+		Toggle(heroPage.tg, 2);
+		MainHeroSkillSubPage skills = Child<MainHeroSkillSubPage>(heroPage.childTrans);
+		List<HeroSkillItem> items = Shown<HeroSkillItem>(skills.grid);
+		HeroSkillItem first = items.Find(s => s.gs.UnLocked());
+		int skillLev = first.gs.instSkill.level;
+		Click(first.skillupBtn);
+		Assert.True(Wait(() => first.gs.instSkill.level == skillLev + 1), game.Show());
+		Assert.Equal(0, Prop("coin"));
+		Assert.Equal(1, Prop("hero_skill_up_count"));
+		Click(first.skillupBtn);
+		Assert.Contains("不能超过英雄等级", game.Show());
+		// reorder: the second moves up
+		GrowSkill second = items[1].gs;
+		Click(items[1].moveUpBtn);
+		Assert.Same(second, Shown<HeroSkillItem>(skills.grid)[0].gs);
+
+		// attribute points: one on shenfa, then reset for 100 ruby
+		Toggle(heroPage.tg, 3);
+		HeroAttributeAddCtrl add = Child<MainHeroAttributeSubPage>(heroPage.childTrans).attributeAddCtrl;
+		Click(add.shenfa.addBtn);
+		Click(add.okBtn);
+		Assert.True(Wait(() => hero.instHero.addShenfa == 1), game.Show());
+		Assert.Equal(points + 7, hero.instHero.savePoint);
+		Click(add.resetBtn);
+		Answer(true);
+		Assert.True(Wait(() => hero.instHero.addShenfa == 0), game.Show());
+		Assert.Equal(points + 8, hero.instHero.savePoint);
+		Assert.Equal(0, Prop("ruby"));
+
+		// one-key equip and unequip
+		Toggle(heroPage.tg, 0);
+		MainHeroEquipCtrl equips = Child<MainHeroDetailSubPage>(heroPage.childTrans).equipCtrl;
+		Click(equips.oneKeyEquipBtn);
+		Assert.True(Wait(() => Equip("3004").instEquip.heroUid == hero.instHero.id && Equip("3001").instEquip.heroUid == hero.instHero.id), game.Show());
+		Click(equips.oneKeyDropBtn);
+		Assert.True(Wait(() => Equip("3004").instEquip.heroUid <= 0 && Equip("3001").instEquip.heroUid <= 0), game.Show());
+
+		// the preview of a hero not owned
+		Assert.Null(Player.GetGrowHero("hero-4"));
+		UIPageManager.Instance.OpenPage("PreViewHeroPage", "heroId=hero-4");
+		Assert.NotNull(Page<PreViewHeroPage>());
+		Assert.Empty(game.exceptions);
+		Page<PreViewHeroPage>().Close();
+	}
+
+	/// <summary>Opens the bag on the tab (0 goods, 2 shards), picks the good and returns its detail.</summary>
+	GrowItemDetailComponent Pick(int tab, string goodId)
+	{
+		Click(Hub.bagBtn.gameObject);
+		MainBagSubPage bag = Child<MainBagSubPage>(Hub.subPageTrans.gameObject);
+		Toggle(bag.tg, tab);
+		BagItemComponent item = Shown<BagItemComponent>(bag.rewardComponent.grid).Find(b => b.goodId == goodId);
+		Assert.NotNull(item);
+		Click(item.gameObject);
+		return bag.growitemDetalComponentParentTrans.GetChild(0).GetComponent<GrowItemDetailComponent>();
+	}
+
+	/// <summary>Clicks the button of the newest message box.</summary>
+	void Choose(string button)
+	{
+		UIMessageBox[] boxes = UIBoxManager.Instance.GetComponentsInChildren<UIMessageBox>();
+		Click(boxes[boxes.Length - 1].transform.Find(button).gameObject);
+	}
+
+	[Fact]
+	public void J23_BagUsesPotionsChooseBoxShardFlowerGemsAndGetList()
+	{
+		EnterHub("hero3-j23");
+		Give(ud => { ud.AddGood("101", 1); ud.AddGood("102", 1); ud.AddGood("116", 1); ud.AddGood("110", 1);
+			ud.AddGood("113", 1); ud.AddGood("114", 10); ud.AddGood("104", 1); });
+		// a hero potion only tells where to use it; a player potion opens the player's potions
+		Click(Pick(0, "101").useBtn);
+		Assert.Contains("请直接前往阵容界面增加英雄经验", game.Show());
+		Click(Pick(0, "102").useBtn);
+		EatExpPage eat = Page<EatExpPage>();
+		Assert.True(eat.player);
+		Click(Shown<BagItemComponent>(eat.rewardComponent.grid)[0].gameObject);
+		Assert.True(Wait(() => Player.playerLev == 2), game.Show());
+		eat.Close();
+
+		// choose-one box: the third choice, the sword
+		Click(Pick(0, "116").useBtn);
+		RewardSelectPage select = Page<RewardSelectPage>();
+		select.attribute.OpenWithToggleIndex(2);
+		Click(select.ok);
+		Assert.True(Wait(() => Equip("3001") != null), game.Show());
+		Assert.Equal(0, GoodNum("116"));
+		Assert.Equal(1, GoodNum("104"));
+
+		// equip shard opens its crafting, a flower the girls
+		Click(Pick(2, "110").useBtn);
+		Assert.Equal("3014", Page<EquipCBAPage>().modelData.id);
+		Page<EquipCBAPage>().Close();
+		Click(Pick(0, "113").useBtn);
+		Assert.True(Child<MainGirlSubPage>(Hub.subPageTrans.gameObject).gameObject.activeSelf);
+
+		// gems: merge one (3 -> 1), then all, then too few to merge
+		Click(Pick(0, "114").useBtn);
+		Choose("yesBtn");
+		Assert.True(Wait(() => GoodNum("114") == 7 && GoodNum("115") == 1), game.Show());
+		Choose("noBtn");
+		Assert.True(Wait(() => GoodNum("114") == 1 && GoodNum("115") == 3), game.Show());
+		Choose("yesBtn");
+		game.Frames(0.5f);
+		Assert.Equal(1, GoodNum("114"));
+
+		// "get": the opened chapters dropping the shard (青石村), none yet for the sword shard
+		Click(Pick(2, "104").getBtn);
+		Assert.Single(Shown<ChapterBossCopyItem>(Page<GetFromBossCopyPage>().grid));
+		Page<GetFromBossCopyPage>().Close();
+		Click(Pick(2, "110").getBtn);
+		Assert.Empty(Shown<ChapterBossCopyItem>(Page<GetFromBossCopyPage>().grid));
+		Page<GetFromBossCopyPage>().Close();
+		Assert.Empty(game.exceptions);
+	}
+}
