@@ -11,7 +11,7 @@ using UnityEngine;
 using Xunit;
 
 [Collection("Game")]
-public class HeroJobTests
+public partial class HeroJobTests
 {
 	readonly GameFixture game;
 

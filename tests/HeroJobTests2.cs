@@ -12,82 +12,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-[Collection("Game")]
-public class HeroJobTests2
+// One class with HeroJobTests.cs, whose constructor and helpers (EnterHub, Give, Click, Answer...) it uses.
+public partial class HeroJobTests
 {
-	readonly GameFixture game;
-
-	public HeroJobTests2(GameFixture game)
-	{
-		this.game = game;
-	}
-
-	void EnterHub(string account)
-	{
-		if (GrowFun.Ins != null && UIPageManager.Instance.GetPage<MainPage>() != null)
-			UIPageManager.Instance.ClosePagesRetainBottom();
-		game.EnterHub(account);
-	}
-
-	static GrowFullPlayer Player
-	{
-		get { return GrowFun.Ins.growFullPlayer; }
-	}
-
-	static long Prop(string name)
-	{
-		return Player.instPlayerProps[name].instPlayerProp.totalCount;
-	}
-
-	static int GoodNum(string goodId)
-	{
-		GrowGood good = Player.GetGrowGood(goodId);
-		return good == null ? 0 : good.instGood.goodNum;
-	}
-
-	void Give(Action<UpdateData> fill)
-	{
-		UpdateData ud = new UpdateData();
-		fill(ud);
-		bool done = false;
-		GrowNet.PushSyncInstData(ud.ToNetData(), GrowNet.CSMessageType.Normal, (bool ok) => { Assert.True(ok); done = true; });
-		Assert.True(game.WaitFor(() => done, 10), "no echo of the given drops");
-	}
-
-	static string PathOf(GameObject go)
-	{
-		List<string> parts = new List<string>();
-		for (Transform t = go.transform; t != null; t = t.parent)
-		{
-			int same = 0;
-			if (t.parent != null)
-				for (int i = 0; i < t.GetSiblingIndex(); i++)
-					if (t.parent.GetChild(i).name == t.name)
-						same++;
-			parts.Insert(0, same > 0 ? t.name + "#" + same : t.name);
-		}
-		return string.Join("/", parts);
-	}
-
-	void Click(GameObject go)
-	{
-		Assert.Equal("", game.Run("click " + PathOf(go)));
-		game.Frames(0.2f);
-	}
-
-	void Answer(bool yes)
-	{
-		UIMessageBox[] boxes = UIBoxManager.Instance.GetComponentsInChildren<UIMessageBox>();
-		Assert.NotEmpty(boxes);
-		Transform box = boxes[boxes.Length - 1].transform;
-		Click(box.Find(yes ? "yesBtn" : "noBtn").gameObject);
-	}
-
-	bool Wait(Func<bool> cond)
-	{
-		return game.WaitFor(cond, 10);
-	}
-
 	static T Page<T>() where T : UIPage
 	{
 		return UIPageManager.Instance.GetPage<T>();
