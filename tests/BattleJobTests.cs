@@ -13,7 +13,7 @@ using View;
 using Xunit;
 
 [Collection("Game")]
-public class BattleJobTests
+public partial class BattleJobTests
 {
 	const string Battle = "UIPageManager/MainPage/subPageTrans/MainBattleSubPage/";
 	readonly GameFixture game;

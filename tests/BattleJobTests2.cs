@@ -11,67 +11,14 @@ using MILAREL.UI;
 using View;
 using Xunit;
 
-[Collection("Game")]
-public class BattleJobTests2
+// One class with BattleJobTests.cs, whose constructor and helpers (Enter, Click, Yes, SetLevel, Chapter) it uses.
+public partial class BattleJobTests
 {
 	const string Fun = "UIPageManager/MainPage/subPageTrans/MainFunSubPage/";
-	readonly GameFixture game;
-
-	public BattleJobTests2(GameFixture game)
-	{
-		this.game = game;
-	}
-
-	static GrowFullPlayer Player
-	{
-		get { return GrowFun.Ins.growFullPlayer; }
-	}
-
-	void Click(string path)
-	{
-		Assert.Equal("", game.Run("click " + path));
-		game.Frames(0.2f);
-	}
-
-	void Enter(string account)
-	{
-		if (game.CurPage != null && !(game.CurPage is MainPage) && !(game.CurPage is LoginPage))
-		{
-			UIPageManager.Instance.ClosePagesRetainBottom();
-		}
-		game.EnterHub(account);
-	}
-
-	void SetLevel(int level)
-	{
-		PBInstPlayer player = ProtoBuf.Serializer.DeepClone(Player.instPlayer);
-		player.level = level;
-		bool done = false;
-		GrowNet.PushSyncInstData(new CSSyncInstData { updateInstPlayer = player }, GrowNet.CSMessageType.eat_ohter_hero_exp, (bool ok) => done = ok);
-		Assert.True(game.WaitFor(() => done, 10), game.Show() + string.Join("\n", game.exceptions));
-		while (UIPageManager.Instance.CurPage is not MainPage && game.Show().Contains("noBtn"))
-		{
-			Click("UIBoxManager/UIMessageBox/noBtn");
-		}
-	}
-
-	static PBInstChapter Chapter(string id)
-	{
-		return Player.GetGrowChapter(id).instChapter;
-	}
 
 	static long Count(string prop)
 	{
 		return Player.instPlayerProps[prop].instPlayerProp.totalCount;
-	}
-
-	/// <summary>Answers yes on the message box that shows text (a level-up box may stand before it).</summary>
-	void Yes(string text)
-	{
-		Assert.True(game.WaitFor(() => game.Show().Contains(text), 5), "no box " + text);
-		UIMessageBox[] boxes = UIBoxManager.Instance.GetComponentsInChildren<UIMessageBox>();
-		int i = Array.FindIndex(boxes, b => b.content.text.Contains(text));
-		Click("UIBoxManager/UIMessageBox" + (i > 0 ? "#" + i : "") + "/yesBtn");
 	}
 
 	/// <summary>Opens a page from the hub's function page.</summary>
