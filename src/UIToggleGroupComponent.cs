@@ -1,7 +1,7 @@
 /*
  * A row of tabs. The toggles are those under this object (in order); turning one on, by hand or
- * through OpenWithToggleIndex, makes it the current tab and calls the page's onIndexChanged with
- * its index. FreshToggleUI calls it again for the current tab. A tab's RedTipBtn is its red dot.
+ * through OpenWithToggleIndex, turns the others off, makes it the current tab and calls the page's
+ * onIndexChanged with its index. FreshToggleUI calls it again for the current tab. A tab's RedTipBtn is its red dot.
  */
 using System;
 using System.Collections.Generic;
@@ -24,11 +24,10 @@ public class UIToggleGroupComponent : MonoBehaviour
 			int index = i;
 			toggles[i].onValueChanged.AddListener(isOn =>
 			{
-				if (isOn && index != currentIndex)
-				{
-					currentIndex = index;
-					FreshToggleUI();
-				}
+				if (index == currentIndex)
+					toggles[index].SetIsOnWithoutNotify(true);   // the current tab stays on until another is chosen
+				else if (isOn)
+					OpenWithToggleIndex(index);
 			});
 		}
 	}

@@ -17,7 +17,7 @@ using UnityEngine.StandIn;
 using Xunit;
 
 [Collection("Game")]
-public class MiscJobTests : IDisposable
+public partial class MiscJobTests : IDisposable
 {
 	const string Fun = "UIPageManager/MainPage/subPageTrans/MainFunSubPage/";
 	readonly GameFixture game;
@@ -337,7 +337,8 @@ public class MiscJobTests : IDisposable
 		Assert.True(game.WaitFor(() => chat.chatPrivateItempool.items.Any(i => i.gameObject.activeSelf && i.info.baseInfo.chatContent == "私下一叙"), 10), "private message not received");
 	}
 
-	// J40: with open_guide set, the new player's guide unit says its word, opens the task page and is marked done.
+	// J40: with open_guide set, the new player's guide unit says its word, highlights the hub's task button until it is
+	// clicked, opens the task page and tips; each step (20030) and the unit's end (20028) are kept by the server.
 	[Fact]
 	public void GuideUnitRunsItsSteps()
 	{
@@ -345,6 +346,18 @@ public class MiscJobTests : IDisposable
 		game.EnterHub("misc-guide-" + Guid.NewGuid().ToString("N").Substring(0, 6));
 		Assert.True(game.WaitFor(() => game.Show().Contains("欢迎来到修真世界"), 10), "guide word not said");
 		Assert.Equal(1, GrowFun.Ins.guideData.currentUnitID);
+		Click("UIManager/GUIDER/GuideManager/GuidePageStateWord");
+		game.Frames(0.5f);
+		Assert.Equal(4, StageMainManager.Instance.guideExeUnitManager.currentGuideUnit.currentStep.modelData.guide_step_id);
+		Click("UIManager/GUIDER/GuideManager/GuildCoverPanel/TargetSign");
+		Assert.True(game.WaitFor(() => GrowFun.Ins.guideData.currentUnitID == -1, 5), "guide unit not done");
+		Assert.IsType<TaskPage>(game.CurPage);
+		Assert.Contains("完成任务可获得奖励", game.Show());
+
+		var players = (Dictionary<string, ServerPlayer>)typeof(GameServer).GetField("playersByKey", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game.server);
+		ServerPlayer player = players[NetWork.Layer.PacketBundle.m_sPlayerKey];
+		Assert.True(game.WaitFor(() => player.guideUnitsDone.Contains(1), 5), "unit done not reported");
+		Assert.Equal(3, player.guideSteps[1]);
 	}
 
 	// J41: going to the background builds the local push messages from the table; texts come from the language table.

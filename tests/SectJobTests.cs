@@ -14,7 +14,7 @@ using UnityEngine;
 using Xunit;
 
 [Collection("Game")]
-public class SectJobTests
+public partial class SectJobTests
 {
 	readonly GameFixture game;
 

@@ -332,6 +332,22 @@ namespace UnityEngine.StandIn
 			{ "SettingPage.toggleGroup", 2 },           // player info, settings
 			{ "ChatCtrl.toggleGroupComponent", 4 },     // world, union, private, sect channels
 			{ "EquipDetailPage.toggleGroup", 2 },       // gems, resonance (star-up)
+			{ "PlaySimpleGamePage.toggleComponent", 3 }, // quiz, world boss, tianji boss
+		};
+
+		/// <summary>
+		/// A placeholder field's part that is the object of an earlier field of its class ("Class.field" → other field):
+		/// where the game's code places items under one and finds them through the other.
+		/// </summary>
+		internal static readonly Dictionary<string, string> SameObjects = new Dictionary<string, string>
+		{
+			{ "QuestionGameSubCtrl.grid", "toggleComponent" },    // the answers placed under the grid are the group's toggles
+		};
+
+		/// <summary>An engine component a placeholder field's part carries in the prefab ("Class.field"): an item template's toggle.</summary>
+		internal static readonly Dictionary<string, Type> Carries = new Dictionary<string, Type>
+		{
+			{ "QuestionGameSubCtrl.questionItem", typeof(UI.Toggle) },   // each answer is a toggle
 		};
 
 		/// <summary>
@@ -353,10 +369,16 @@ namespace UnityEngine.StandIn
 				if (typeof(MonoBehaviour).IsAssignableFrom(ft) && ft.Assembly != typeof(MonoBehaviour).Assembly)
 					for (Transform t = owner.m_Transform.m_Parent; t != null; t = t.m_Parent)
 						if (t.gameObject.GetComponentRaw(ft) is Component up) return up;
+				string key = f.DeclaringType.Name + "." + f.Name;
+				if (SameObjects.TryGetValue(key, out string other) && typeof(Component).IsAssignableFrom(ft) && !typeof(Transform).IsAssignableFrom(ft))
+					foreach (Transform t in owner.m_Transform.m_Children)
+						if (t.name == other) return AddFilled(t.m_GameObject, ft, depth + 1, building);
 				object made = MakeChild(owner, f.Name, ft, depth, building);
 				int slots;
-				if (made != null && ChildCounts.TryGetValue(f.DeclaringType.Name + "." + f.Name, out slots))
+				if (made != null && ChildCounts.TryGetValue(key, out slots))
 					(made is GameObject g ? g : ((Component)made).gameObject).m_ChildSlots = slots;
+				if (made != null && Carries.TryGetValue(key, out Type carried))
+					AddFilled(made is GameObject c ? c : ((Component)made).gameObject, carried, depth + 1, building);
 				return made;
 			}
 			Type element = ft.IsArray ? ft.GetElementType()

@@ -16,7 +16,7 @@ namespace UnityEngine.StandIn
 	/// </summary>
 	public static class Commands
 	{
-		/// <summary>Runs one typed command (show, click PATH, type PATH TEXT, toggle PATH); false when it is not one of them.</summary>
+		/// <summary>Runs one typed command (show, click PATH, type PATH TEXT, toggle PATH, send PATH METHOD); false when it is not one of them.</summary>
 		public static bool Execute(string line, TextWriter output)
 		{
 			if (line == null)
@@ -42,6 +42,13 @@ namespace UnityEngine.StandIn
 					string path, text;
 					SplitPath(rest, out path, out text);
 					Type(path, Unquote(text), output);
+					return true;
+				case "send":
+					string target, method;
+					SplitPath(rest, out target, out method);
+					GameObject receiver = Resolve(Unquote(target), output);
+					if (receiver != null)
+						Guard(() => receiver.SendMessage(method.Trim()));
 					return true;
 				default:
 					return false;

@@ -1,0 +1,67 @@
+/*
+ * The battle jobs' by-hand paths: the quiz's chosen answers and its daily limit, the boss copies an item drops
+ * from, and the secret realm's speed buttons.
+ */
+using System;
+using Com.Communication;
+using Grow;
+using MILAREL.UI;
+using Xunit;
+
+// One class with BattleJobTests.cs and BattleJobTests2.cs, whose constructor and helpers (Enter, Click, OpenFun, PathOf...) it uses.
+public partial class BattleJobTests
+{
+	/// <summary>Turns the quiz's answer on (1-based, as on screen) and hands it in.</summary>
+	void AnswerQuiz(QuestionGameSubCtrl quiz, int answer)
+	{
+		Assert.Equal("", game.Run("toggle " + PathOf(quiz.toggleComponent.transform) + "/questionItem(Clone)" + (answer > 1 ? "#" + (answer - 1) : "")));
+		Click(PathOf(quiz.okBtn.transform));
+	}
+
+	static int Daily(string prop)
+	{
+		return (int)Player.instPlayerProps[prop].instPlayerProp.dayliCount;
+	}
+
+	// J13: the answer toggled on is the one judged: a right one counts, a wrong one only moves to the next question.
+	[Fact]
+	public void QuizJudgesChosenAnswer()
+	{
+		Enter("b3-j13");
+		OpenFun("qiyuBtn");
+		var quiz = ((PlaySimpleGamePage)game.CurPage).questionGameSubCtrl;
+		var q = DictDataManager.Instance.dictSystemQuestion.GetModel((int)Count("question_id"));
+		AnswerQuiz(quiz, q.questionAnswer);
+		Assert.Contains("答题正确", game.Show());
+		Assert.True(game.WaitFor(() => Daily("question_index") == 1, 10), "no answer sent\n" + game.Show());
+		Assert.Equal(1, Daily("question_ok_count"));
+		Assert.Contains("答对数量：1/10", game.Show());
+
+		q = DictDataManager.Instance.dictSystemQuestion.GetModel((int)Count("question_id"));
+		AnswerQuiz(quiz, q.questionAnswer % q.answers.Count + 1);
+		Assert.Contains("答题错误", game.Show());
+		Assert.True(game.WaitFor(() => Daily("question_index") == 2, 10), "no answer sent\n" + game.Show());
+		Assert.Equal(1, Daily("question_ok_count"));
+		Assert.Contains("第3题", game.Show());
+	}
+
+	// J13 rule: at max_question_count answers a day the quiz refuses and sends nothing.
+	[Fact]
+	public void QuizStopsAtDailyLimit()
+	{
+		Enter("b3-j13b");
+		var data = new CSSyncInstData();
+		GrowNet.AddPlayerPropCount(data, "question_index", 9);
+		bool done = false;
+		GrowNet.PushSyncInstData(data, GrowNet.CSMessageType.keji_kaoshi_dati, (bool ok) => done = ok);
+		Assert.True(game.WaitFor(() => done, 10));
+		OpenFun("qiyuBtn");
+		var quiz = ((PlaySimpleGamePage)game.CurPage).questionGameSubCtrl;
+		Click(PathOf(quiz.okBtn.transform));
+		Assert.True(game.WaitFor(() => Daily("question_index") == 10, 10), "no answer sent\n" + game.Show());
+		Click(PathOf(quiz.okBtn.transform));
+		Assert.Contains("本日科举答题已达到上限", game.Show());
+		game.Frames(1);
+		Assert.Equal(10, Daily("question_index"));
+	}
+}
