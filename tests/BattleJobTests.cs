@@ -228,7 +228,7 @@ public partial class BattleJobTests
 		ViewManager mijing = StageMainManager.Instance.mijingManager;
 		Assert.True(game.WaitFor(() => game.Show().Contains("resultDescText"), 60), "no result");
 		Assert.True(game.WaitFor(() => game.Show().Contains("继续挑战"), 10));
-		Click("UIPageManager/MainPage/subPageTrans/MainMiJingSubPage/onGoonBtn");
+		Click("UIPageManager/MainPage/subPageTrans/MainMiJingSubPage/resultObject/onGoonBtn");
 		Assert.True(game.WaitFor(() => Chapter("1101").battleNum == 2, 10), "continue did not start the next fight");
 	}
 }

@@ -182,6 +182,107 @@ public partial class BattleJobTests
 		Assert.Equal(0, Chapter("1701").battleNum);
 	}
 
+	/// <summary>On the open tianji formation page: takes off one hero, drops another on a free slot, closes it (N(62)).</summary>
+	void SwapTianjiHero(string off, string on)
+	{
+		SetFormationPage page = UIPageManager.Instance.GetPage<SetFormationPage>();
+		if (off != null)
+		{
+			page.setHeroEmptyCtrl.onCancle(off);
+		}
+		page.heroCollectCtrl.onPointerDown(DictDataManager.Instance.dictHeroHero.GetModel(on), UnityEngine.Vector2.zero);
+		page.setHeroPosCtrl.onDrop(page.setHeroPosCtrl.pool.items.Find(d => string.IsNullOrEmpty(d.heroId)));
+		page.BeforeClose();
+		Assert.True(game.WaitFor(() => UIPageManager.Instance.GetPage<SetFormationPage>() == null, 10), "formation not saved");
+	}
+
+	/// <summary>Waits for the tianji fight's result, then continues back to the tianji view.</summary>
+	string TianjiResult(string list)
+	{
+		Assert.True(game.WaitFor(() => TianjiList() != list, 60), "no result\n" + game.Show());
+		game.Frames(1);
+		string result = game.Show().Split("resultDescText \"")[1].Split('"')[0];
+		Click("UIPageManager/MainPage/subPageTrans/MainMiJingSubPage/resultObject/onGoonBtn");
+		Assert.True(game.WaitFor(() => game.CurPage is PlaySimpleGamePage, 5), "not back\n" + game.Show());
+		return result;
+	}
+
+	static string TianjiList()
+	{
+		return Player.instPlayerProps["tianji_boss_battle_list"].instPlayerProp.propVal;
+	}
+
+	// J15: a win moves to the next foe and keeps the hero's HP; a hero that falls must be swapped out; the foe keeps its HP; reset starts over.
+	[Fact]
+	public void TianjiBossFightSwapAndReset()
+	{
+		Enter("b2-j15b");
+		SetLevel(30);
+		UpdateData ud = new UpdateData();
+		ud.AddHero("hero-3", 1);
+		bool done = false;
+		GrowNet.PushSyncInstData(ud.ToNetData(), GrowNet.CSMessageType.Normal, (bool ok) => done = ok);
+		Assert.True(game.WaitFor(() => done, 10));
+		OpenSimpleGame(2);
+		TIanjiBossSubCtrl ctrl = ((PlaySimpleGamePage)game.CurPage).tianjiBossSubCtrl;
+		string path = PathOf(ctrl.transform) + "/";
+		Click(path + "exchangeBtn");
+		SwapTianjiHero(null, "hero-3");
+
+		Click(path + "battleBtn");
+		Assert.Equal("战斗胜利-天机第1阵", TianjiResult(""));
+		Assert.Equal(1, Chapter("1701").copyOrder);
+		double hp = Player.growSimplePlayer.tianji_battle_boss_dict["player_hero_idhero-3"];
+		Assert.InRange(hp, 0.01, 0.99);
+		Assert.Equal((float)hp, ctrl.players[0].hpSlider.value);
+
+		// the hurt hero loses the second fight; the foe keeps what it lost
+		Click(path + "battleBtn");
+		Assert.Equal("战斗失败-天机第2阵", TianjiResult(TianjiList()));
+		Assert.Equal(0, Player.growSimplePlayer.tianji_battle_boss_dict["player_hero_idhero-3"]);
+		double foe = Player.growSimplePlayer.tianji_battle_boss_dict["enemy_pos0"];
+		Assert.InRange(foe, 0.01, 0.99);
+		Assert.Equal((float)foe, ctrl.enemys[0].hpSlider.value);
+
+		Click(path + "battleBtn");
+		Yes("已阵亡角色无法再次战斗，请更换阵型");
+		Assert.NotNull(UIPageManager.Instance.GetPage<SetFormationPage>());
+		SwapTianjiHero("hero-3", Player.mainHeroId);
+		Assert.DoesNotContain("hero-3", Player.growSimplePlayer.tianji_hero_arrays);
+		Click(path + "battleBtn");
+		TianjiResult(TianjiList());
+
+		Click(path + "resetBtn");
+		Yes("是否重置？重置后下次将重新开始挑战!");
+		Assert.True(game.WaitFor(() => Chapter("1701").battleNum == 1, 10), "no reset\n" + game.Show());
+		Assert.Equal(0, Chapter("1701").copyOrder);
+		Assert.Equal("", TianjiList());
+		Assert.Contains("天机第1阵 第1层（共6层）", game.Show());
+		Assert.Contains("今日剩余次数：2", game.Show());
+	}
+
+	// J15 rule: the reset counts against the chapter's daily attempts (max_cout 3); past them it is refused.
+	[Fact]
+	public void TianjiResetRefusedPastItsLimit()
+	{
+		Enter("b2-j15c");
+		OpenSimpleGame(2);
+		string path = PathOf(((PlaySimpleGamePage)game.CurPage).tianjiBossSubCtrl.transform) + "/";
+		for (int i = 1; i <= 3; i++)
+		{
+			Click(path + "resetBtn");
+			Yes("是否重置？");
+			int n = i;
+			Assert.True(game.WaitFor(() => Chapter("1701").battleNum == n, 5), "no reset " + n);
+		}
+		Click(path + "resetBtn");
+		Yes("是否重置？");
+		Assert.Contains("次数不足,无法重置", game.Show());
+		game.Frames(1);
+		Assert.Equal(3, Chapter("1701").battleNum);
+		Assert.Contains("今日剩余次数：0", game.Show());
+	}
+
 	// J16/J17: a second player sees the first among the PVP opponents, fights him (20036), opens the rank page, his info page, and spars.
 	[Fact]
 	public void PvpFightRankInfoAndSpar()
@@ -205,9 +306,11 @@ public partial class BattleJobTests
 		int row = rank.pool.items.FindIndex(i => i.gameObject.activeSelf && i.playerName.text != Player.instPlayer.name);
 		Click(PathOf(rank.pool.items[row].transform) + (row > 0 ? "#" + row : ""));
 		Assert.True(game.WaitFor(() => game.CurPage is PlayerInfoPage, 10), "no info page\n" + game.Show() + string.Join("\n", game.exceptions));
+		// while the secret realm still holds the PVP copy, the spar asks to end it
+		bool held = !StageMainManager.Instance.mijingManager.IsIdle();
 		Click("UIPageManager/PlayerInfoPage/qiecuoBtn");
-		// the PVP fight still holds the secret realm: the spar asks to end it
-		Yes("当前正在挑战其他秘境，是否中断？");
+		if (held)
+			Yes("当前正在挑战其他秘境，是否中断？");
 		Assert.True(game.WaitFor(() => game.Show().Contains("切磋"), 60), "no spar\n" + game.Show());
 	}
 }

@@ -64,4 +64,48 @@ public partial class BattleJobTests
 		game.Frames(1);
 		Assert.Equal(10, Daily("question_index"));
 	}
+
+	// J07: the secret realm's speed button steps its fight 1 -> 2 (VIP 0's acce_battle_max) -> 1.
+	[Fact]
+	public void SecretRealmSpeedButton()
+	{
+		Enter("b3-j07");
+		SetLevel(5);
+		OpenFun("tianyuanCopyBtn");
+		Click("UIPageManager/ChapterTianYuanPage/grid/copyItem(Clone)/btn");
+		Assert.True(game.WaitFor(() => Chapter("1101").battleNum == 1, 10), "no battle sent");
+		View.ViewManager mijing = StageMainManager.Instance.mijingManager;
+		Assert.True(game.WaitFor(() => mijing.controller.currentCopyData != null, 10), "no fight\n" + game.Show());
+		string speed = "UIPageManager/MainPage/subPageTrans/MainMiJingSubPage/accBattleBtn";
+		Click(speed);
+		Assert.Equal(2f, mijing.GetTimeScale());
+		Click(speed);
+		Assert.Equal(1f, mijing.GetTimeScale());
+		Click(speed);
+		var view = UIPageManager.Instance.GetPage<MainPage>().GetSubPageByKay<MainMiJingSubPage>();
+		Assert.True(game.WaitFor(() => view.resultObject.activeSelf, 60), "no result\n" + game.Show());
+		Assert.Equal(2f, mijing.GetTimeScale());
+	}
+
+	// J05: the list of boss copies a shard drops from: the beaten boss sweeps, the next is refused; it closes as its prefab's button does.
+	[Fact]
+	public void GetFromListSweepsBeatenBoss()
+	{
+		Enter("b3-j05");
+		Assert.True(BeatChapterBoss(), "boss not beaten");
+		long ruby = Player.ruby;
+		UIPageManager.Instance.OpenPage("GetFromBossCopyPage", "classId=good&propId=\"\"&objId=104");
+		game.Frames(0.5f);
+		string page = "UIPageManager/GetFromBossCopyPage/";
+		Assert.Contains("黑风寨·首领", game.Show());
+		Click(page + "grid/copyItem(Clone)/btn");
+		Assert.True(game.WaitFor(() => Chapter("1001").battleNum == 1, 10), "no sweep sent\n" + game.Show());
+		Assert.Equal(ruby - 5, Player.ruby);
+		Assert.True(game.CurPage is RewardPage);
+		UIPageManager.Instance.ClosePage(game.CurPage);
+		Click(page + "grid/copyItem(Clone)#1/btn");
+		Assert.Contains("还未通关，请先通关", game.Show());
+		Assert.Equal("", game.Run("send UIPageManager/GetFromBossCopyPage Close"));   // its btnClose is wired in the prefab
+		Assert.Null(UIPageManager.Instance.GetPage<GetFromBossCopyPage>());
+	}
 }

@@ -1,10 +1,11 @@
 /*
- * The rest of the hero and bag jobs (J18 growth, J23 item use), played as the program joins them: pages opened by
+ * The rest of the hero, bag, resolve and girl jobs (J18 growth, J22 shards, J23 item use, J25 girls), played as the program joins them: pages opened by
  * their buttons or through UIPageManager, results checked in the player's state after the server stand-in's echo.
  */
 using System;
 using System.Collections.Generic;
 using AssemblyCSharp;
+using Com.Communication;
 using Grow;
 using MILAREL.UI;
 using UnityEngine;
@@ -14,11 +15,9 @@ using Xunit;
 // One class with HeroJobTests.cs, whose constructor and helpers (EnterHub, Give, Click, Answer...) it uses.
 public partial class HeroJobTests
 {
-	/// <summary>Switches the tab on (the stand-in's toggles of a tab row are not grouped: one still on is flipped off first).</summary>
-	void Toggle(ToggleGroup tg, int index)
+	/// <summary>Switches the tab of the row on (its group switches the others off).</summary>
+	void Toggle(Component tg, int index)
 	{
-		if (tg.transform.GetChild(index).GetComponent<Toggle>().isOn)
-			Assert.Equal("", game.Run("toggle " + PathOf(tg.transform.GetChild(index).gameObject)));
 		Assert.Equal("", game.Run("toggle " + PathOf(tg.transform.GetChild(index).gameObject)));
 		game.Frames(0.2f);
 	}
@@ -166,6 +165,95 @@ public partial class HeroJobTests
 		Click(Pick(2, "110").getBtn);
 		Assert.Empty(Shown<ChapterBossCopyItem>(Page<GetFromBossCopyPage>().grid));
 		Page<GetFromBossCopyPage>().Close();
+		Assert.Empty(game.exceptions);
+	}
+
+	[Fact]
+	public void J18_OneKeySkillUpGoesAsFarAsCoinAndHeroLevelAllow()
+	{
+		EnterHub("hero3-j18k");
+		GrowHero hero = Player.GetGrowHero(Player.mainHeroId);
+		PBInstHero level3 = ProtoBuf.Serializer.DeepClone(hero.instHero);
+		level3.level = 3;
+		bool done = false;
+		GrowNet.PushSyncInstData(new CSSyncInstData { updateInstHeros = { level3 } }, GrowNet.CSMessageType.Normal, (bool ok) => done = ok);
+		Assert.True(Wait(() => done && hero.instHero.level == 3));
+		Give(ud => { ud.AddPlayerPropVal("coin", 250); ud.AddPlayerPropVal("skill_point", 10); });
+		Click(Hub.heroBtn.gameObject);
+		MainHeroSubPage heroPage = Child<MainHeroSubPage>(Hub.subPageTrans);
+		Toggle(heroPage.tg, 2);
+		Assert.False(heroPage.tg.transform.GetChild(0).GetComponent<Toggle>().isOn);
+		MainHeroSkillSubPage skills = Child<MainHeroSkillSubPage>(heroPage.childTrans);
+		GrowSkill skill = Shown<HeroSkillItem>(skills.grid).Find(s => s.gs.UnLocked()).gs;
+		Assert.Equal(1, skill.instSkill.level);
+		// level 1 -> 2 costs 100 coin and a point; 2 -> 3 (200 coin) is more than is left
+		Click(skills.oneKeyBtn);
+		Assert.True(Wait(() => skill.instSkill.level == 2), game.Show());
+		Assert.Equal(150, Prop("coin"));
+		Assert.Equal(9, Prop("skill_point"));
+		Assert.Equal(1, Prop("hero_skill_up_count"));
+		// too little coin for any level: nothing is sent
+		Click(skills.oneKeyBtn);
+		game.Frames(0.5f);
+		Assert.Equal(2, skill.instSkill.level);
+		Assert.Equal(1, Prop("hero_skill_up_count"));
+		// with coin enough it stops at the hero's level
+		Give(ud => ud.AddPlayerPropVal("coin", 1000));
+		Click(skills.oneKeyBtn);
+		Assert.True(Wait(() => skill.instSkill.level == 3), game.Show());
+		Assert.Equal(950, Prop("coin"));
+		Assert.Equal(7, Prop("skill_point"));
+		Assert.Equal(2, Prop("hero_skill_up_count"));
+		Assert.Empty(game.exceptions);
+	}
+
+	[Fact]
+	public void J25_GirlStarUpSpendsShardsAndCoinAndFlowersLevelAGirl()
+	{
+		EnterHub("hero3-j25");
+		Click(Hub.hougongBtn.gameObject);
+		MainGirlSubPage girls = Child<MainGirlSubPage>(Hub.subPageTrans);
+		DictHeroHero.Model girl = girls.currentGirl.girlModel;
+		Give(ud => ud.AddGood(girl.star_up_good_id, girl.summon_cost_good_num + 9));
+		Click(girls.summonHeroBtn);
+		Answer(true);
+		Assert.True(Wait(() => Player.GetGrowHero(girl.id) != null));
+		// star 1 -> 2 takes 10 shards and the quality's coin
+		DictHeroHeroStar.Model star = Player.GetGrowHero(girl.id).starModel;
+		Assert.Equal(10, star.suipian);
+		Click(girls.starUpCtrl.startupBtn);
+		Assert.Contains("碎片不足", game.Show());
+		Give(ud => { ud.AddGood(girl.star_up_good_id, 1); ud.AddPlayerPropVal("coin", star.cost_coin); });
+		Click(girls.starUpCtrl.startupBtn);
+		Assert.True(Wait(() => Player.GetGrowHero(girl.id).instHero.starLev == 2), game.Show());
+		Assert.Equal(0, GoodNum(girl.star_up_good_id));
+		Assert.Equal(0, Prop("coin"));
+		Assert.Equal(1, Prop("hero_star_up_count"));
+
+		// another girl: summoned, then roses (50 each) until she levels (girl-1 needs 100 at level 1)
+		SelectGirlItem other = girls.girlCollectionCtrl.gridItems.Find(g => g.girlId == "girl-1");
+		Give(ud => { ud.AddGood(other.girlModel.star_up_good_id, other.girlModel.summon_cost_good_num); ud.AddGood("113", 3); });
+		Click(other.gameObject);
+		Assert.Same(other, girls.currentGirl);
+		Click(girls.summonHeroBtn);
+		Answer(true);
+		Assert.True(Wait(() => Player.GetGrowHero("girl-1") != null));
+		GrowHero girl1 = Player.GetGrowHero("girl-1");
+		Click(girls.girlDetailCtrl.sendFlowerBtn.gameObject);
+		GirlSendFlowerPage flowers = Page<GirlSendFlowerPage>();
+		FlowerItem rose = Shown<FlowerItem>(flowers.grid)[0];
+		Click(rose.btn);
+		Assert.True(Wait(() => girl1.instHero.level == 2), game.Show());
+		Assert.Equal(1, GoodNum("113"));
+		Assert.Equal(0, girl1.instHero.exp);
+		// the last rose adds its exp without a level
+		Click(rose.btn);
+		Assert.True(Wait(() => GoodNum("113") == 0), game.Show());
+		Assert.Equal(2, girl1.instHero.level);
+		Assert.Equal(50, girl1.instHero.exp);
+		Click(rose.btn);
+		Assert.Contains("物品不足", game.Show());
+		flowers.Close();
 		Assert.Empty(game.exceptions);
 	}
 }

@@ -61,16 +61,16 @@ public partial class SectJobTests
 	}
 
 	[Fact]
-	public void J32_DamageRewardOfAReachedTierIsSentByMailOnce()
+	public void J32_DamageRewardOfAReachedTierIsClaimedAndSentByMail()
 	{
 		game.EnterHub("sect-j32-reward");
 		JoinQingyun();
-		SetHeroLevel(60);
+		SetHeroLevel(20);
 		Click(Open<MenPaiPage>().menpaizhengbaBtn);
 		FightBoss(Open<MenPaiZhangMenBossPage>(), 1);
 		MenPaiZhangMenBossPage boss = OpenBoss();
 		double percent = GrowFun.Ins.menpaiBoss.dmgPercent;
-		Assert.True(percent > 0.01, "damage share " + percent);
+		Assert.InRange(percent, 0.01, 0.05);   // level-20 heroes pass the first tier only
 
 		Click(boss.damageRewardBtn);
 		MenPaiBossDamageRewardPage page = Open<MenPaiBossDamageRewardPage>();
@@ -145,5 +145,31 @@ public partial class SectJobTests
 		Assert.True(game.WaitFor(() => mijing.resultObject.activeSelf, 60), game.Show());
 		Assert.Equal("战斗胜利-青云禁地", mijing.resultDescText.text);
 		Assert.True(Wait(() => Player.growMenPai.menpai_gongxian == gongxian + 50));
+	}
+
+	[Fact]
+	public void J31_DutyPaysItsContributionPerGameYearWhenTheHallOpens()
+	{
+		game.EnterHub("sect-j31-duty");
+		JoinQingyun();
+		// no button opens the duty hall: opened by its name
+		MenPaiShiwuPage hall = (MenPaiShiwuPage)UIPageManager.Instance.OpenPage("MenPaiShiwuPage", string.Empty);
+		Click(Item<MenPaiShiwuItem>(hall, i => i.shiwuId == "shiwu-1").boxArea);
+		Answer(true);
+		Assert.True(Wait(() => PropText("menpai_shiwu_id") == "shiwu-1"));
+		long start = Prop("menpai_shiwu_start_time");
+		Assert.InRange(start, Player.growSimplePlayer.xiuzhenDays - 1, Player.growSimplePlayer.xiuzhenDays);
+		UIPageManager.Instance.ClosePagesRetainBottom();
+
+		// a dreamed year later the hall pays 365 contribution a year and restarts the duty
+		Give(ud => ud.AddPlayerPropVal("dongfu_player_rumeng_year", 1));
+		long gongxian = Player.growMenPai.menpai_gongxian;
+		Click(Hub.funBtn);
+		Click(Sub<MainFunSubPage>().menpaiBtn);
+		MenPaiPage page = Open<MenPaiPage>();
+		Assert.True(Wait(() => Player.growMenPai.menpai_gongxian >= gongxian + 365), game.Show());
+		Assert.InRange(Player.growMenPai.menpai_gongxian, gongxian + 365, gongxian + 370);
+		Assert.True(Wait(() => Prop("menpai_shiwu_start_time") >= start + 365));
+		Assert.Equal("门派贡献：" + Player.growMenPai.menpai_gongxian, page.wodegongxian.text);
 	}
 }

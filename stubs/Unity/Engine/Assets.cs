@@ -332,6 +332,7 @@ namespace UnityEngine.StandIn
 			{ "SettingPage.toggleGroup", 2 },           // player info, settings
 			{ "ChatCtrl.toggleGroupComponent", 4 },     // world, union, private, sect channels
 			{ "EquipDetailPage.toggleGroup", 2 },       // gems, resonance (star-up)
+			{ "CostItemPage.toggleGroupComponent", 7 }, // resolve heroes, girls, equips, hero/girl/equip shards; forge
 			{ "PlaySimpleGamePage.toggleComponent", 3 }, // quiz, world boss, tianji boss
 		};
 
@@ -342,6 +343,16 @@ namespace UnityEngine.StandIn
 		internal static readonly Dictionary<string, string> SameObjects = new Dictionary<string, string>
 		{
 			{ "QuestionGameSubCtrl.grid", "toggleComponent" },    // the answers placed under the grid are the group's toggles
+		};
+
+		/// <summary>A placeholder field's part that lies under the object of an earlier field of its class ("Class.field" → other field).</summary>
+		internal static readonly Dictionary<string, string> Inside = new Dictionary<string, string>
+		{
+			{ "MainMiJingSubPage.rewardSubComponent", "resultObject" },   // the result panel's parts show with the panel
+			{ "MainMiJingSubPage.rewardSubComponentNone", "resultObject" },
+			{ "MainMiJingSubPage.onGoonBtn", "resultObject" },
+			{ "MainMiJingSubPage.resultBtnText", "resultObject" },
+			{ "MainMiJingSubPage.resultDescText", "resultObject" },
 		};
 
 		/// <summary>An engine component a placeholder field's part carries in the prefab ("Class.field"): an item template's toggle.</summary>
@@ -373,7 +384,11 @@ namespace UnityEngine.StandIn
 				if (SameObjects.TryGetValue(key, out string other) && typeof(Component).IsAssignableFrom(ft) && !typeof(Transform).IsAssignableFrom(ft))
 					foreach (Transform t in owner.m_Transform.m_Children)
 						if (t.name == other) return AddFilled(t.m_GameObject, ft, depth + 1, building);
-				object made = MakeChild(owner, f.Name, ft, depth, building);
+				GameObject parent = owner;
+				if (Inside.TryGetValue(key, out string under))
+					foreach (Transform t in owner.m_Transform.m_Children)
+						if (t.name == under) parent = t.m_GameObject;
+				object made = MakeChild(parent, f.Name, ft, depth, building);
 				int slots;
 				if (made != null && ChildCounts.TryGetValue(key, out slots))
 					(made is GameObject g ? g : ((Component)made).gameObject).m_ChildSlots = slots;

@@ -1,4 +1,4 @@
-// Stand-in for the screen and input of the Unity player: typed commands (show, click, type, toggle) against the live scene.
+// Stand-in for the screen and input of the Unity player: typed commands (show, click, drag, type, toggle) against the live scene.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -16,7 +16,7 @@ namespace UnityEngine.StandIn
 	/// </summary>
 	public static class Commands
 	{
-		/// <summary>Runs one typed command (show, click PATH, type PATH TEXT, toggle PATH, send PATH METHOD); false when it is not one of them.</summary>
+		/// <summary>Runs one typed command (show, click PATH, drag FROM TO, type PATH TEXT, toggle PATH, send PATH METHOD); false when it is not one of them.</summary>
 		public static bool Execute(string line, TextWriter output)
 		{
 			if (line == null)
@@ -34,6 +34,11 @@ namespace UnityEngine.StandIn
 					return true;
 				case "click":
 					Click(Unquote(rest), output);
+					return true;
+				case "drag":
+					string from, to;
+					SplitPath(rest, out from, out to);
+					Drag(Unquote(from), Unquote(to), output);
 					return true;
 				case "toggle":
 					FlipToggle(Unquote(rest), output);
@@ -57,7 +62,7 @@ namespace UnityEngine.StandIn
 
 		// ---- show ----
 
-		/// <summary>Prints every active object under the scene roots as a tree, two spaces per level.</summary>
+		/// <summary>Prints every active object under the scene roots as a tree, two spaces per level (not those faded out).</summary>
 		static void Show(TextWriter output)
 		{
 			foreach (KeyValuePair<string, GameObject> entry in Named(Roots()))
@@ -66,6 +71,9 @@ namespace UnityEngine.StandIn
 
 		static void ShowObject(GameObject go, string name, int depth, TextWriter output)
 		{
+			CanvasGroup group = go.GetComponentRaw(typeof(CanvasGroup)) as CanvasGroup;
+			if (group != null && group.alpha <= 0f)
+				return;   // faded out with all it holds: not drawn
 			StringBuilder sb = new StringBuilder();
 			sb.Append(' ', depth * 2).Append(name);
 			foreach (Component c in go.GetComponents<Component>())
@@ -222,17 +230,7 @@ namespace UnityEngine.StandIn
 			GameObject go = Resolve(path, output);
 			if (go == null)
 				return;
-			PointerEventData data = new PointerEventData(EventSystem.current);
-			data.pointerId = -1;
-			data.button = PointerEventData.InputButton.Left;
-			data.position = ScreenPoint(go);
-			data.pressPosition = data.position;
-			data.pointerEnter = go;
-			data.rawPointerPress = go;
-			data.eligibleForClick = true;
-			data.clickCount = 1;
-			data.clickTime = Time.unscaledTime;
-
+			PointerEventData data = Pointer(go);
 			GameObject down = Handler<IPointerDownHandler>(go);
 			GameObject press = down != null ? down : Handler<IPointerClickHandler>(go);
 			if (press == null)
@@ -246,6 +244,67 @@ namespace UnityEngine.StandIn
 			// as in Unity: the click goes to the pressed object only if it is still the click handler under the pointer
 			if (press == Handler<IPointerClickHandler>(go))
 				Send<IPointerClickHandler>(press, h => h.OnPointerClick(data));
+		}
+
+		/// <summary>
+		/// A drag from FROM onto TO, delivered like Unity's event system does: pointer down as in a tap; the drag
+		/// handler from FROM upwards is the dragged object (pointerDrag) and gets begin-drag, then (a pressed object
+		/// other than it first gets pointer up, the press being cancelled) drag with the pointer at TO's point. On
+		/// release: pointer up to the pressed object, click if it is TO's click handler, drop to the first drop
+		/// handler from TO upwards, end-drag to the dragged object.
+		/// </summary>
+		static void Drag(string fromPath, string toPath, TextWriter output)
+		{
+			GameObject from = Resolve(fromPath, output);
+			GameObject to = from == null ? null : Resolve(toPath, output);
+			if (to == null)
+				return;
+			PointerEventData data = Pointer(from);
+			data.pointerDrag = Handler<IDragHandler>(from);
+			if (data.pointerDrag == null)
+			{
+				output.WriteLine("error: " + fromPath + " cannot be dragged");
+				return;
+			}
+			GameObject down = Handler<IPointerDownHandler>(from);
+			data.pointerPress = down != null ? down : Handler<IPointerClickHandler>(from);
+			Send<IPointerDownHandler>(down, h => h.OnPointerDown(data));
+			Send<IBeginDragHandler>(data.pointerDrag, h => h.OnBeginDrag(data));
+			data.dragging = true;
+			if (data.pointerPress != data.pointerDrag)
+			{
+				Send<IPointerUpHandler>(data.pointerPress, h => h.OnPointerUp(data));
+				data.eligibleForClick = false;
+				data.pointerPress = null;
+				data.rawPointerPress = null;
+			}
+			Vector2 end = ScreenPoint(to);
+			data.delta = end - data.position;
+			data.position = end;
+			data.pointerEnter = to;
+			Send<IDragHandler>(data.pointerDrag, h => h.OnDrag(data));
+
+			Send<IPointerUpHandler>(data.pointerPress, h => h.OnPointerUp(data));
+			if (data.eligibleForClick && data.pointerPress == Handler<IPointerClickHandler>(to))
+				Send<IPointerClickHandler>(data.pointerPress, h => h.OnPointerClick(data));
+			Send<IDropHandler>(Handler<IDropHandler>(to), h => h.OnDrop(data));
+			Send<IEndDragHandler>(data.pointerDrag, h => h.OnEndDrag(data));
+		}
+
+		/// <summary>A left-button pointer pressed on go, at go's screen point.</summary>
+		static PointerEventData Pointer(GameObject go)
+		{
+			PointerEventData data = new PointerEventData(EventSystem.current);
+			data.pointerId = -1;
+			data.button = PointerEventData.InputButton.Left;
+			data.position = ScreenPoint(go);
+			data.pressPosition = data.position;
+			data.pointerEnter = go;
+			data.rawPointerPress = go;
+			data.eligibleForClick = true;
+			data.clickCount = 1;
+			data.clickTime = Time.unscaledTime;
+			return data;
 		}
 
 		static void FlipToggle(string path, TextWriter output)
