@@ -283,7 +283,7 @@ public partial class BattleJobTests
 		Assert.Contains("今日剩余次数：0", game.Show());
 	}
 
-	// J16/J17: a second player sees the first among the PVP opponents, fights him (20036), opens the rank page, his info page, and spars.
+	// J16/J17: a second player sees the first among the PVP opponents, fights him (20036), opens the rank page by coin, his info page, and spars.
 	[Fact]
 	public void PvpFightRankInfoAndSpar()
 	{
@@ -302,6 +302,8 @@ public partial class BattleJobTests
 		Click("UIPageManager/PvpPage/rankBtn");
 		Assert.True(game.WaitFor(() => game.CurPage is PlayerRankPage, 5));
 		PlayerRankPage rank = (PlayerRankPage)game.CurPage;
+		game.Run("choose UIPageManager/PlayerRankPage/rankTypeDrop 4");
+		Assert.True(game.WaitFor(() => GrowFun.Ins.rankInfos.ContainsKey("coin") && game.Show().Contains("rankInfo \"金币\""), 10), "no coin ranks\n" + game.Show());
 		Assert.True(game.WaitFor(() => rank.pool.items.Count >= 2, 10), "no ranks\n" + game.Show());
 		int row = rank.pool.items.FindIndex(i => i.gameObject.activeSelf && i.playerName.text != Player.instPlayer.name);
 		Click(PathOf(rank.pool.items[row].transform) + (row > 0 ? "#" + row : ""));

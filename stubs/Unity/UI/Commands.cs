@@ -1,4 +1,4 @@
-// Stand-in for the screen and input of the Unity player: typed commands (show, click, drag, type, toggle) against the live scene.
+// Stand-in for the screen and input of the Unity player: typed commands (show, click, drag, type, toggle, choose) against the live scene.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -16,7 +16,7 @@ namespace UnityEngine.StandIn
 	/// </summary>
 	public static class Commands
 	{
-		/// <summary>Runs one typed command (show, click PATH, drag FROM TO, type PATH TEXT, toggle PATH, send PATH METHOD); false when it is not one of them.</summary>
+		/// <summary>Runs one typed command (show, click PATH, drag FROM TO, type PATH TEXT, toggle PATH, choose PATH INDEX, send PATH METHOD); false when it is not one of them.</summary>
 		public static bool Execute(string line, TextWriter output)
 		{
 			if (line == null)
@@ -42,6 +42,11 @@ namespace UnityEngine.StandIn
 					return true;
 				case "toggle":
 					FlipToggle(Unquote(rest), output);
+					return true;
+				case "choose":
+					string list, index;
+					SplitPath(rest, out list, out index);
+					Choose(Unquote(list), index.Trim(), output);
 					return true;
 				case "type":
 					string path, text;
@@ -324,6 +329,27 @@ namespace UnityEngine.StandIn
 				return;
 			}
 			Guard(() => toggle.InternalToggle());
+		}
+
+		/// <summary>Picks option INDEX (from 0) of a dropdown, as tapping it in the opened list does.</summary>
+		static void Choose(string path, string index, TextWriter output)
+		{
+			GameObject go = Resolve(path, output);
+			if (go == null)
+				return;
+			Dropdown dropdown = go.GetComponent<Dropdown>();
+			int i;
+			if (dropdown == null || !int.TryParse(index, out i) || i < 0 || i >= dropdown.options.Count)
+			{
+				output.WriteLine("error: " + path + " has no option " + index);
+				return;
+			}
+			if (!dropdown.IsActive() || !dropdown.IsInteractable())
+			{
+				output.WriteLine("error: " + path + " is disabled");
+				return;
+			}
+			Guard(() => dropdown.value = i);
 		}
 
 		/// <summary>Types text into the input field (onValueChanged) and ends the edit (onEndEdit).</summary>
