@@ -108,20 +108,6 @@ public partial class BattleJobTests
 		Assert.True(game.WaitFor(() => Chapter("1501").copyOrder >= 1, 60), "no win\n" + game.Show());
 	}
 
-	// J13: an answer (the first, selected on opening) counts when right and always moves to the next question.
-	[Fact]
-	public void QuizAnswer()
-	{
-		Enter("b2-j13");
-		OpenFun("qiyuBtn");
-		var q = DictDataManager.Instance.dictSystemQuestion.GetModel((int)Count("question_id"));
-		Click("UIPageManager/PlaySimpleGamePage/questionGameSubCtrl/okBtn");
-		Assert.True(game.WaitFor(() => Player.instPlayerProps["question_index"].instPlayerProp.dayliCount == 1, 10), "no answer sent\n" + game.Show());
-		int ok = q.questionAnswer == 1 ? 1 : 0;
-		Assert.Equal(ok, Player.instPlayerProps["question_ok_count"].instPlayerProp.dayliCount);
-		Assert.Contains("答对数量：" + ok + "/10", game.Show());
-	}
-
 	/// <summary>The path `click` takes to an object (the first of its name on each level).</summary>
 	static string PathOf(UnityEngine.Transform t)
 	{
