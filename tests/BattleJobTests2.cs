@@ -10,6 +10,7 @@ using Grow;
 using MILAREL.UI;
 using View;
 using Xunit;
+using static GameFixture;
 
 // One class with BattleJobTests.cs, whose constructor and helpers (Enter, Click, Yes, SetLevel, Chapter) it uses.
 public partial class BattleJobTests
@@ -108,17 +109,6 @@ public partial class BattleJobTests
 		Assert.True(game.WaitFor(() => Chapter("1501").copyOrder >= 1, 60), "no win\n" + game.Show());
 	}
 
-	/// <summary>The path `click` takes to an object (the first of its name on each level).</summary>
-	static string PathOf(UnityEngine.Transform t)
-	{
-		string path = t.name;
-		for (t = t.parent; t != null; t = t.parent)
-		{
-			path = t.name + "/" + path;
-		}
-		return path;
-	}
-
 	/// <summary>Opens the fun-play page on a tab as the secret realm's continue does.</summary>
 	void OpenSimpleGame(int tab)
 	{
@@ -132,7 +122,7 @@ public partial class BattleJobTests
 	{
 		Enter("b2-j14");
 		OpenSimpleGame(1);
-		string ctrl = PathOf(((PlaySimpleGamePage)game.CurPage).worldBossSubCtrl.transform) + "/";
+		string ctrl = PathOf(((PlaySimpleGamePage)game.CurPage).worldBossSubCtrl.gameObject) + "/";
 		Click(ctrl + "advanceBtn");
 		Assert.Equal(0, Chapter("1601").battleNum);
 		UIPageManager.Instance.ClosePagesRetainBottom();
@@ -162,7 +152,7 @@ public partial class BattleJobTests
 		Enter("b2-j15");
 		SetLevel(30);
 		OpenSimpleGame(2);
-		string ctrl = PathOf(((PlaySimpleGamePage)game.CurPage).tianjiBossSubCtrl.transform) + "/";
+		string ctrl = PathOf(((PlaySimpleGamePage)game.CurPage).tianjiBossSubCtrl.gameObject) + "/";
 		Click(ctrl + "battleBtn");
 		Assert.True(game.WaitFor(() => game.Show().Contains("无上阵英雄，无法继续挑战，请更换阵型"), 5), game.Show());
 		Assert.Equal(0, Chapter("1701").battleNum);
@@ -211,7 +201,7 @@ public partial class BattleJobTests
 		Assert.True(game.WaitFor(() => done, 10));
 		OpenSimpleGame(2);
 		TIanjiBossSubCtrl ctrl = ((PlaySimpleGamePage)game.CurPage).tianjiBossSubCtrl;
-		string path = PathOf(ctrl.transform) + "/";
+		string path = PathOf(ctrl.gameObject) + "/";
 		Click(path + "exchangeBtn");
 		SwapTianjiHero(null, "hero-3");
 
@@ -253,7 +243,7 @@ public partial class BattleJobTests
 	{
 		Enter("b2-j15c");
 		OpenSimpleGame(2);
-		string path = PathOf(((PlaySimpleGamePage)game.CurPage).tianjiBossSubCtrl.transform) + "/";
+		string path = PathOf(((PlaySimpleGamePage)game.CurPage).tianjiBossSubCtrl.gameObject) + "/";
 		for (int i = 1; i <= 3; i++)
 		{
 			Click(path + "resetBtn");
@@ -279,7 +269,7 @@ public partial class BattleJobTests
 		Assert.True(game.WaitFor(() => game.CurPage is PvpPage, 5));
 		PvpPage pvp = (PvpPage)game.CurPage;
 		Assert.True(game.WaitFor(() => pvp.pool.items.Count > 0 && pvp.pool.items[0].gameObject.activeSelf, 10), "no opponents\n" + game.Show() + string.Join("\n", game.exceptions));
-		Click(PathOf(pvp.pool.items[0].transform) + "/battleBtn");
+		Click(PathOf(pvp.pool.items[0].gameObject) + "/battleBtn");
 		Assert.True(game.WaitFor(() => Count("pvp_battle_count") == 1, 15), "no pvp battle\n" + game.Show());
 		WaitResult();
 
@@ -292,7 +282,7 @@ public partial class BattleJobTests
 		Assert.True(game.WaitFor(() => GrowFun.Ins.rankInfos.ContainsKey("coin") && game.Show().Contains("rankInfo \"金币\""), 10), "no coin ranks\n" + game.Show());
 		Assert.True(game.WaitFor(() => rank.pool.items.Count >= 2, 10), "no ranks\n" + game.Show());
 		int row = rank.pool.items.FindIndex(i => i.gameObject.activeSelf && i.playerName.text != Player.instPlayer.name);
-		Click(PathOf(rank.pool.items[row].transform) + (row > 0 ? "#" + row : ""));
+		Click(PathOf(rank.pool.items[row].gameObject));
 		Assert.True(game.WaitFor(() => game.CurPage is PlayerInfoPage, 10), "no info page\n" + game.Show() + string.Join("\n", game.exceptions));
 		// while the secret realm still holds the PVP copy, the spar asks to end it
 		bool held = !StageMainManager.Instance.mijingManager.IsIdle();

@@ -7,15 +7,16 @@ using Com.Communication;
 using Grow;
 using MILAREL.UI;
 using Xunit;
+using static GameFixture;
 
-// One class with BattleJobTests.cs and BattleJobTests2.cs, whose constructor and helpers (Enter, Click, OpenFun, PathOf...) it uses.
+// One class with BattleJobTests.cs and BattleJobTests2.cs, whose constructor and helpers (Enter, Click, OpenFun...) it uses.
 public partial class BattleJobTests
 {
 	/// <summary>Turns the quiz's answer on (1-based, as on screen) and hands it in.</summary>
 	void AnswerQuiz(QuestionGameSubCtrl quiz, int answer)
 	{
-		Assert.Equal("", game.Run("toggle " + PathOf(quiz.toggleComponent.transform) + "/questionItem(Clone)" + (answer > 1 ? "#" + (answer - 1) : "")));
-		Click(PathOf(quiz.okBtn.transform));
+		Assert.Equal("", game.Run("toggle " + PathOf(quiz.toggleComponent.gameObject) + "/questionItem(Clone)" + (answer > 1 ? "#" + (answer - 1) : "")));
+		Click(PathOf(quiz.okBtn.gameObject));
 	}
 
 	static int Daily(string prop)
@@ -57,9 +58,9 @@ public partial class BattleJobTests
 		Assert.True(game.WaitFor(() => done, 10));
 		OpenFun("qiyuBtn");
 		var quiz = ((PlaySimpleGamePage)game.CurPage).questionGameSubCtrl;
-		Click(PathOf(quiz.okBtn.transform));
+		Click(PathOf(quiz.okBtn.gameObject));
 		Assert.True(game.WaitFor(() => Daily("question_index") == 10, 10), "no answer sent\n" + game.Show());
-		Click(PathOf(quiz.okBtn.transform));
+		Click(PathOf(quiz.okBtn.gameObject));
 		Assert.Contains("本日科举答题已达到上限", game.Show());
 		game.Frames(1);
 		Assert.Equal(10, Daily("question_index"));

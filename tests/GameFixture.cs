@@ -4,6 +4,7 @@
  * carrying MILAREL.Main. Use it by [Collection("Game")] and a constructor taking GameFixture.
  */
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -44,7 +45,30 @@ public class GameFixture : IDisposable
 		go.SetActive(true);
 	}
 
-	static int FreePort()
+	/// <summary>The command path of an object on screen: names from its root, Name#n among same-named active siblings.</summary>
+	public static string PathOf(GameObject go)
+	{
+		List<string> parts = new List<string>();
+		for (Transform t = go.transform; t != null; t = t.parent)
+		{
+			int n = 0;
+			if (t.parent != null)
+			{
+				for (int i = 0; i < t.parent.childCount; i++)
+				{
+					Transform s = t.parent.GetChild(i);
+					if (s == t)
+						break;
+					if (s.name == t.name && s.gameObject.activeInHierarchy)
+						n++;
+				}
+			}
+			parts.Insert(0, n == 0 ? t.name : t.name + "#" + n);
+		}
+		return string.Join("/", parts);
+	}
+
+	public static int FreePort()
 	{
 		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 		listener.Start();

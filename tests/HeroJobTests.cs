@@ -9,6 +9,7 @@ using Grow;
 using MILAREL.UI;
 using UnityEngine;
 using Xunit;
+using static GameFixture;
 
 [Collection("Game")]
 public partial class HeroJobTests
@@ -52,22 +53,6 @@ public partial class HeroJobTests
 		bool done = false;
 		GrowNet.PushSyncInstData(ud.ToNetData(), GrowNet.CSMessageType.Normal, (bool ok) => { Assert.True(ok); done = true; });
 		Assert.True(game.WaitFor(() => done, 10), "no echo of the given drops");
-	}
-
-	/// <summary>The stand-in's path of an object: names from the root joined by '/', the n-th like-named sibling as Name#n.</summary>
-	static string PathOf(GameObject go)
-	{
-		List<string> parts = new List<string>();
-		for (Transform t = go.transform; t != null; t = t.parent)
-		{
-			int same = 0;
-			if (t.parent != null)
-				for (int i = 0; i < t.GetSiblingIndex(); i++)
-					if (t.parent.GetChild(i).name == t.name)
-						same++;
-			parts.Insert(0, same > 0 ? t.name + "#" + same : t.name);
-		}
-		return string.Join("/", parts);
 	}
 
 	void Click(GameObject go)

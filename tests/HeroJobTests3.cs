@@ -11,6 +11,7 @@ using MILAREL.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static GameFixture;
 
 // One class with HeroJobTests.cs, whose constructor and helpers (EnterHub, Give, Click, Answer...) it uses.
 public partial class HeroJobTests

@@ -15,6 +15,7 @@ using MILAREL.UI;
 using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
+using static GameFixture;
 
 [Collection("Game")]
 public partial class MiscJobTests : IDisposable
@@ -48,29 +49,6 @@ public partial class MiscJobTests : IDisposable
 	void Click(string path)
 	{
 		Assert.Equal("", game.Run("click " + path));
-	}
-
-	/// <summary>The command path of an object on screen: names from its root, Name#n among same-named active siblings.</summary>
-	static string PathOf(GameObject go)
-	{
-		List<string> parts = new List<string>();
-		for (Transform t = go.transform; t != null; t = t.parent)
-		{
-			int n = 0;
-			if (t.parent != null)
-			{
-				for (int i = 0; i < t.parent.childCount; i++)
-				{
-					Transform s = t.parent.GetChild(i);
-					if (s == t)
-						break;
-					if (s.name == t.name && s.gameObject.activeInHierarchy)
-						n++;
-				}
-			}
-			parts.Insert(0, n == 0 ? t.name : t.name + "#" + n);
-		}
-		return string.Join("/", parts);
 	}
 
 	/// <summary>Gives the player currency by a sync as a reward would (the new player has none).</summary>

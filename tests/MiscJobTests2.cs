@@ -11,6 +11,7 @@ using Grow;
 using MILAREL.UI;
 using UnityEngine;
 using Xunit;
+using static GameFixture;
 
 public partial class MiscJobTests
 {

@@ -3,8 +3,6 @@
  * port and the callbacks are pumped with NetTick, as GameApp does every fixed frame.
  */
 using System;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using Com.Communication;
 using GameServerStub;
@@ -13,15 +11,6 @@ using Xunit;
 
 public class NetTests
 {
-	static int FreePort()
-	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		listener.Stop();
-		return port;
-	}
-
 	/// <summary>Points NetManager at url (through the Editor platform setting) and builds it anew.</summary>
 	static void UseServer(string url)
 	{
@@ -57,7 +46,7 @@ public class NetTests
 	[Fact]
 	public void VersionLoginBeginGameAndSync()
 	{
-		GameServer server = new GameServer(FreePort(), "/xzxdweb/entry/");
+		GameServer server = new GameServer(GameFixture.FreePort(), "/xzxdweb/entry/");
 		server.Start();
 		string oldUrl = MILAREL.PlatformData.platformDatas[0].serverUrl;
 		try
@@ -131,7 +120,7 @@ public class NetTests
 		string oldUrl = MILAREL.PlatformData.platformDatas[0].serverUrl;
 		try
 		{
-			UseServer("http://127.0.0.1:" + FreePort() + "/xzxdweb/entry/");
+			UseServer("http://127.0.0.1:" + GameFixture.FreePort() + "/xzxdweb/entry/");
 			var (packet, ok) = Call(OpDefine.CSCheckVersion, new CSCheckVersion());
 			Assert.False(ok);
 			Assert.IsType<ErrorMessage>(packet.kBody);

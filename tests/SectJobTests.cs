@@ -12,6 +12,7 @@ using MILAREL.UI;
 using ProtoBuf;
 using UnityEngine;
 using Xunit;
+using static GameFixture;
 
 [Collection("Game")]
 public partial class SectJobTests
@@ -71,21 +72,6 @@ public partial class SectJobTests
 		data.updateInstPlayer = Serializer.DeepClone(Player.instPlayer);
 		data.updateInstPlayer.level = level;
 		Sync(data);
-	}
-
-	static string PathOf(GameObject go)
-	{
-		List<string> parts = new List<string>();
-		for (Transform t = go.transform; t != null; t = t.parent)
-		{
-			int same = 0;
-			if (t.parent != null)
-				for (int i = 0; i < t.GetSiblingIndex(); i++)
-					if (t.parent.GetChild(i).name == t.name)
-						same++;
-			parts.Insert(0, same > 0 ? t.name + "#" + same : t.name);
-		}
-		return string.Join("/", parts);
 	}
 
 	void Click(GameObject go)
