@@ -14,13 +14,24 @@ public static class Program
 	{
 		bool robots = Array.IndexOf(args, "--robots") >= 0;
 		GameServer server = null;
+		ServerSettings settings;
+		try
+		{
+			settings = ServerSettings.FromEnvironment();
+		}
+		catch (ArgumentException e)
+		{
+			Console.Error.WriteLine(e.Message);
+			return 2;
+		}
 		if (Array.IndexOf(args, "--no-server") < 0)
 		{
-			server = new GameServer(ServerSettings.FromEnvironment());
+			server = new GameServer(settings);
 			server.Start();
-			// The client's server address is the Editor platform's setting; point it at the port the stand-in took.
-			MILAREL.PlatformData.platformDatas[(int)PlatformId.Editor].serverUrl = server.Url;
 		}
+		// The client's server address is the Editor platform's setting; point it at the settings' port and path
+		// (with --no-server, another program's server).
+		MILAREL.PlatformData.platformDatas[(int)PlatformId.Editor].serverUrl = settings.Url;
 		RobotManager robotManager = null;
 		if (robots)
 		{

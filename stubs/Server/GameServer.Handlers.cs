@@ -77,15 +77,34 @@ namespace GameServerStub
 		{
 			SCCheckVersion sc = new SCCheckVersion();
 			sc.configData.AddRange(ConfigData());
-			sc.zoneInfos.Add(new ZoneInfo { zoneId = settings.zoneId.ToString(), zoneName = settings.zoneName, zoneState = "1", zoneIP = Url, globalGUID = settings.zoneId });
+			foreach (string zone in settings.zones.Split('#'))
+			{
+				string[] vals = zone.Split(',');
+				sc.zoneInfos.Add(new ZoneInfo { zoneId = vals[0], zoneName = vals[1], zoneState = vals[2], zoneIP = Url, globalGUID = int.Parse(vals[0]) });
+			}
+			if (cs.appVersion < settings.lowestAppVersion)
+			{
+				sc.actionMethod = "update_app";
+			}
+			else if (cs.appVersion < settings.appVersion)
+			{
+				sc.actionMethod = "select_update_app";
+			}
+			sc.actionParam1 = "http://127.0.0.1:" + settings.port + "/xzxdweb/download.html";
 			return sc;
 		}
 
 		SCLogin Login(CSLogin cs)
 		{
-			string login = cs.platformUid + "\n" + cs.authCode;
+			// The Editor platform's own login (platformUid "editor", as the robots send it) names the account by its auth
+			// code; any other login id is an account whose password is the auth code.
+			string login = cs.platformUid == "editor" ? cs.platformUid + "\n" + cs.authCode : cs.platformUid;
 			ServerAccount account;
-			if (!accountsByLogin.TryGetValue(login, out account))
+			if (accountsByLogin.TryGetValue(login, out account) && account.instAccount.loginPassawrd != cs.authCode)
+			{
+				throw new ServerError("bad_password", "密码错误");
+			}
+			if (account == null)
 			{
 				account = new ServerAccount();
 				account.instAccount = new PBInstAccount { id = NewUid(), accountName = cs.platformUid, loginPassawrd = cs.authCode, createTimeStr = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") };
@@ -107,7 +126,7 @@ namespace GameServerStub
 			sc.instAccount = account.instAccount;
 			sc.serverTimeNow = Now;
 			sc.accountKey = account.accountKey;
-			sc.zoneID = cs.zoneID > 0 ? cs.zoneID : settings.zoneId;
+			sc.zoneID = account.zoneId = cs.zoneID;
 			return sc;
 		}
 
@@ -119,10 +138,10 @@ namespace GameServerStub
 				throw new ServerError("no_session", "account not logged in");
 			}
 			ServerPlayer player;
-			if (!account.players.TryGetValue(settings.zoneId, out player))
+			if (!account.players.TryGetValue(account.zoneId, out player))
 			{
 				player = NewPlayer(account);
-				account.players[settings.zoneId] = player;
+				account.players[account.zoneId] = player;
 			}
 			if (player.playerKey != null)
 			{
@@ -175,7 +194,7 @@ namespace GameServerStub
 			int firstChapter = first != null ? int.Parse(first.id) : 0;
 			player.instPlayer = new PBInstPlayer
 			{
-				id = pid, name = string.Empty, accountUid = account.instAccount.id, zoneId = settings.zoneId,
+				id = pid, name = string.Empty, accountUid = account.instAccount.id, zoneId = account.zoneId,
 				unlockedchapterId = firstChapter, chapterId = firstChapter, level = 1, jingjieLev = 1, yueliLev = 1, createTime = now,
 				lastInterationTime = now, loginTime = now, createTimeStr = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
 			};
@@ -191,7 +210,8 @@ namespace GameServerStub
 			{
 				player.shops[model.classId] = new PBInstPlayerShop { id = NewUid(), playerUid = pid, shopType = model.classId, nextFreshTime = now };
 			}
-			foreach (string group in tables.task.TaskDict.Keys)
+			// Groups of reward tasks (trigger 1) only: the condition rows ("cond") are no task of a player.
+			foreach (string group in tables.task.TaskDict.Keys.Where(g => tables.task.TaskDict[g][0].trigger_enum == 1))
 			{
 				player.tasks[group] = new PBInstTask { id = NewUid(), playerUid = pid, taskGroup = group };
 			}

@@ -50,7 +50,7 @@ namespace GameServerStub
 
 		public string Url
 		{
-			get { return "http://127.0.0.1:" + settings.port + settings.path; }
+			get { return settings.Url; }
 		}
 
 		/// <summary>Loads the tables and starts listening.</summary>

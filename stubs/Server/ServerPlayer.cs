@@ -8,6 +8,8 @@ namespace GameServerStub
 	{
 		public PBInstAccount instAccount;
 		public string accountKey;
+		/// <summary>Zone chosen at the last login.</summary>
+		public int zoneId;
 		/// <summary>Player of each zone.</summary>
 		public Dictionary<int, ServerPlayer> players = new Dictionary<int, ServerPlayer>();
 	}

@@ -5,7 +5,8 @@ namespace GameServerStub
 {
 	/// <summary>
 	/// Settings of the stand-in server. Defaults match MILAREL.PlatformData; FromEnvironment reads overrides
-	/// (XZXD_SERVER_PORT, XZXD_SERVER_PATH, XZXD_GIFT_CODE, XZXD_DICT_DIR).
+	/// (XZXD_SERVER_PORT, XZXD_SERVER_PATH, XZXD_GIFT_CODE, XZXD_GIFT_REWARD, XZXD_DICT_DIR, XZXD_APP_VERSION,
+	/// XZXD_LOWEST_APP_VERSION, XZXD_ZONES).
 	/// </summary>
 	public class ServerSettings
 	{
@@ -17,8 +18,12 @@ namespace GameServerStub
 		public int encryCode = 0;
 		/// <summary>Config "dict_version".</summary>
 		public string dictVersion = "1";
-		public int zoneId = 1;
-		public string zoneName = "本地一区";
+		/// <summary>Zones served (20004): "id,name,state" joined by '#'; state 0 hot, 1 open, 2 maintenance.</summary>
+		public string zones = "1,本地一区,1#2,本地二区,2";
+		/// <summary>Current app version; a client below it may update (select_update_app).</summary>
+		public int appVersion = 1;
+		/// <summary>Lowest app version accepted; a client below it must update (update_app).</summary>
+		public int lowestAppVersion = 1;
 		/// <summary>Zone config "open_guide" is sent only when true.</summary>
 		public bool openGuide = true;
 		/// <summary>Zone config "game_start_time", "y#m#d".</summary>
@@ -33,6 +38,11 @@ namespace GameServerStub
 		public int maxOfflineBattles = 960;
 		/// <summary>Ruby cost of one more sect boss battle (20053).</summary>
 		public int menpaiBossBuyCountRuby = 50;
+
+		public string Url
+		{
+			get { return "http://127.0.0.1:" + port + path; }
+		}
 
 		public static ServerSettings FromEnvironment()
 		{
@@ -51,6 +61,33 @@ namespace GameServerStub
 			if (!string.IsNullOrEmpty(value))
 			{
 				settings.giftCode = value;
+			}
+			value = Environment.GetEnvironmentVariable("XZXD_GIFT_REWARD");
+			if (!string.IsNullOrEmpty(value))
+			{
+				foreach (string paidOnly in new[] { "huiyuan_val", "recharged_item_list", "yueka_dead_day" })
+				{
+					if (Array.Exists(value.Split('#'), reward => reward.Split(',').Length > 1 && reward.Split(',')[1].Trim() == paidOnly))
+					{
+						throw new ArgumentException("XZXD_GIFT_REWARD: " + paidOnly + " comes only from paid orders");
+					}
+				}
+				settings.giftReward = value;
+			}
+			value = Environment.GetEnvironmentVariable("XZXD_APP_VERSION");
+			if (!string.IsNullOrEmpty(value))
+			{
+				settings.appVersion = int.Parse(value);
+			}
+			value = Environment.GetEnvironmentVariable("XZXD_LOWEST_APP_VERSION");
+			if (!string.IsNullOrEmpty(value))
+			{
+				settings.lowestAppVersion = int.Parse(value);
+			}
+			value = Environment.GetEnvironmentVariable("XZXD_ZONES");
+			if (!string.IsNullOrEmpty(value))
+			{
+				settings.zones = value;
 			}
 			value = Environment.GetEnvironmentVariable("XZXD_DICT_DIR");
 			if (!string.IsNullOrEmpty(value))

@@ -323,7 +323,8 @@ namespace UnityEngine.StandIn
 
 		/// <summary>
 		/// The stand-in's screen and input: runs frames continuously and, between frames, the typed commands read
-		/// from input: "wait SECONDS" lets frames run that long, "quit" stops, anything else goes to
+		/// from input: "wait SECONDS" lets frames run that long, "pause SECONDS" sends the app to the background that long
+		/// with no frames, "quit" stops, anything else goes to
 		/// Commands.Execute. At the end of input it runs what is queued, lets ~1 s of frames run, and stops.
 		/// </summary>
 		public static void Run(TextReader input, TextWriter output)
@@ -363,6 +364,19 @@ namespace UnityEngine.StandIn
 							waitUntil = Time.RealNow + secs;
 						else
 							output.WriteLine("error: wait SECONDS");
+						continue;
+					}
+					if (cmd == "pause")
+					{
+						// The app in the background: no frames for that long, then back in front.
+						if (parts.Length > 1 && float.TryParse(parts[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float away))
+						{
+							SendApplicationPause(true);
+							Thread.Sleep(TimeSpan.FromSeconds(away));
+							SendApplicationPause(false);
+						}
+						else
+							output.WriteLine("error: pause SECONDS");
 						continue;
 					}
 					bool known;

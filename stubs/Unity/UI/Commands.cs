@@ -1,4 +1,4 @@
-// Stand-in for the screen and input of the Unity player: typed commands (show, click, drag, type, toggle, choose) against the live scene.
+// Stand-in for the screen and input of the Unity player: typed commands (show, click, drag, type, toggle, choose, slide) against the live scene.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -16,7 +16,7 @@ namespace UnityEngine.StandIn
 	/// </summary>
 	public static class Commands
 	{
-		/// <summary>Runs one typed command (show, click PATH, drag FROM TO, type PATH TEXT, toggle PATH, choose PATH INDEX, send PATH METHOD); false when it is not one of them.</summary>
+		/// <summary>Runs one typed command (show, click PATH, drag FROM TO, type PATH TEXT, toggle PATH, choose PATH INDEX, slide PATH VALUE, send PATH METHOD); false when it is not one of them.</summary>
 		public static bool Execute(string line, TextWriter output)
 		{
 			if (line == null)
@@ -47,6 +47,11 @@ namespace UnityEngine.StandIn
 					string list, index;
 					SplitPath(rest, out list, out index);
 					Choose(Unquote(list), index.Trim(), output);
+					return true;
+				case "slide":
+					string slider, value;
+					SplitPath(rest, out slider, out value);
+					Slide(Unquote(slider), value.Trim(), output);
 					return true;
 				case "type":
 					string path, text;
@@ -352,7 +357,28 @@ namespace UnityEngine.StandIn
 			Guard(() => dropdown.value = i);
 		}
 
-		/// <summary>Types text into the input field (onValueChanged) and ends the edit (onEndEdit).</summary>
+		/// <summary>Moves a slider to VALUE (clamped to its range; onValueChanged), as dragging its handle does.</summary>
+		static void Slide(string path, string value, TextWriter output)
+		{
+			GameObject go = Resolve(path, output);
+			if (go == null)
+				return;
+			Slider slider = go.GetComponent<Slider>();
+			float v;
+			if (slider == null || !float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out v))
+			{
+				output.WriteLine("error: slide " + path + " VALUE needs a slider and a number");
+				return;
+			}
+			if (!slider.IsActive() || !slider.IsInteractable())
+			{
+				output.WriteLine("error: " + path + " is disabled");
+				return;
+			}
+			Guard(() => slider.value = v);
+		}
+
+				/// <summary>Types text into the input field (onValueChanged) and ends the edit (onEndEdit).</summary>
 		static void Type(string path, string text, TextWriter output)
 		{
 			GameObject go = Resolve(path, output);
