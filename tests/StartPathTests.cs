@@ -1,6 +1,7 @@
 /*
  * The start path as a player walks it: login page → create-player page → main hub with its top bar and idle battle,
- * then back to login from the settings page and in again with the same account.
+ * then back to login from the settings page and in again with the same account; the login's refusals and the optional
+ * update.
  */
 using System.Collections.Generic;
 using Grow;
@@ -44,5 +45,39 @@ public class StartPathTests
 		{
 			Application.logMessageReceived -= onLog;
 		}
+	}
+
+	// J01: an app below the current version may update or go on; another password and a zone in maintenance are refused.
+	[Fact]
+	public void LoginOffersTheUpdateAndRefusesAnotherPasswordAndAZoneInMaintenance()
+	{
+		game.EnterHub("start-refusals");
+		game.server.settings.appVersion = 2;
+		try
+		{
+			game.Run("click UIPageManager/MainPage/topCtrl/clickMenuBtn");
+			Assert.True(game.WaitFor(() => game.CurPage is SettingPage, 5));
+			game.Run("click UIPageManager/SettingPage/returnLoginBtn");
+			Assert.True(game.WaitFor(() => game.Show().Contains("有新客户端可供更新"), 15), game.Show());
+			Assert.Equal("", game.Run("click UIBoxManager/UIMessageBox/noBtn"));
+		}
+		finally
+		{
+			game.server.settings.appVersion = 1;
+		}
+		LoginPage login = (LoginPage)game.CurPage;
+		Assert.True(game.WaitFor(() => login.loginPanel.activeSelf, 15), game.Show());
+		string passward = login.passwordInput.text;
+		game.Run("type UIPageManager/LoginPage/idInput start-refusals");
+		game.Run("type UIPageManager/LoginPage/passwordInput another");
+		game.Run("click UIPageManager/LoginPage/loginBtn");
+		Assert.True(game.WaitFor(() => game.Show().Contains("登录失败"), 10), game.Show());
+		game.Run("type UIPageManager/LoginPage/passwordInput " + passward);
+		game.Run("click \"UIPageManager/LoginPage/serverGrid/serverItem(Clone)#1\"");
+		game.Run("click UIPageManager/LoginPage/loginBtn");
+		Assert.True(game.WaitFor(() => game.Show().Contains("服务器维护中"), 5), game.Show());
+		Assert.IsType<LoginPage>(game.CurPage);
+		game.Run("click \"UIPageManager/LoginPage/serverGrid/serverItem(Clone)\"");
+		Assert.False(game.EnterHub("start-refusals"));
 	}
 }
