@@ -51,6 +51,30 @@ public partial class MiscJobTests
 		Assert.Equal("50", page.freshCost.text);      // rows 10/20/50: the fifth refresh costs 50
 	}
 
+	// J33: the shop's right button steps to the 少侠酒 shop, which sells for 少侠酒, and then to the 神女酒 shop.
+	[Fact]
+	public void ShopStepsToTheWineShopsAndBuysWithHeroWine()
+	{
+		game.EnterHub("misc2-shop-wine");
+		Grant("hero_val", 100);
+		Click(Fun + "shopBtn");
+		ShopPage page = Assert.IsType<ShopPage>(game.CurPage);
+		Assert.True(game.WaitFor(() => page.pool.index == 6, 10), "shop list not filled");
+		Click("UIPageManager/ShopPage/rightBtn");
+		Assert.True(game.WaitFor(() => page.shopTitle.text == "少侠酒馆", 10), "hero wine shop not shown");
+		Assert.Equal("100", page.huobiNum.text);
+		DictShopNormal.Model model = page.pool.items[0].shopModel;
+		Assert.Equal("hero_val", model.huobi);
+		long goods = Player.GetGrowNum(model.class_id, model.prop_id, model.obj_id);
+		Click(PathOf(page.pool.items[0].buyBtn));
+		Assert.True(game.WaitFor(() => Num("hero_val") == 100 - model.cost, 10), "hero wine not paid");
+		Assert.Equal(goods + model.num, Player.GetGrowNum(model.class_id, model.prop_id, model.obj_id));
+
+		Click("UIPageManager/ShopPage/rightBtn");
+		Assert.True(game.WaitFor(() => page.shopTitle.text == "神女祠", 10), "girl wine shop not shown");
+		Assert.Equal("girl_val", page.pool.items[0].shopModel.huobi);
+	}
+
 	// ---- J35 mail ----
 
 	/// <summary>The server's record of the logged-in player (the stand-in keeps it private).</summary>
