@@ -151,9 +151,10 @@ public partial class SectJobTests
 	public void J31_DutyPaysItsContributionPerGameYearWhenTheHallOpens()
 	{
 		game.EnterHub("sect-j31-duty");
-		JoinQingyun();
-		// no button opens the duty hall: opened by its name
-		MenPaiShiwuPage hall = (MenPaiShiwuPage)UIPageManager.Instance.OpenPage("MenPaiShiwuPage", string.Empty);
+		// the sect task tab's duty task opens the hall by its "go"
+		Click(JoinQingyun().menpairenwu);
+		Click(Item<TaskItem>(Open<TaskPage>(), i => i.growTask.modelData.id == "task-s-4").btn);
+		MenPaiShiwuPage hall = Open<MenPaiShiwuPage>();
 		Click(Item<MenPaiShiwuItem>(hall, i => i.shiwuId == "shiwu-1").boxArea);
 		Answer(true);
 		Assert.True(Wait(() => PropText("menpai_shiwu_id") == "shiwu-1"));
