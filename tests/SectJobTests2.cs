@@ -57,6 +57,17 @@ public partial class SectJobTests
 	}
 
 	[Fact]
+	public void J26_ALearnedFuqinLightsItsRedDot()
+	{
+		game.EnterHub("sect-j26-fuqin");
+		Learn("#df-fuqin");
+		game.Frames(11);                              // the cave tips are fresh every 10 s
+		MainDongFuSubPage cave = Cave();
+		Assert.True(cave.fuqingBtn.redTip.activeSelf);
+		Assert.False(cave.dazuoBtn.redTip.activeSelf);
+	}
+
+	[Fact]
 	public void J26_ARetreatNotLearnedOffersNoButtonAndIsRefused()
 	{
 		game.EnterHub("sect-j26-refuse");

@@ -58,7 +58,7 @@ namespace Grow
                         {
                             dazuoTip = true;
                         }
-                        else if (model.dongfu_type == "fuqing")
+                        else if (model.dongfu_type == "fuqin")
                         {
                             fuqingTip = true;
                         }
