@@ -9,6 +9,7 @@ using System;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using DG.Tweening;
+using UnityEngine.iOS;
 
 public class PushLocalMessage
 {
@@ -104,13 +105,23 @@ public class PushLocalMessage
 
     public static void ClearNotifications()
     {
+        NotificationServices.ClearLocalNotifications();
+        NotificationServices.CancelAllLocalNotifications();
     }
 
     private static void Add(string alterAction, string alterBody, DateTime fireDate, bool loop_week)
     {
+        LocalNotification localNotification = new LocalNotification { fireDate = fireDate, alertAction = alterAction, alertBody = alterBody };
+        if (loop_week)
+            localNotification.repeatInterval = CalendarUnit.Week;
+        NotificationServices.ScheduleLocalNotification(localNotification);
     } 
      
     private static void AddDay(string alterAction, string alterBody, DateTime fireDate, bool loop_Day)
     {
+        LocalNotification localNotification = new LocalNotification { fireDate = fireDate, alertAction = alterAction, alertBody = alterBody };
+        if (loop_Day)
+            localNotification.repeatInterval = CalendarUnit.Day;
+        NotificationServices.ScheduleLocalNotification(localNotification);
     }
 }

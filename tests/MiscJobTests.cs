@@ -338,7 +338,8 @@ public partial class MiscJobTests : IDisposable
 		Assert.Equal(3, player.guideSteps[1]);
 	}
 
-	// J41: going to the background builds the local push messages from the table; texts come from the language table.
+	// J41: going to the background builds the local push messages from the table and schedules them (each row lists
+	// all seven days: one daily notification at its time); coming back cancels them. Texts come from the language table.
 	[Fact]
 	public void PauseBuildsPushMessagesAndTextsComeFromTable()
 	{
@@ -352,11 +353,15 @@ public partial class MiscJobTests : IDisposable
 		}
 		finally
 		{
-			Application.logMessageReceived -= onLog;
 			PlayerLoop.SendApplicationPause(false);
+			Application.logMessageReceived -= onLog;
 		}
 		int count = DictDataManager.Instance.dictSystemPushMessage.getList().Count(m => m.MsgType == 1);
 		Assert.Contains("lsRes Count:" + count, log);
+		DictSystemPushMessage.Model noon = DictDataManager.Instance.dictSystemPushMessage.getList().First(m => m.MsgType == 1);
+		Assert.Equal(count, log.Count(l => l.StartsWith("[NotificationServices] schedule ")));
+		Assert.Contains(log, l => l.Contains(" " + noon.Time + " repeat Day: " + noon.MsgName + " / " + noon.MsgText + " ("));
+		Assert.Contains("[NotificationServices] cancel all " + count + " scheduled", log);
 
 		DictSystemLanguage.Model text = DictDataManager.Instance.dictSystemLanguage.getList().First();
 		Assert.Equal(text.chinese, LanguageUtil.Get(text.id));
