@@ -198,6 +198,19 @@ public partial class SectJobTests
 	}
 
 	[Fact]
+	public void J27_FirstRealmAsksFullXiuweiToo()
+	{
+		game.EnterHub("sect-j27-first");
+		Give(ud => ud.AddPlayerPropVal("coin", 150));
+		Click(Cave().jingjieBtn);
+		DongJingJieLevelPage page = Open<DongJingJieLevelPage>();
+		Assert.Equal("修为：0/100", page.xiuweiNum.text);
+		Click(page.tupoBtn);
+		Assert.Contains("突破条件还未达成", game.Show());
+		Assert.Equal(1, Player.instPlayer.jingjieLev);
+	}
+
+	[Fact]
 	public void J28_YueliLevelUpCostsTheCurrentLevelsUpExp()
 	{
 		game.EnterHub("sect-j28");
