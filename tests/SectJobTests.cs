@@ -333,7 +333,8 @@ public partial class SectJobTests
 		Assert.Equal(0, GrowFun.Ins.menpaiBoss.coolDownSecond);
 
 		Click(boss.rankBtn);
-		Open<MenPaiBossRankPage>();
+		MenPaiBossRankPage rank = Open<MenPaiBossRankPage>();
 		Assert.True(Wait(() => GrowFun.Ins.menpaiBoss.rankData != null && GrowFun.Ins.menpaiBoss.rankData.Any(r => r.pbInstMenpaiBossDateRank.pid == Player.instPlayer.id)));
+		Assert.True(Wait(() => rank.playerRank.text == "当前排名：" + mine().ranknum), rank.playerRank.text);   // own rank of the 20044 reply
 	}
 }

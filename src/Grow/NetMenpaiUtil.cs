@@ -58,6 +58,7 @@ namespace Grow
                     SCMenpaiBossGet sc = (receiveData.kBody as SCMenpaiBossGet);
                     GrowFun.Ins.menpaiBoss.bossRecordData = sc.currentBossRrward;
                     GrowFun.Ins.menpaiBoss.selfData = sc.selfData;
+                    GrowFun.Ins.menpaiBoss.currentRank = sc.selfData == null ? string.Empty : sc.selfData.ranknum.ToString();
                     call();
                 }
             }, true);
