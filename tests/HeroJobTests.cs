@@ -253,6 +253,12 @@ public partial class HeroJobTests
 		Assert.True(Player.heros.Count + Player.goods.Count > before);
 		Click(page.tenBtn);
 		Assert.Contains("灵石不足", game.Show());
+		Answer(false);
+
+		// a hero new to the player dropped twice in one batch: one joins, the other becomes shards
+		Give(ud => ud.AddHero("girl-2", 2));
+		Assert.NotNull(Player.GetGrowHero("girl-2"));
+		Assert.Equal(UpdateData.maxUpdateCopyDataEquipCount, GoodNum("109"));
 	}
 
 	[Fact]

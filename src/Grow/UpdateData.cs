@@ -376,6 +376,8 @@ namespace Grow
                     else
                     {
                         addHeros.Add(item.Key);
+                        if (item.Value > 1)
+                            AddGood(model.star_up_good_id, (item.Value - 1) * maxUpdateCopyDataEquipCount);
                     }
                 }
             }
