@@ -377,7 +377,9 @@ namespace Grow
                     {
                         addHeros.Add(item.Key);
                         if (item.Value > 1)
+                        {
                             AddGood(model.star_up_good_id, (item.Value - 1) * maxUpdateCopyDataEquipCount);
+                        }
                     }
                 }
             }
