@@ -132,6 +132,9 @@ public partial class BattleJobTests
 		Assert.True(game.WaitFor(() => Chapter("1601").battleNum == 1, 10), "no battle sent\n" + game.Show());
 		WaitResult();
 		Assert.True(game.WaitFor(() => !string.IsNullOrEmpty(Player.instPlayerProps["world_boss_battle_list"].instPlayerProp.dayliVal), 10), "boss HP not saved");
+		// kept on the table's hp scale, which the next fight's start divides by: below full after a hit
+		DictChapterEnemy.Model boss = DictDataManager.Instance.dictChapterEnemy.GetModel(DictDataManager.Instance.dictChapterCopy.GetModel("1601001").enemy_id[0]);
+		Assert.InRange(Player.growSimplePlayer.daily_battle_boss_dict["1601001"], 0, boss.hp - 1);
 		UIPageManager.Instance.ClosePagesRetainBottom();
 		OpenSimpleGame(1);
 		long ruby = Player.ruby;

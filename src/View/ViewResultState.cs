@@ -266,7 +266,7 @@ namespace View
             if (_ctrl.currentCopyData.dictChapterTypeEnum == DictChapterTypeEnum.world_boss)
             {
                 //世界boss的血量保存
-                double boss_hp = _ctrl.currentExport.logic.defences[0].hp;
+                double boss_hp = _ctrl.currentExport.logic.defences[0].hpPercent * _ctrl.currentExport.logic.defences[0].maxHP.value;
                 // Boss health is cast to int and floored at 0, so 1520.7 becomes 1520 and -40
                 // becomes 0. The whole live dictionary is then joined with '#', so every
                 // world-boss entry is sent, not only this one.
@@ -316,7 +316,7 @@ namespace View
             var data = new CSSyncInstData();
 
             //世界boss的血量保存
-            double boss_hp = _ctrl.currentExport.logic.defences[0].hp;
+            double boss_hp = _ctrl.currentExport.logic.defences[0].hpPercent * _ctrl.currentExport.logic.defences[0].maxHP.value;
             int data_hp = Mathf.Max(0, (int)boss_hp);
             GrowFun.Ins.growFullPlayer.growSimplePlayer.daily_battle_boss_dict[_ctrl.currentCopyData.copyID] = data_hp;
             //更新
