@@ -112,6 +112,13 @@ public partial class HeroJobTests
 		Assert.True(Wait(() => Equip("3014") != null), game.Show());
 		Assert.Equal(0, GoodNum("110"));
 		Assert.Equal(0, Prop("coin"));
+
+		// from the bag's 图谱 (no equip given): the owned 青锋剑 is the one advanced, not kept
+		Give(ud => { ud.AddEquip("3001", 1); ud.AddGood("111", 1); ud.AddPlayerPropVal("coin", 1000); });
+		UIPageManager.Instance.OpenPage("EquipCBAPage", "targetId=3012");
+		Click(Page<EquipCBAPage>().buildBtn);
+		Assert.True(Wait(() => Equip("3001") == null), game.Show());
+		Assert.Equal(2, Player.GetGrowEquips("3012").Count);
 	}
 
 	[Fact]
