@@ -95,7 +95,9 @@ public class EquipCBAPage : MILAREL.UI.UIPage
         // 从图谱打开时没有指定装备：进阶材料里的那件装备
         DictEquipEquipCbaCost.Model sourceCost = cbaCostModels.Find(m => m.cost_classId == "equip");
         if (equip == null && sourceCost != null)
+        {
             equip = Grow.GrowFun.Ins.GetGrowEquips(sourceCost.cost_objId)[0];
+        }
         if (equip != null)
         {
             netData = updateData.ToNetData();
