@@ -55,7 +55,7 @@ public class NetTests
 			SCCheckVersion version = Reply<SCCheckVersion>(OpDefine.CSCheckVersion, new CSCheckVersion { appVersion = 1, channelId = "android" });
 			Assert.Contains(version.configData, c => c.name == "encry_code");
 			Assert.Contains(version.configData, c => c.name == "dict_version");
-			Assert.Single(version.zoneInfos);
+			Assert.Contains(version.zoneInfos, z => z.zoneId == "1" && z.zoneState == "1");
 
 			SCLogin login = Reply<SCLogin>(OpDefine.CSLogin, new CSLogin { platformUid = "tester", authCode = "secret", zoneID = 1 });
 			Assert.False(string.IsNullOrEmpty(login.accountKey));
