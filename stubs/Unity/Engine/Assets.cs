@@ -334,6 +334,7 @@ namespace UnityEngine.StandIn
 			{ "EquipDetailPage.toggleGroup", 2 },       // gems, resonance (star-up)
 			{ "CostItemPage.toggleGroupComponent", 7 }, // resolve heroes, girls, equips, hero/girl/equip shards; forge
 			{ "PlaySimpleGamePage.toggleComponent", 3 }, // quiz, world boss, tianji boss
+			{ "ChapterPataDiffItem.toggleGroup", 3 },    // easy, normal, hard
 		};
 
 		/// <summary>
