@@ -14,6 +14,7 @@ public class GoodCostCtrl : MonoBehaviour
     public Text heroCostDetail;
 
     DictGoodTypeEnum selectGoodType;
+    List<string> selectedGoods = new List<string>();
 
     public int maxSoltCount = 8;
 
@@ -41,10 +42,10 @@ public class GoodCostCtrl : MonoBehaviour
 
             for (int i = 0; i < maxSoltCount; ++i)
             {
-                if (equipCostSolts[i].bagItem.gh != null)
+                if (equipCostSolts[i].bagItem.gg != null)
                 {
-                    uids.Add(equipCostSolts[i].bagItem.gh.instHero.id);
-                    heroVal += equipCostSolts[i].bagItem.gh.modelData.resolve_hero_val;
+                    uids.Add(equipCostSolts[i].bagItem.gg.instGood.id);
+                    heroVal += ShardVal(equipCostSolts[i].bagItem.gg);
                 }
 
             }
@@ -53,8 +54,8 @@ public class GoodCostCtrl : MonoBehaviour
                 return;
 
             CSSyncInstData reqData = new CSSyncInstData();
-            reqData.deleteHeros.AddRange(uids);
-            GrowNet.AddPlayerPropCount(reqData, "hero_val", heroVal);
+            reqData.deleteGoods.AddRange(uids);
+            GrowNet.AddPlayerPropCount(reqData, selectGoodType == DictGoodTypeEnum.suipian ? "hero_val" : selectGoodType == DictGoodTypeEnum.girl_suipian ? "girl_val" : "equip_val", heroVal);
             GrowNet.AddPlayerPropCount(reqData, "resolve_hero_chip_count", 1);
 
             GrowNet.PushSyncInstData(reqData, GrowNet.CSMessageType.cost_good, delegate(bool obj)
@@ -71,6 +72,7 @@ public class GoodCostCtrl : MonoBehaviour
     public void DoOpen(DictGoodTypeEnum goodType, List<string> selectedItemList)
     {
         selectGoodType = goodType;
+        selectedGoods = selectedItemList;
 
         heroCostDetail.text = LanguageUtil.Get("suitCostDetail");
 
@@ -88,6 +90,35 @@ public class GoodCostCtrl : MonoBehaviour
 
     void FreshUI()
     {
+        int i = 0;
+        foreach (var goodId in selectedGoods)
+        {
+            if (i >= maxSoltCount)
+            {
+                break;
+            }
+            if (GrowFun.Ins.growFullPlayer.GetGrowGood(goodId) != null)
+            {
+                equipCostSolts[i].InitGood(goodId);
+                i++;
+            }
+        }
+        for (; i < maxSoltCount; i++)
+        {
+            equipCostSolts[i].Removed();
+        }
+    }
+
+    // 每个碎片得其合成物的价值除以合成所需的碎片数
+    int ShardVal(GrowGood gg)
+    {
+        if (selectGoodType == DictGoodTypeEnum.equip_suipian)
+        {
+            int costNum = DictDataManager.Instance.dictEquipEquipCbaCost.GetTargetEquipsFormGoodId(gg.instGood.goodId)[0].cost_num;
+            return (int)(DictDataManager.Instance.dictEquipEquip.GetModel(gg.modelData.suit_hero_id).equip_val * gg.instGood.goodNum / costNum);
+        }
+        DictHeroHero.Model heroModel = DictDataManager.Instance.dictHeroHero.GetModel(gg.modelData.suit_hero_id);
+        return heroModel.resolve_hero_val * gg.instGood.goodNum / heroModel.summon_cost_good_num;
     }
 
     void OnHeroClick(CostItem item)

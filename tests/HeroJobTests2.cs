@@ -161,17 +161,38 @@ public partial class HeroJobTests
 		Assert.Equal(400, Prop("coin"));
 		Assert.Equal(1, Prop("resolve_equip_count"));
 
-		// forge: the only equip_val equip (3013) costs 200
+		// forge: an equip_val equip (3002 costs 150, 3013 200)
 		page.toggleGroupComponent.OpenWithToggleIndex(6);
 		game.Frames(0.5f);
-		Assert.Equal("3013", Player.instPlayerProps["current_save_build_equip_id"].instPlayerProp.propVal);
+		string target = Player.instPlayerProps["current_save_build_equip_id"].instPlayerProp.propVal;
 		Click(page.equipBuildCtrl.buildBtn);
 		Assert.Contains("练气值不足", game.Show());
-		Give(ud => { ud.AddPlayerPropVal("equip_val", 160); ud.AddPlayerPropVal("ruby", 50); });
+		Give(ud => { ud.AddPlayerPropVal("equip_val", target == "3013" ? 160 : 110); ud.AddPlayerPropVal("ruby", 50); });
 		Click(page.equipBuildCtrl.buildBtn);
-		Assert.True(Wait(() => Equip("3013") != null), game.Show());
+		Assert.True(Wait(() => Equip(target) != null), game.Show());
 		Assert.Equal(0, Player.equip_val);
 		Click(page.equipBuildCtrl.refreshBtn);
 		Assert.True(Wait(() => Prop("ruby") == 0), game.Show());
+	}
+
+	// J22: the shard tab's slots show the chosen shards; resolving takes them from the bag and pays their hero's
+	// resolve value over the shards its summon takes (赵灵儿: 30 over 30, so 30 shards give 30 hero_val)
+	[Fact]
+	public void J22_ResolveShardsPaysTheirMadeFromsValue()
+	{
+		EnterHub("equip-j22-shard");
+		Give(ud => ud.AddGood("104", 30));
+		UIPageManager.Instance.OpenPage("CostItemPage", "openType=good_hero_suit");
+		CostItemPage page = Page<CostItemPage>();
+		Click(page.goodCostCtrl.equipCostSolts[0].addBtn);
+		SelectCostItemPage select = Page<SelectCostItemPage>();
+		Click(Shown<BagItemComponent>(select.subSelectItemsComponent.grid).Find(b => b.goodId == "104").gameObject);
+		Click(select.sureClickBtn);
+		Assert.Equal("104", page.goodCostCtrl.equipCostSolts[0].bagItem.goodId);
+		Click(page.goodCostCtrl.costEquipBtn);
+		Assert.True(Wait(() => GoodNum("104") == 0), game.Show());
+		Assert.Equal(30, Prop("hero_val"));
+		Assert.Equal(1, Prop("resolve_hero_chip_count"));
+		Assert.Equal(string.Empty, page.goodCostCtrl.equipCostSolts[0].bagItem.goodId);
 	}
 }

@@ -224,6 +224,13 @@ public partial class SectJobTests
 		Assert.True(Wait(() => Player.instPlayer.yueliLev == 2));
 		Assert.Equal(50, Prop("yueli_val"));
 		Assert.Equal("50/300", page.yueliVal.text);
+		// the level's reward task is a main task: the main tab offers it, and the claim pays 金币X500
+		long coin = Prop("coin");
+		TaskPage tasks = (TaskPage)UIPageManager.Instance.OpenPage("TaskPage", "openIndex=1");
+		TaskItem reward = Item<TaskItem>(tasks, i => i.growTask.modelData.id == "task-yl-2");
+		Assert.Equal("领取", reward.btnText.text);
+		Click(reward.btn);
+		Assert.True(Wait(() => Prop("coin") == coin + 500), game.Show());
 	}
 
 	[Fact]
