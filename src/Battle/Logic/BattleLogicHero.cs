@@ -561,7 +561,7 @@ namespace Battle.Logic
 
                     BattleLogicHero mostHero = SelectManager.GetFirstActor(this, targetIsPlayer);
                     
-                    if (!targets.Contains(mostHero))
+                    if (mostHero != null && !targets.Contains(mostHero))
                         targets.Add(mostHero);
 
                     break;
@@ -576,7 +576,7 @@ namespace Battle.Logic
 
                     BattleLogicHero firstHeroR3 = SelectManager.GetFirstActor(this, targetIsPlayer);
 
-                    if (!targets.Contains(firstHeroR3))
+                    if (firstHeroR3 != null && !targets.Contains(firstHeroR3))
                         targets.Add(firstHeroR3);
 
                     break;
