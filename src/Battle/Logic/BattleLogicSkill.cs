@@ -55,7 +55,7 @@ namespace Battle.Logic
 
         public BattleLogicOneSkillExport StartSkill()
         {
-            List<BattleLogicHero> _targets = GetTargets((SelectTargetStrategy)modelData.SelectStrategy, (SelectTargetType)modelData.target);
+            List<BattleLogicHero> _targets = new List<BattleLogicHero>(GetTargets((SelectTargetStrategy)modelData.SelectStrategy, (SelectTargetType)modelData.target));
             targets.Clear();
             targets.AddRange(_targets);
 
