@@ -1,5 +1,5 @@
 /*
- * Turns control points into a path of POINT_NUM sampled positions, and returns a position by
+ * Turns control points into a path of sampled positions, and returns a position by
  * progress so that motion runs at an even speed. One of the three set methods (Bezier2SetPoint,
  * BezierSetPoint or SetPoint) must run first. Each fills m_ControlPoint with samples, sums the
  * gaps into MaxDistance, and stores each sample's running length divided by MaxDistance in
@@ -22,7 +22,7 @@ public class BezierHelper
 
     /// <summary>
     /// Holds sampled positions along the curve, not the caller's control points; it has POINT_NUM
-    /// slots, with the start at index 0.
+    /// slots, or as many as SetPoint writes, with the start at index 0.
     /// </summary>
     private Vector3[] m_ControlPoint = new Vector3[POINT_NUM];  // 贝塞尔曲线经过的 控制点坐标
     /// <summary>
@@ -109,6 +109,10 @@ public class BezierHelper
     {
         this.MaxDistance = 0;
         this.m_KeyFrame.Clear();
+        if (m_ControlPoint.Length != POINT_NUM)
+        {
+            m_ControlPoint = new Vector3[POINT_NUM];
+        }
 
         int idx = -1;
         int posLen = POINT_NUM - 1;
@@ -158,6 +162,10 @@ public class BezierHelper
     {
         this.MaxDistance = 0;
         this.m_KeyFrame.Clear();
+        if (m_ControlPoint.Length != POINT_NUM)
+        {
+            m_ControlPoint = new Vector3[POINT_NUM];
+        }
 
         int cLen = POINT_NUM - 1;
         // Same sampling as Bezier2SetPoint, but through the general Bezier over all of posList.
@@ -244,17 +252,17 @@ public class BezierHelper
         // segment writes only its interior and its end.
         int idx = 0;
         int posLen = POINT_NUM - 1;
+        m_ControlPoint = new Vector3[points.Count * posLen];
         m_ControlPoint[idx] = points[0].Pos;
 
         for (int j = 0; j < points.Count - 1; j++)
         {
             // A segment is sampled as a cubic only when either handle is judged different from its
             // point; otherwise only the end point is written, and that segment is straight.
-            if (!points[j].NextCP.Equals(points[j]) || !points[j + 1].PreCP.Equals(points[j + 1]))
+            if (!points[j].NextCP.Equals(points[j].Pos) || !points[j + 1].PreCP.Equals(points[j + 1].Pos))
             {
                 // Writes 58 interior samples at i/59 before the end point, so a curved segment
-                // takes 59 slots. After the start in slot 0, that fills the POINT_NUM array; a
-                // straight segment takes one slot.
+                // takes 59 slots; a straight segment takes one slot.
                 for (int i = 1; i < posLen; ++i)
                 {
                     // 通过Bezier函数返回POINT_NUM个控制点
@@ -264,6 +272,7 @@ public class BezierHelper
             // 保存最后一个点
             m_ControlPoint[++idx] = points[j + 1].Pos;
         }
+        System.Array.Resize(ref m_ControlPoint, idx + 1);
         
         if (m_ControlPoint.Length == 0)
         {
