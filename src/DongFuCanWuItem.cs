@@ -94,11 +94,12 @@ public class DongFuCanWuItem : UIItemPool
                 }
                 break;
             default:
-                // This branch leaves canwuState untouched, so the state label keeps whatever text
-                // it had before.
+                // This branch sets canwuState for both the studied and the unstudied entry.
                 if (hadCanwu)
                 {
                     canwuBtn.SetActive(true);
+                    canwuState.text = "已参悟";
+                    canwuState.color = Color.white;
                     canwuBtnText.text = LanguageUtil.Get(openType);
                     canwuBtnText.color = Color.green;
                 }
