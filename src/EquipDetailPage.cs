@@ -148,6 +148,7 @@ public class EquipDetailPage : UIPage
             Grow.UpdateData update = new Grow.UpdateData();
             //计算返还的资源
             bool exist = false;
+            string[] oldBaoshiGoods = (string[])growEquip.baoshiGoods.Clone();
             for (int i = 0; i < growEquip.baoshiGoods.Length; i++)
             {
                 if (!string.IsNullOrEmpty(growEquip.baoshiGoods[i]))
@@ -172,6 +173,13 @@ public class EquipDetailPage : UIPage
                 if (obj)
                 {
                     FreshUI();
+                }
+                else
+                {
+                    for (int i = 0; i < oldBaoshiGoods.Length; i++)
+                    {
+                        growEquip.baoshiGoods[i] = oldBaoshiGoods[i];
+                    }
                 }
             }, true);
         };
