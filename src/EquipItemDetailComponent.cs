@@ -203,7 +203,7 @@ public class EquipItemDetailComponent : MonoBehaviour
         if (model.unmeihuo > 0)
         {
             item = pool.GetTaskItem(atributeGrid, attributeItem).item;
-            item.text = LanguageUtil.Get("unjinfa") + ":" + model.unmeihuo.ToString("F02");
+            item.text = LanguageUtil.Get("unmeihuo") + ":" + model.unmeihuo.ToString("F02");
             attributeNum++;
         }
 
