@@ -82,6 +82,9 @@ public partial class HeroJobTests
 		Click(detail.costBtn);
 		Answer(true);
 		Assert.True(Wait(() => dress.instEquip.starLev == 1), game.Show());
+		// its gem slots empty and star 1 again, it has nothing to restore
+		Click(detail.costBtn);
+		Assert.Contains("已经是初始状态，无法还原", game.Show());
 	}
 
 	[Fact]

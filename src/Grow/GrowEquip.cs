@@ -247,7 +247,7 @@ namespace Grow
 
 
 		public bool CanRertun(){
-			if(baoshiGoods.Length > 0){
+			if(HasInsertBaoshi()){
 				return true;
 			}
 			if(instEquip.starLev > 1){
