@@ -203,7 +203,7 @@ namespace Grow
             FreshAllHeroEquipRelations();
 
             //重新建立关系
-            if (scmsg.addInstSkills.Count > 0)
+            if (scmsg.addInstSkills.Count > 0 || scmsg.updateInstSkills.Count > 0 || scmsg.deleteSkills.Count > 0)
             {
                 FreshAllHeroSKillRelations();
             }
@@ -499,7 +499,7 @@ namespace Grow
         {
             if (classId == "player")
             {
-                return this.instPlayerProps[propId].instPlayerProp.totalCount;
+                return GetLongPropValByPropEnum(propId);
             }
             else if (classId == "hero")
             {
@@ -799,6 +799,14 @@ namespace Grow
 
         public void FreshAllHeroSKillRelations()
         {
+            foreach (var kv in heros)
+            {
+                kv.Value.skillGSs.Clear();
+            }
+            foreach (var kv in equips)
+            {
+                kv.Value.skillGSs.Clear();
+            }
             foreach (var kv in skills)
             {
                 if (kv.Value.instSkill.heroUid > 0)
