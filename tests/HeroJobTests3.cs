@@ -170,6 +170,17 @@ public partial class HeroJobTests
 	}
 
 	[Fact]
+	public void J18_PotionsPastTheLastPlayerLevelStopAtIt()
+	{
+		EnterHub("hero3-j18max");
+		Give(ud => ud.AddGood("102", 5000));
+		UIPageManager.Instance.OpenPage("EatExpPage", "player=True");
+		Click(Shown<BagItemComponent>(Page<EatExpPage>().rewardComponent.grid).Find(b => b.goodId == "102").gameObject);
+		Assert.True(Wait(() => GoodNum("102") == 0), game.Show());
+		Assert.Equal(30, Player.playerLev);
+	}
+
+	[Fact]
 	public void J18_OneKeySkillUpGoesAsFarAsCoinAndHeroLevelAllow()
 	{
 		EnterHub("hero3-j18k");

@@ -482,6 +482,8 @@ namespace Grow {
                     nowLev++;
                     model = DictDataManager.Instance.dictPlayerLevel.GetModel(nowLev);
                     if(model == null) {// 表示到顶级了
+                        nowLev--;
+                        model = DictDataManager.Instance.dictPlayerLevel.GetModel(nowLev);
                         break;
                     } else {
                         nowExp -= model.exp;
