@@ -22,7 +22,7 @@ namespace Grow {
         }
         public DictAbility.Model baseAbility;
         public DictAbility.Model levelAbility;
-        public NormalAttributeData normalAttributeData;
+        public NormalAttributeData normalAttributeData = new NormalAttributeData();
 
         public GrowSkill(GrowFullPlayer parentPlayer, PBInstSkill instSkill) {
             this.fullPlayer = parentPlayer;
