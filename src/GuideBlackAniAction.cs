@@ -1,4 +1,5 @@
 using MILAREL.UI;
+using System.Globalization;
 
 public class GuideBlackAniAction : EngineExeAction
 {
@@ -7,7 +8,7 @@ public class GuideBlackAniAction : EngineExeAction
         float time = 0;
         if (!string.IsNullOrEmpty(vals["time"]))
         {
-            time = float.Parse(vals["time"]);
+            time = float.Parse(vals["time"], CultureInfo.InvariantCulture);
         }
         int type = 0;
         if (!string.IsNullOrEmpty(vals["type"]))
