@@ -15,7 +15,7 @@ public class HeroHpItem : MonoBehaviour
     {
         modelComponent.SetOut(hero.modelData);
         hpSlider.value = (float)hero.hpPercent;
-        heroHp.text = Mathf.CeilToInt((int)(hero.hpPercent * hero.inputAttribute.add_maxhp)).ToString();
+        heroHp.text = Mathf.CeilToInt((float)(hero.hpPercent * hero.inputAttribute.add_maxhp)).ToString();
         heroName.text = hero.Name;
         heroLev.text = "Lv." + hero.level;
         if (hero.hpPercent <= 0)
