@@ -13,6 +13,7 @@ public class HookItem : MonoBehaviour
     public void InitHero(string str)
     {
         var growHero = Grow.GrowFun.Ins.GetGrowHero(str);
+        commonModelComponent.gameObject.SetActive(true);
         commonModelComponent.SetOut(growHero.modelData);
         addBtn.SetActive(false);
     }
