@@ -10,6 +10,7 @@ public class ItemDetailComponent : MILAREL.UI.UIPart
 
     public void Init(string classId, string propId, string objId)
     {
+        gameObject.SetActive(true);
         if (classId == "player")
         {
             InitPlayer(propId);
