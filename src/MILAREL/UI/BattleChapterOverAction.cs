@@ -8,7 +8,7 @@ namespace MILAREL.UI
 
         protected override bool OnActionStart(BaseTrigger trigger)
         {
-            this.battleNormalBossOver = true;
+            this.battleNormalBossOver = false;
             NotificationCenter.Default.AddObserver(this, new Selector(OnEndCopy), 1003);
             return false;
         }
