@@ -195,11 +195,7 @@ public class CoverSprites : MonoBehaviour
         TargetSign.GetComponent<RectTransform>().localPosition = Vector3.zero;
 
         ShowWord(word,wordPos, anchorType);
-        if (word != string.Empty)
-        {
-            jumpBtn.SetActive(showSkipBtn);
-             
-        }         
+        jumpBtn.SetActive(showSkipBtn);
         LeftTop.SetActive(true);
         RightTop.SetActive(true);
         LeftBottom.SetActive(true);
