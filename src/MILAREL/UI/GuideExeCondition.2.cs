@@ -235,7 +235,7 @@ public class GuideExeIsOwnHeroCondition : GuideExeCondition
         Grow.GrowHero growHero =  Grow.GrowFun.Ins.growFullPlayer.GetGrowHero(heroId);
         if(growHero == null)
         {
-            return false;
+            return int.Parse(vals["isOwn"]) <= 0;
         }
         //期待是否拥有武将
         bool expectHas = (int.Parse(vals["isOwn"]))>0? true : false;
