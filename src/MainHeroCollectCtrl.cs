@@ -91,7 +91,7 @@ public class MainHeroCollectCtrl : MonoBehaviour
             }
         }
         RectTransform trans = grid.GetComponent<RectTransform>();
-        trans.sizeDelta = new Vector2(heroItems.Count * (grid.cellSize.x + grid.spacing.x), trans.sizeDelta.y);
+        trans.sizeDelta = new Vector2(heros.Count * (grid.cellSize.x + grid.spacing.x), trans.sizeDelta.y);
     }
 
     private void CreateHeroItem()
