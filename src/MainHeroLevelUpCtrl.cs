@@ -49,6 +49,8 @@ public class MainHeroLevelUpCtrl : MonoBehaviour
         if (growData.levelModel == null)
         {
             levelUpRedTip.SetActive(false);
+            startNeed.text = "max";
+            slider.value = 1;
         }
         else
         {
