@@ -37,7 +37,7 @@ public class MainHeroSkillSubPage : UISubPage
         var current = skillItems;
         foreach (var skillItem in current)
         {
-            if (!skillItem.gs.UnLocked()) continue;
+            if (!skillItem.gameObject.activeSelf || !skillItem.gs.UnLocked()) continue;
             int count = 0;
             skillItem.OneKeySkillUp(ref count, ref costPoint, ref costCoin);
             var newSkill = ProtoBuf.Serializer.DeepClone(skillItem.gs.instSkill);
