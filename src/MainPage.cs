@@ -26,7 +26,7 @@ public class MainPage : UIPage {
     private float rollTimer = 60f;
 
     void Update() {
-        rollTimer += Time.fixedDeltaTime;
+        rollTimer += Time.deltaTime;
         if (rollTimer > rollSpace) {
             rollTimer = 0f;
             List<DictSystemRollTip.Model> ms = DictDataManager.Instance.dictSystemRollTip.getList() ;
@@ -61,7 +61,7 @@ public class MainPage : UIPage {
         this.ContentBattle();
         UGUIEventListener.Get(funBtn.gameObject).onClick += new UGUIEventListener.VoidDelegate(ShowFunSub);
         UGUIEventListener.Get(bagBtn.gameObject).onClick += new UGUIEventListener.VoidDelegate(ShowBagSub);
-        UGUIEventListener.Get(mijingBtn.gameObject).onClick += go => ShowMiJingSub(go);
+        UGUIEventListener.Get(mijingBtn.gameObject).onClick += new UGUIEventListener.VoidDelegate(ShowMiJingSub);
         UGUIEventListener.Get(battleBtn.gameObject).onClick += new UGUIEventListener.VoidDelegate(ShowBatleSub);
         UGUIEventListener.Get(heroBtn.gameObject).onClick += new UGUIEventListener.VoidDelegate(ShowHeroSub);
         UGUIEventListener.Get(hougongBtn.gameObject).onClick += new UGUIEventListener.VoidDelegate(ShowHouGongSub);
@@ -98,6 +98,7 @@ public class MainPage : UIPage {
         NotificationCenter.Default.RemoveObserver(this);
         UGUIEventListener.Get(funBtn.gameObject).onClick -= new UGUIEventListener.VoidDelegate(ShowFunSub);
         UGUIEventListener.Get(bagBtn.gameObject).onClick -= new UGUIEventListener.VoidDelegate(ShowBagSub);
+        UGUIEventListener.Get(mijingBtn.gameObject).onClick -= new UGUIEventListener.VoidDelegate(ShowMiJingSub);
         UGUIEventListener.Get(battleBtn.gameObject).onClick -= new UGUIEventListener.VoidDelegate(ShowBatleSub);
         UGUIEventListener.Get(heroBtn.gameObject).onClick -= new UGUIEventListener.VoidDelegate(ShowHeroSub);
         UGUIEventListener.Get(hougongBtn.gameObject).onClick -= new UGUIEventListener.VoidDelegate(ShowHouGongSub);
