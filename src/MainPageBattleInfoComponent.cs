@@ -59,7 +59,7 @@ public class MainPageBattleInfoComponent : MonoBehaviour
             {
                 battleInfoItems[i].GetComponent<Text>().text = battleInfoItems[i + nextHead].GetComponent<Text>().text;
             }
-            for(int i= bottomIndex;i<maxItemCount;++i)
+            for(int i= Mathf.Max(bottomIndex, 0);i<maxItemCount;++i)
             {
                 if(i< battleInfoItems.Count)
                 {
