@@ -61,6 +61,8 @@ public class MenPaiDiweiPage : UIPage  {
         DictMenpaiMenpaiDiweiData.Model next = DictDataManager.Instance.dictMenpaiMenpaiDiweiData.GetModel(model.lv + 1);
         if (next != null) {
             nextDiwei.text = RichTextUtil.AddColor("下一地位：" + next.name,Color.red);
+        } else {
+            nextDiwei.text = "";
         }
         foreach (string i in model.taskIDs) {
             MenPaiDiweiTaskItem item = pool.GetTaskItem(grid, diweiTaskItemPrefab);
