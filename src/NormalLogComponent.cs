@@ -84,7 +84,7 @@ public class NormalLogComponent : MonoBehaviour
             {
                 battleInfoItems[i].GetComponent<Text>().text = battleInfoItems[i + over].GetComponent<Text>().text;
             }
-            for (int i = replace; i < maxItemCount; i++)
+            for (int i = Math.Max(replace, 0); i < maxItemCount; i++)
             {
                 if (i < battleInfoItems.Count)
                 {
