@@ -90,6 +90,7 @@ public class Robot : MonoBehaviour
             }
             else
             {
+                MILARELDebug.LogWarning(monoName + "begin game failed");
             }
         });
     }
