@@ -244,6 +244,10 @@ public class ShopPage : UIPage
                  UIBoxManager.Instance.CreatePopMessage(value);
                  FreshUI();
              }
+             else
+             {
+                 shopTypeData.currentSealItems.Remove(item.shopItemDictId);
+             }
          }, true);
     }
 }
