@@ -18,6 +18,10 @@ public class SignPage : UIPage
         itemPrefab.gameObject.SetActive(false);
         UGUIEventListener.Get(signBtn).onClick = (GameObject go) => {
             var playerProp = GrowFun.Ins.growFullPlayer.instPlayerProps["sign_count"].instPlayerProp;
+            if ((int)playerProp.monthCount >= pool.items.Count)
+            {
+                return;
+            }
             OnClickItem(pool.items[(int)playerProp.monthCount]);
         };
     }
