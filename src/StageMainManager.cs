@@ -201,6 +201,11 @@ public class StageMainManager : MonoBehaviour
             // from it when the sender asks.
             if (scmsg.battleCount > 0)
             {
+                if(must!=null)
+                {
+                    must.Stop();
+                    must = null;
+                }
                 copyUpdateData = DictDataManager.Instance.dictChapterCopy.GetCopyUpdateData(GrowFun.Ins.growFullPlayer.instPlayer.chapterId.ToString(), GrowFun.Ins.growFullPlayer.growSimplePlayer.GetPlayerHeroArrays(), scmsg.battleCount);
                 must = new GrowMsgMustSuccessCtrl();
                 must.StartSend(delegate
