@@ -137,6 +137,8 @@ public class WorldBossSubCtrl : MonoBehaviour
                 if (obj)
                 {
                     buyBattleCount.text = "已购买次数：" + Grow.GrowFun.Ins.growFullPlayer.growSimplePlayer.world_boss_buy_count;
+                    GrowChapter growChapter = GrowFun.Ins.growFullPlayer.GetGrowChapter(DictDataManager.Instance.dictChapterChapter.GetSortChaptersByType(DictChapterTypeEnum.world_boss)[0].id);
+                    battleCount.text = "挑战次数：" + growChapter.instChapter.battleNum + "/" + (growChapter.modelData.max_cout + GrowFun.Ins.growFullPlayer.growSimplePlayer.world_boss_buy_count);
                 }
             });
         }
