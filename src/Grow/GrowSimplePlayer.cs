@@ -142,7 +142,7 @@ namespace Grow {
                     var tmpStrs = CommonUtil.GetSplitString(prop.instPlayerProp.propVal, '#', StringSplitOptions.RemoveEmptyEntries);
                     for(int i = 0; i < tmpStrs.Length; i++) {
                         var tmpBoss = CommonUtil.GetSplitString(tmpStrs[i], ':', StringSplitOptions.None);
-                        _tianji_battle_boss_dict[tmpBoss[0]] = double.Parse(tmpBoss[1]);
+                        _tianji_battle_boss_dict[tmpBoss[0]] = double.Parse(tmpBoss[1], System.Globalization.CultureInfo.InvariantCulture);
                     }
                 }
                 return _tianji_battle_boss_dict;

@@ -69,11 +69,11 @@ namespace Battle.Logic
         public void Init(Battle.Input.BattleInput data)
         {
             this.battleInput = data;
-            // float.Parse uses the current culture and throws if a config value is not a number.
-            this.battle_shuxin2attack = float.Parse(DictDataManager.Instance.dictSystemConfig.GetModel("battle_shuxin2attack").val);
-            this.battle_shuxin2hp = float.Parse(DictDataManager.Instance.dictSystemConfig.GetModel("battle_shuxin2hp").val);
-            this.battle_shuxin2fangyu = float.Parse(DictDataManager.Instance.dictSystemConfig.GetModel("battle_shuxin2fangyu").val);
-            this.battle_shuxin2mp = float.Parse(DictDataManager.Instance.dictSystemConfig.GetModel("battle_shuxin2mp").val);
+            // float.Parse throws if a config value is not a number.
+            this.battle_shuxin2attack = float.Parse(DictDataManager.Instance.dictSystemConfig.GetModel("battle_shuxin2attack").val, System.Globalization.CultureInfo.InvariantCulture);
+            this.battle_shuxin2hp = float.Parse(DictDataManager.Instance.dictSystemConfig.GetModel("battle_shuxin2hp").val, System.Globalization.CultureInfo.InvariantCulture);
+            this.battle_shuxin2fangyu = float.Parse(DictDataManager.Instance.dictSystemConfig.GetModel("battle_shuxin2fangyu").val, System.Globalization.CultureInfo.InvariantCulture);
+            this.battle_shuxin2mp = float.Parse(DictDataManager.Instance.dictSystemConfig.GetModel("battle_shuxin2mp").val, System.Globalization.CultureInfo.InvariantCulture);
 
             this.randomUtil = new RandomUtil();
             this.randomUtil.SetSeed(data.seed);

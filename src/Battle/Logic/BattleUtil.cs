@@ -44,7 +44,7 @@ namespace Battle.Logic
  
             if (target == "val")
             {
-                return double.Parse(val);
+                return double.Parse(val, System.Globalization.CultureInfo.InvariantCulture);
             }
 
 
