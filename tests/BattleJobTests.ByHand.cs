@@ -9,7 +9,7 @@ using MILAREL.UI;
 using Xunit;
 using static GameFixture;
 
-// One class with BattleJobTests.cs and BattleJobTests2.cs, whose constructor and helpers (Enter, Click, OpenFun...) it uses.
+// One class with BattleJobTests.cs and BattleJobTests.FunctionPage.cs, whose constructor and helpers (Enter, Click, OpenFun...) it uses.
 public partial class BattleJobTests
 {
 	/// <summary>Turns the quiz's answer on (1-based, as on screen) and hands it in.</summary>
