@@ -26,6 +26,11 @@ public class EquipBuildCtrl : MonoBehaviour
         // 随机调用次方法
         UGUIEventListener.Get(refreshBtn).onClick = delegate(GameObject go)
         {
+            if (GrowFun.Ins.growFullPlayer.ruby < 50)
+            {
+                UIBoxManager.Instance.CreatePopMessage("灵石不足");
+                return;
+            }
             RandomNextBuildEquip(false);
         };
 

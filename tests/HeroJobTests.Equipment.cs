@@ -176,6 +176,11 @@ public partial class HeroJobTests
 		Assert.Equal(0, Player.equip_val);
 		Click(page.equipBuildCtrl.refreshBtn);
 		Assert.True(Wait(() => Prop("ruby") == 0), game.Show());
+		// with no ruby left the reroll is refused and the target stays
+		target = Player.instPlayerProps["current_save_build_equip_id"].instPlayerProp.propVal;
+		Click(page.equipBuildCtrl.refreshBtn);
+		Assert.Contains("灵石不足", game.Show());
+		Assert.Equal(target, Player.instPlayerProps["current_save_build_equip_id"].instPlayerProp.propVal);
 	}
 
 	// J22: the shard tab's slots show the chosen shards; resolving takes them from the bag and pays their hero's

@@ -475,7 +475,7 @@ namespace Grow
         /// </summary>
         public void EquipCost()
         {
-            var keys = dropAddEquips.Keys;
+            var keys = new List<string>(dropAddEquips.Keys);
             foreach (var item in keys)
             {
                 var model = DictDataManager.Instance.dictEquipEquip.GetModel(item);
